@@ -1,0 +1,50 @@
+using UnityEngine;
+
+/// <summary>
+/// One row of the players table. The name field chooses which GM table receives the row. String
+/// fields start as empty rather than null.
+/// </summary>
+public class PlayerStat
+{
+	public int level;
+	public string name=string.Empty;
+	public int Functionvalue;
+	public string Currency=string.Empty;
+	public int Price;
+	public string Unlock=string.Empty;
+	public string Grade=string.Empty;
+	public int Strengthen;
+	public int Gold;
+	public int Zuanshi;
+    public int Otherdata;
+    public int id;
+}
+public class PlayerStat_ZiKu
+{
+    public uint Functionvalue;
+    public int level;
+}
+public class PlayerStat_CommLevelSetting
+{
+	public string level_recover_max=string.Empty;
+	public string strlength_accept_max=string.Empty;
+	public string strlength_max=string.Empty;
+    public string strlength_recover_count_max = string.Empty;
+	public string strlength_recover_max=string.Empty;
+	public string strlength_recover_speed=string.Empty;
+	public string strlength_reward=string.Empty;
+	public string arena_reward_mail_expired_time=string.Empty;
+	public string arena_rank_reset_time=string.Empty;
+}
+/// <summary>
+/// GM parses goods_id as an int. It also strips bracket characters from the ends of goods_price and
+/// item_list.
+/// </summary>
+public class PlayerStat_Goods
+{
+    public string goods_id = string.Empty;
+	public string goods_price=string.Empty;
+	public string goods_special=string.Empty;
+	public string item_list=string.Empty;
+	public string goods_sale=string.Empty;
+}
