@@ -48,3 +48,45 @@ public class PlayerStat_Goods
 	public string item_list=string.Empty;
 	public string goods_sale=string.Empty;
 }
+
+/// <summary>
+/// Reads a table from Resources: tab-separated text whose first line names the row class fields.
+/// An empty cell leaves the field at its default.
+/// </summary>
+public class ReadFileTool
+{
+	public static T[] AddressToClasses<T>(string address) where T : new()
+	{
+		TextAsset table = Resources.Load(address) as TextAsset;
+		string[] lines = table.text.Split(new char[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
+		string[] names = lines[0].Split('\t');
+		T[] rows = new T[lines.Length - 1];
+		for (int i = 1; i < lines.Length; i++)
+		{
+			string[] cells = lines[i].Split('\t');
+			T row = new T();
+			for (int j = 0; j < cells.Length; j++)
+			{
+				if (cells[j] != string.Empty)
+				{
+					System.Reflection.FieldInfo field = typeof(T).GetField(names[j]);
+					field.SetValue(row, System.Convert.ChangeType(cells[j], field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+				}
+			}
+			rows[i - 1] = row;
+		}
+		return rows;
+	}
+	public static T[] AddressToClasses_ZiKu<T>(string address) where T : new()
+	{
+		return AddressToClasses<T>(address);
+	}
+	public static T[] AddressToClasses_CommSetting<T>(string address) where T : new()
+	{
+		return AddressToClasses<T>(address);
+	}
+	public static T[] AddressToClasses_Goods<T>(string address) where T : new()
+	{
+		return AddressToClasses<T>(address);
+	}
+}

@@ -1,0 +1,89 @@
+// The typed commands, the touch screen's stand-in: click, send, key, frames, wait, tree, quit.
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+public static class Commands
+{
+    // Runs one command line; false on quit.
+    public static bool Run(string line)
+    {
+        string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        if (w.Length == 0 || w[0].StartsWith("#")) return true;
+        try
+        {
+            switch (w[0])
+            {
+                case "quit": return false;
+                case "frames": Engine.Frames(int.Parse(w[1])); break;
+                case "wait": Engine.Wait(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
+                case "tree": Console.Write(Tree(w.Length > 1 ? string.Join(" ", w.Skip(1)) : null)); break;
+                case "click": Send(Find(Name(w, 1, 0)), "OnClick", null); Engine.Frames(1); break;
+                case "send": Send(Find(w[1]), w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); Engine.Frames(1); break;
+                case "key": Input.SetKey(w[1], w[2] == "down"); Engine.Frames(1); break;
+                default: Console.WriteLine("error: unknown command '" + w[0] + "'"); break;
+            }
+        }
+        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
+        {
+            Console.WriteLine("error: " + e.Message);
+        }
+        return true;
+    }
+
+    static string Name(string[] w, int from, int trailing) { return string.Join(" ", w.Skip(from).Take(w.Length - from - trailing)); }
+
+    // The active object of that name or path.
+    public static GameObject Find(string name)
+    {
+        GameObject go = GameObject.Find(name);
+        if (go == null) throw new ArgumentException("no active object '" + name + "'");
+        return go;
+    }
+
+    // SendMessage with the argument converted to the receiver's parameter type.
+    public static void Send(GameObject go, string method, string arg)
+    {
+        object value = null;
+        if (arg != null)
+        {
+            MethodInfo m = go.GetComponents<MonoBehaviour>().Select(c => Method(c.GetType(), method)).FirstOrDefault(x => x != null);
+            Type t = m != null && m.GetParameters().Length == 1 ? m.GetParameters()[0].ParameterType : typeof(string);
+            value = t.IsEnum ? Enum.Parse(t, arg) : Convert.ChangeType(arg, t, CultureInfo.InvariantCulture);
+        }
+        if (value == null) go.SendMessage(method); else go.SendMessage(method, value);
+    }
+    static MethodInfo Method(Type t, string name)
+    {
+        for (; t != null; t = t.BaseType)
+        {
+            MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                .FirstOrDefault(x => x.Name == name && x.GetParameters().Length == 1);
+            if (m != null) return m;
+        }
+        return null;
+    }
+
+    // The active hierarchy with each label's text and sprite's name.
+    public static string Tree(string root)
+    {
+        var sb = new StringBuilder();
+        sb.AppendLine("scene: " + Application.loadedLevelName);
+        if (root != null) Write(sb, Find(root).transform, 0);
+        else foreach (GameObject go in Engine.Roots()) if (go.activeInHierarchy) Write(sb, go.transform, 0);
+        return sb.ToString();
+    }
+    static void Write(StringBuilder sb, Transform t, int depth)
+    {
+        sb.Append(new string(' ', depth * 2)).Append(t.name);
+        UILabel label = t.GetComponent<UILabel>();
+        if (label != null) sb.Append(" label=\"").Append(label.text).Append('"');
+        UISprite sprite = t.GetComponent<UISprite>();
+        if (sprite != null) sb.Append(" sprite=").Append(sprite.spriteName).Append(" fill=").Append(sprite.fillAmount.ToString("0.##", CultureInfo.InvariantCulture));
+        sb.AppendLine();
+        foreach (Transform c in t) if (c.gameObject.activeInHierarchy) Write(sb, c, depth + 1);
+    }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// A delayed call for MyInvoke.
+/// </summary>
+public delegate void CallBack();
