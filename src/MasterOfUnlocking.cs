@@ -173,7 +173,7 @@ public class MasterOfUnlocking : Singleton<MasterOfUnlocking> {
               // ungraded (none) dependency passes here and is left to the completion check below.
               if ((levelRules.ContainsKey(MasterOfUnlocking.requiresARankKey) &&
                 (bool)levelRules[MasterOfUnlocking.requiresARankKey] &&
-                Singleton<InventoryManager>.Instance.GetLevelGrade(dependentLevel) != InventoryManager.LevelGrade.none &&
+                Singleton<InventoryManager>.Instance.GetLevelGrade(dependentLevel) != InventoryManager.LevelGrade.U &&
                   Singleton<InventoryManager>.Instance.GetLevelGrade(dependentLevel) !=
                   InventoryManager.LevelGrade.A)
                 ) {

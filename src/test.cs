@@ -1196,7 +1196,7 @@ public class test : MonoBehaviour
 	}
 	#endregion
 	#region Tishi
-	public void TipsScreenshow(string des , string titlse)
+	public void TipsScreenshow(string des , string titlse = "")
 	{
 		GameObject go_1 = Singleton<UIManager>.Instance.SpawnPrefab(Tishiscreen);
         UIConfirmationBox conBox = go_1.GetComponent<UIConfirmationBox>();
