@@ -33,7 +33,38 @@ public static partial class Scenes
         load.AddComponent<Load1>().url = Environment.GetEnvironmentVariable("GAME_SERVER_URL") ?? "http://127.0.0.1:8007";
     }
 
+    // The scene after loading: the game's managers, kept across scene loads (placed once), and
+    // the prefabs whose components the code expects.
     static void Startup()
     {
+        if (GameObject.Find("Managers") == null) Managers();
+        new GameObject("UIManager").AddComponent<UIManager>().confirmBoxPrefab = Prefab("UI Confirmation", typeof(UIConfirmationBox));
+        new GameObject("WindowManager").AddComponent<WindowManager>();
+    }
+
+    static void Managers()
+    {
+        var root = new GameObject("Managers");
+        root.AddComponent<PersistentObject>();
+        Child<GM>(root, "GM");
+        Child<Register>(root, "Register");
+        test t = Child<test>(root, "test");
+        t.Tishiscreen = Prefab("UI Tishi", typeof(UIConfirmationBox));
+        t.Loading_ = Prefab("UI Loading", typeof(Loading_));
+        Child<GlobalMethod>(root, "GlobalMethod").m_TiShiKuang = Prefab("TiShiKuang", typeof(CiShuBuZu));
+        Child<TutorialGameObject>(root, "TutorialGameObject");
+    }
+
+    public static T Child<T>(GameObject parent, string name) where T : Component
+    {
+        var go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go.AddComponent<T>();
+    }
+
+    // A prefab carrying the given components; its unset references are filled like a scene's.
+    public static GameObject Prefab(string name, params Type[] components)
+    {
+        return Engine.MakePrefab(new GameObject(name, components));
     }
 }

@@ -13,7 +13,15 @@ public static class Play
     {
         Engine.Reset();
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+        GM.isFirst = true;
         Scenes.Register();
+    }
+
+    // The start as the player runs it: loading, then "Startup" settled.
+    public static void Started()
+    {
+        Fresh();
+        Scenes.Start();
     }
 
     public static void Until(Func<bool> done, int maxFrames = 3000)

@@ -1,0 +1,48 @@
+using UnityEngine;
+
+/// <summary>
+/// Upgrade dialog of the armory's current item (ArmoryEquipButton.itemName). Accept(0) asks the
+/// server for the next level (Purchasetonet.vigosspurchase); once paid, Purchasetonet raises
+/// strensuccess and calls Effect.
+/// </summary>
+public class Stenmanager_sc : UIDialogBox {
+	public static Stenmanager_sc intance;
+	public static bool strensuccess = false;
+	public GameObject effect;
+	public UILabel levelLabel;
+	public UILabel priceLabel;
+
+	void Start () {
+		intance = this;
+		Effect();
+	}
+
+	string NextKey() {
+		return ArmoryEquipButton.itemName + (Singleton<InventoryManager>.Instance.GetAchievementStatus_items(ArmoryEquipButton.itemName + "itemlevel") + 1);
+	}
+
+	public override void Accept(int value) {
+		if (value == 0 && GM.intance.ItemKey.ContainsKey(NextKey())) {
+			GM.LevelAtt next = GM.intance.ItemKey[NextKey()];
+			Register.intance.buywhat = "shenjizhuangbei";
+			StartCoroutine(Purchasetonet.vigosspurchase(next.currency == "z" ? "zuanshi" : (next.currency == "g" ? "icon_coins" : "jingjichang"),
+				(uint)next.price, GM.intance.ItemsID[NextKey()]));
+		} else {
+			base.Accept(value);
+		}
+	}
+
+	/// <summary>
+	/// Plays the effect after a successful upgrade and shows the level and the next level's price
+	/// (blank at the top level).
+	/// </summary>
+	public void Effect() {
+		if (strensuccess) {
+			strensuccess = false;
+			effect.SetActive(false);
+			effect.SetActive(true);
+		}
+		levelLabel.text = "lv" + Singleton<InventoryManager>.Instance.GetAchievementStatus_items(ArmoryEquipButton.itemName + "itemlevel");
+		priceLabel.text = GM.intance.ItemKey.ContainsKey(NextKey()) ? GM.intance.ItemKey[NextKey()].price.ToString() : "";
+	}
+}

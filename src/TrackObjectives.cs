@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds the coins, fairies and bowling pins collected in the level, and shows on the HUD the count
+/// that the selected objective tracks.
+/// </summary>
+public class TrackObjectives : Singleton<TrackObjectives> {
+	private int coinCount;
+	private int fairyCount;
+	private int bowlingCount;
+
+	public void SetCoinCount(int count) {
+		coinCount = count;
+		ShowCount();
+	}
+
+	public void SetFairyCount(int count) {
+		fairyCount = count;
+		ShowCount();
+	}
+
+	public void SetBowlingCount(int count) {
+		bowlingCount = count;
+		ShowCount();
+	}
+
+	/// <summary>
+	/// Fairy and Bowling show their own counts, every other objective the coins; HUDManager leaves
+	/// out the objectives it shows no count for.
+	/// </summary>
+	private void ShowCount() {
+		if (!Singleton<HUDManager>.Exists) {
+			return;
+		}
+		int count = coinCount;
+		ObjectivesManager.ObjectiveType objective = Singleton<ObjectivesManager>.Instance.SelectedObjective;
+		if (objective == ObjectivesManager.ObjectiveType.Fairy) {
+			count = fairyCount;
+		} else if (objective == ObjectivesManager.ObjectiveType.Bowling) {
+			count = bowlingCount;
+		}
+		Singleton<HUDManager>.Instance.UpdateCollected(count);
+	}
+}

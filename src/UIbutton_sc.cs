@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// A day of the daily sign-in dialog. A tap signs in (Register.vigossdaily_sign), and the reward
+/// the server grants is shown on the day tapped.
+/// </summary>
+public class UIbutton_sc : MonoBehaviour {
+	public static UIbutton_sc intance;
+	public int day;
+	public UISprite rewardicon;
+	public UILabel rewardcount;
+	public GameObject yiqiandao;
+
+	void Start () {
+		intance = this;
+	}
+
+	void OnClick () {
+		intance = this;
+		StartCoroutine(Register.intance.vigossdaily_sign(day, gameObject));
+	}
+
+	/// <summary>
+	/// spritename is the currency icon ("zuanshi", "icon_coins"), obj the day that was signed.
+	/// </summary>
+	public void dailyRewardSet(string spritename, int count, GameObject obj) {
+		UIbutton_sc cell = obj.GetComponent<UIbutton_sc>();
+		cell.rewardicon.spriteName = spritename;
+		cell.rewardcount.text = count.ToString();
+		cell.yiqiandao.SetActive(true);
+	}
+}
