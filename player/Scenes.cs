@@ -11,6 +11,7 @@ public static partial class Scenes
     {
         Engine.RegisterScene("loadassets", LoadAssets);
         Engine.RegisterScene("Startup", Startup);
+        RegisterLevels();
     }
 
     // Builds "loadassets", hands it the native side's loadassets call and runs frames until the
@@ -40,6 +41,7 @@ public static partial class Scenes
         if (GameObject.Find("Managers") == null) Managers();
         new GameObject("UIManager").AddComponent<UIManager>().confirmBoxPrefab = Prefab("UI Confirmation", typeof(UIConfirmationBox));
         new GameObject("WindowManager").AddComponent<WindowManager>();
+        LevelSelect();
     }
 
     static void Managers()
@@ -48,11 +50,10 @@ public static partial class Scenes
         root.AddComponent<PersistentObject>();
         Child<GM>(root, "GM");
         Child<Register>(root, "Register");
-        test t = Child<test>(root, "test");
-        t.Tishiscreen = Prefab("UI Tishi", typeof(UIConfirmationBox));
-        t.Loading_ = Prefab("UI Loading", typeof(Loading_));
-        Child<GlobalMethod>(root, "GlobalMethod").m_TiShiKuang = Prefab("TiShiKuang", typeof(CiShuBuZu));
+        Child<test>(root, "test");
+        Child<GlobalMethod>(root, "GlobalMethod");
         Child<TutorialGameObject>(root, "TutorialGameObject");
+        Dialogs(root);
     }
 
     public static T Child<T>(GameObject parent, string name) where T : Component
