@@ -1,4 +1,4 @@
-// The typed commands, the touch screen's stand-in: click, send, key, frames, wait, tree, quit.
+// The typed commands, the touch screen's stand-in: click, send, key, type, frames, wait, tree, quit.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -22,8 +22,9 @@ public static class Commands
                 case "wait": Engine.Wait(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
                 case "tree": Console.Write(Tree(w.Length > 1 ? string.Join(" ", w.Skip(1)) : null)); break;
                 case "click": Send(Find(Name(w, 1, 0)), "OnClick", null); Engine.Frames(1); break;
-                case "send": Send(Find(w[1]), w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); Engine.Frames(1); break;
+                case "send": Send(w); Engine.Frames(1); break;
                 case "key": Input.SetKey(w[1], w[2] == "down"); Engine.Frames(1); break;
+                case "type": Find(Name(w, 1, 1)).GetComponent<UIInput>().value = w[w.Length - 1]; Engine.Frames(1); break;
                 default: Console.WriteLine("error: unknown command '" + w[0] + "'"); break;
             }
         }
@@ -42,6 +43,14 @@ public static class Commands
         GameObject go = GameObject.Find(name);
         if (go == null) throw new ArgumentException("no active object '" + name + "'");
         return go;
+    }
+
+    // send NAME METHOD [ARG]: NAME is the longest run of words that names an active object.
+    static void Send(string[] w)
+    {
+        int n = w.Length - 2;
+        while (n > 1 && GameObject.Find(Name(w, 1, w.Length - 1 - n)) == null) n--;
+        Send(Find(Name(w, 1, w.Length - 1 - n)), w[n + 1], w.Length > n + 2 ? string.Join(" ", w.Skip(n + 2)) : null);
     }
 
     // SendMessage with the argument converted to the receiver's parameter type.
@@ -67,7 +76,8 @@ public static class Commands
         return null;
     }
 
-    // The active hierarchy with each label's text and sprite's name.
+    // The active hierarchy with each label's text, sprite's name, a faded widget's alpha, playing
+    // animations and body's position.
     public static string Tree(string root)
     {
         var sb = new StringBuilder();
@@ -83,6 +93,11 @@ public static class Commands
         if (label != null) sb.Append(" label=\"").Append(label.text).Append('"');
         UISprite sprite = t.GetComponent<UISprite>();
         if (sprite != null) sb.Append(" sprite=").Append(sprite.spriteName).Append(" fill=").Append(sprite.fillAmount.ToString("0.##", CultureInfo.InvariantCulture));
+        UIWidget widget = t.GetComponent<UIWidget>();
+        if (widget != null && widget.alpha < 1f) sb.Append(" alpha=").Append(widget.alpha.ToString("0.##", CultureInfo.InvariantCulture));
+        Animation anim = t.GetComponent<Animation>();
+        if (anim != null) sb.Append(" playing=").Append(string.Join(",", anim.Cast<AnimationState>().Where(s => s.enabled).Select(s => s.name)));
+        if (t.GetComponent<Rigidbody>() != null) sb.Append(" at=").Append(t.position.x.ToString("0.#", CultureInfo.InvariantCulture)).Append(',').Append(t.position.y.ToString("0.#", CultureInfo.InvariantCulture));
         sb.AppendLine();
         foreach (Transform c in t) if (c.gameObject.activeInHierarchy) Write(sb, c, depth + 1);
     }

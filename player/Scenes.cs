@@ -39,9 +39,10 @@ public static partial class Scenes
     static void Startup()
     {
         if (GameObject.Find("Managers") == null) Managers();
-        new GameObject("UIManager").AddComponent<UIManager>().confirmBoxPrefab = Prefab("UI Confirmation", typeof(UIConfirmationBox));
+        new GameObject("UIManager").AddComponent<UIManager>().confirmBoxPrefab = ConfirmBox("UI Confirmation");
         new GameObject("WindowManager").AddComponent<WindowManager>();
         LevelSelect();
+        LobbyDialogs();
     }
 
     static void Managers()
@@ -53,7 +54,9 @@ public static partial class Scenes
         Child<test>(root, "test");
         Child<GlobalMethod>(root, "GlobalMethod");
         Child<TutorialGameObject>(root, "TutorialGameObject");
+        Child<BackendInterface>(root, "BackendInterface");
         Dialogs(root);
+        LevelSelectDialogs(root);
     }
 
     public static T Child<T>(GameObject parent, string name) where T : Component

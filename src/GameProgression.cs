@@ -30,10 +30,14 @@ public class GameProgression : Singleton<GameProgression> {
     }
 
     /// <summary>
-    /// Starts a run of the level: no deaths yet, and the shield is the one equipped now.
+    /// Starts a run of the level: no deaths yet, and the shield is the one equipped now. A level
+    /// outside the tournament costs a point of level stamina (the tournament's is spent on entry).
     /// </summary>
     public void GoToLevel(string level) {
         test.deadtimes = 0;
+        if (IsGameplayLevel(level) && !Singleton<TournamentManager>.Instance.TournamentActive) {
+            TimeManager.tilizhi_PVE--;
+        }
         foreach (KeyValuePair<string, bool> item in Singleton<InventoryManager>.Instance.GetOwnedItems()) {
             if (item.Value && item.Key.Contains("shield")) {
                 itemNameshild = item.Key;

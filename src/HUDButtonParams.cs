@@ -22,13 +22,23 @@ public class HUDButtonParams : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// NGUI's OnPress on a button root: down triggers its key, up releases it.
+	/// NGUI's OnPress on a button root: down triggers its key, up releases it. A click is a tap:
+	/// triggered now, released once this frame's readers have seen it.
 	/// </summary>
 	private class ButtonKey : MonoBehaviour {
 		public InputManager.KeyType key;
 
 		void OnPress(bool pressed) {
 			Singleton<InputManager>.Instance.KeyEvent(key, pressed ? InputManager.KeyEventType.Triggered : InputManager.KeyEventType.ReleaseTriggered);
+		}
+
+		void OnClick() {
+			OnPress(true);
+			Invoke("Release", 0.0f);
+		}
+
+		void Release() {
+			OnPress(false);
 		}
 	}
 }

@@ -300,13 +300,16 @@ public class KnightMotion : CheckpointBehavior
         }
         if (alive && deadly)
         {
-            Die(deathVelocity);
+            Die(deathVelocity, type == HitRecord.HitType.TimeOver);
         }
         record.Other.SendMessage("HitResponse", hazard && !overcome, SendMessageOptions.DontRequireReceiver);
         SendMessage("ReceivedHit", type);
     }
 
-    private void Die(Vector3 velocity)
+    /// <summary>
+    /// The HUD shows the death; fromTime when the wind-down ran out.
+    /// </summary>
+    private void Die(Vector3 velocity, bool fromTime)
     {
         style = MovementStyle.Death;
         attack = AttackType.None;
@@ -314,6 +317,10 @@ public class KnightMotion : CheckpointBehavior
         swordEndTime = 0.0f;
         inventory.StopLifeCountdown();
         rigidbody.velocity = velocity;
+        if (Singleton<HUDManager>.Exists)
+        {
+            Singleton<HUDManager>.Instance.Died(fromTime);
+        }
     }
 
     /// <summary>

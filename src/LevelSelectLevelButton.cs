@@ -73,8 +73,10 @@ public class LevelSelectLevelButton : MonoBehaviour {
         }
     }
 
+    // The level picked is also the tutorial's level (the start button and the end of the level ask it).
     void OnClick() {
         xuanzelevelName = levelName;
+        TutorialGameObject.Instance.TutorialLevelName = levelName;
         levelParams.Clicked();
     }
 }

@@ -89,6 +89,13 @@ public class LevelSelectUIController : Singleton<LevelSelectUIController>
         void Start()
         {
             uint userid = Singleton<BackendInterface>.Instance.GetUserID();
+            // The mail stays in the statics for the run; it is fetched once the user is known.
+            if (userid != 0 && gonggaotitle == null)
+            {
+                StartCoroutine(vigossmail(userid));
+            }
+            StartCoroutine(Wait());
+            StartCoroutine(showItemsScreen());
         }
         private bool m_HasShowed = false;
         public GameObject m_ShouChongJieMian;

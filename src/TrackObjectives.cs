@@ -9,6 +9,23 @@ public class TrackObjectives : Singleton<TrackObjectives> {
 	private int fairyCount;
 	private int bowlingCount;
 
+	/// <summary>
+	/// Puts the selected objective on the HUD with the level's total of what it counts.
+	/// </summary>
+	void Start() {
+		ObjectivesManager.ObjectiveType objective = Singleton<ObjectivesManager>.Instance.SelectedObjective;
+		HitRecord.HitType counted = objective == ObjectivesManager.ObjectiveType.Fairy ? HitRecord.HitType.Fairy
+			: objective == ObjectivesManager.ObjectiveType.Bowling ? HitRecord.HitType.Bowling : HitRecord.HitType.Coin;
+		int total = 0;
+		foreach (HitObject hit in FindObjectsOfType<HitObject>()) {
+			if (hit.hitType == counted) {
+				total++;
+			}
+		}
+		Singleton<HUDManager>.Instance.SetObjective(objective);
+		Singleton<HUDManager>.Instance.SetTotalCollects(total, objective != ObjectivesManager.ObjectiveType.Tournament);
+	}
+
 	public void SetCoinCount(int count) {
 		coinCount = count;
 		ShowCount();

@@ -13,9 +13,11 @@ public class UIDialogBox : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// What the value does; subclasses override it.
+	/// What the value does; subclasses override it. Here it closes the dialog, which subclasses
+	/// calling it rely on (LevelSelectScreen.GogoLevelnow).
 	/// </summary>
 	protected virtual void CloseWithValue(int value) {
+		Close();
 	}
 
 	protected virtual void Close() {

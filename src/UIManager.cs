@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Spawns the UI under the UI root and shows the common dialogs. Each prefab has one live copy,
-/// "NAME(Clone)" under the root, reused by every later spawn.
+/// "NAME(Clone)" under the root, reused by every later spawn in the scene.
 /// </summary>
 public class UIManager : Singleton<UIManager> {
 	public const string UIRootName = "UI Root Default (2D)(Clone)";
@@ -26,12 +26,16 @@ public class UIManager : Singleton<UIManager> {
 	}
 
 	/// <summary>
-	/// Answers the prefab's copy under the UI root, made on first use, and activates it.
+	/// Answers the prefab's copy under the UI root, made on first use, and activates it. A copy goes
+	/// with this scene's UIManager, as the temporary roots do.
 	/// </summary>
 	public GameObject SpawnPrefab(GameObject prefab) {
 		Transform root = UIRoot;
 		Transform existing = root.Find(prefab.name + "(Clone)");
 		GameObject go = existing != null ? existing.gameObject : NGUITools.AddChild(root.gameObject, prefab);
+		if (existing == null) {
+			temporaryRoots.Add(go);
+		}
 		go.SetActive(true);
 		return go;
 	}

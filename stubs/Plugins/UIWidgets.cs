@@ -36,8 +36,14 @@ public class UISprite : UIWidget {
 public class UITexture : UIWidget {
 }
 
+/// <summary>
+/// A text box; its label shows the value.
+/// </summary>
 public class UIInput : MonoBehaviour {
-	public string value = "";
+	public UILabel label;
+	[SerializeField] string mValue = "";
+
+	public string value { get { return mValue; } set { mValue = value; if (label != null) label.text = value; } }
 }
 
 /// <summary>
