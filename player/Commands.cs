@@ -1,4 +1,4 @@
-// The typed commands, the touch screen's stand-in: click, send, key, type, frames, wait, tree, quit.
+// The typed commands, the touch screen's stand-in: click, send, key, mouse, type, frames, wait, tree, quit.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -24,6 +24,7 @@ public static class Commands
                 case "click": Send(Find(Name(w, 1, 0)), "OnClick", null); Engine.Frames(1); break;
                 case "send": Send(w); Engine.Frames(1); break;
                 case "key": Input.SetKey(w[1], w[2] == "down"); Engine.Frames(1); break;
+                case "mouse": Input.SetMouse(new Vector3(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture)), w.Length < 4 || w[3] != "up"); Engine.Frames(1); break;
                 case "type": Find(Name(w, 1, 1)).GetComponent<UIInput>().value = w[w.Length - 1]; Engine.Frames(1); break;
                 default: Console.WriteLine("error: unknown command '" + w[0] + "'"); break;
             }
@@ -77,7 +78,8 @@ public static class Commands
     }
 
     // The active hierarchy with each label's text, sprite's name, a faded widget's alpha, playing
-    // animations and body's position.
+    // animations, sounds and particles, a texture's scroll, a light's range and the position of a
+    // body, collider, camera or dragged map.
     public static string Tree(string root)
     {
         var sb = new StringBuilder();
@@ -97,7 +99,14 @@ public static class Commands
         if (widget != null && widget.alpha < 1f) sb.Append(" alpha=").Append(widget.alpha.ToString("0.##", CultureInfo.InvariantCulture));
         Animation anim = t.GetComponent<Animation>();
         if (anim != null) sb.Append(" playing=").Append(string.Join(",", anim.Cast<AnimationState>().Where(s => s.enabled).Select(s => s.name)));
-        if (t.GetComponent<Rigidbody>() != null) sb.Append(" at=").Append(t.position.x.ToString("0.#", CultureInfo.InvariantCulture)).Append(',').Append(t.position.y.ToString("0.#", CultureInfo.InvariantCulture));
+        foreach (AudioSource a in t.GetComponents<AudioSource>()) if (a.isPlaying) sb.Append(" audio=").Append(a.clip.name).Append('@').Append(a.volume.ToString("0.##", CultureInfo.InvariantCulture));
+        ParticleSystem ps = t.GetComponent<ParticleSystem>();
+        ParticleEmitter pe = t.GetComponent<ParticleEmitter>();
+        if (ps != null && ps.isPlaying || pe != null && pe.emit) sb.Append(" particles");
+        Renderer r = t.GetComponent<Renderer>();
+        if (r != null && r.sharedMaterial != null && r.sharedMaterial.mainTextureOffset != Vector2.zero) sb.Append(" uv=").Append(r.sharedMaterial.mainTextureOffset.x.ToString("0.##", CultureInfo.InvariantCulture)).Append(',').Append(r.sharedMaterial.mainTextureOffset.y.ToString("0.##", CultureInfo.InvariantCulture));
+        if (t.GetComponent<Light>() != null) sb.Append(" light=").Append(t.GetComponent<Light>().range.ToString("0.#", CultureInfo.InvariantCulture));
+        if (t.GetComponent<Rigidbody>() != null || t.GetComponent<Collider>() != null || t.GetComponent<Camera>() != null || t.GetComponent<CameraDrag>() != null) sb.Append(" at=").Append(t.position.x.ToString("0.#", CultureInfo.InvariantCulture)).Append(',').Append(t.position.y.ToString("0.#", CultureInfo.InvariantCulture));
         sb.AppendLine();
         foreach (Transform c in t) if (c.gameObject.activeInHierarchy) Write(sb, c, depth + 1);
     }

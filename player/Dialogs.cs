@@ -17,7 +17,7 @@ public static partial class Scenes
         t.Tishiscreen_onekey.GetComponent<OnekeyEnable>().m_321Anime = Countdown();
         t.ShenQingFHScreen = HelperInvite();
         t.Mianfeijiangli = FreeRewards();
-        t.coin_zuanshi = Prefab("UI Get Coins Zuanshi", typeof(UIDialogBox), typeof(TrueStore));
+        StoreDialogs(managers);
         t.tourlevelendrecord = TournamentRecord();
         // The relay outlives the helper-invite dialog, which hides as it raises the invite.
         Child<ChuanShuZhongZhuan>(managers, "ChuanShuZhongZhuan");
@@ -63,6 +63,8 @@ public static partial class Scenes
         why.textLabel = cheat.transform.Find("Text").GetComponent<UILabel>();
         why.textString = "The full game is yours; the coins are not.";
         OpenButton(root, "Cheat Button", cheat);
+        StoreButtons(root);
+        SocialButtons(root);
         GameObject mask = Child<UISprite>(root, "bgMask").gameObject;
         mask.AddComponent<BoxCollider>();
         mask.AddComponent<UIbgMask>();
@@ -311,6 +313,8 @@ public static partial class Scenes
     static GameObject TournamentRecord()
     {
         GameObject go = Prefab("UI Tournament Record", typeof(UITournamentlevelend_record));
+        // It goes once the score has rolled on and the next stage is loaded.
+        go.AddComponent<DieAfterTime>().lifeTime = 4f;
         UITournamentlevelend_record record = go.GetComponent<UITournamentlevelend_record>();
         record.guanxiacount = Label(go, "Stages", "");
         record.recordcount = Label(go, "Record", "");

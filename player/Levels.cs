@@ -24,6 +24,7 @@ public static partial class Scenes
         Things();
         LevelFlow();
         new GameObject("Main Camera", typeof(Camera)) { tag = "MainCamera" }.transform.position = new Vector3(0, 2, -10);
+        LevelObjects();
     }
 
     // The scene's UI managers, then the HUD (HUDManager spawns its prefabs under the UI root) and
@@ -41,7 +42,9 @@ public static partial class Scenes
         hud.pauseHUD = Engine.MakePrefab(pause);
         hud.pauseUI = PauseUI();
         hud.coinsHUD = hud.redCoinsHUD = hud.fairyHUD = hud.bowlingHUD = hud.deathCoinsHUD = hud.pacifistHUD = hud.rainHUD
-            = hud.rollTrackerHUD = hud.tournamentHUD = Prefab("Objective HUD", typeof(ObjectiveHUDParams));
+            = hud.rollTrackerHUD = Prefab("Objective HUD", typeof(ObjectiveHUDParams));
+        // The arena's stage record rolls the score on in "Tournament HUD(Clone)" (test.addcountforAni).
+        hud.tournamentHUD = Prefab("Tournament HUD", typeof(ObjectiveHUDParams));
         hud.bossHealthHUD = Prefab("Boss HUD", typeof(BossHUDParams));
         hud.tutorialUI = Prefab("Tutorial Popup", typeof(HUDTutorial));
         new GameObject("TrackObjectives").AddComponent<TrackObjectives>();

@@ -55,6 +55,7 @@ public static partial class Scenes
         Child<GlobalMethod>(root, "GlobalMethod");
         Child<TutorialGameObject>(root, "TutorialGameObject");
         Child<BackendInterface>(root, "BackendInterface");
+        Music(root);
         Dialogs(root);
         LevelSelectDialogs(root);
     }

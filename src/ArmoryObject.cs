@@ -9,11 +9,13 @@ public class ArmoryObject : SetupSelectItem {
 	public GameObject priceObject;
 	public UILabel priceLabel;
 
-	// The list's Update reads the current item before any is selected.
+	// The list's Update reads the current item and its texts before any is selected.
 	public override void OnEnable() {
 		base.OnEnable();
 		if (string.IsNullOrEmpty(ArmoryEquipButton.itemName)) {
 			ArmoryEquipButton.itemName = title;
+			UIStoremanager_sc.tile = Localization.Localize(title);
+			UIStoremanager_sc.descript = Localization.Localize(description);
 		}
 	}
 
@@ -55,12 +57,14 @@ public class ArmoryObject : SetupSelectItem {
 	}
 
 	/// <summary>
-	/// Takes off what is worn at this item's attach point and wears this one.
+	/// Takes off what is worn at this item's attach point and wears this one; the knight shown
+	/// reloads what it wears.
 	/// </summary>
 	public void Equip() {
 		InventoryManager inventory = Singleton<InventoryManager>.Instance;
 		inventory.UnequipAttachPoint(Singleton<ItemDatabase>.Instance.Get(title));
 		inventory.SetEquipped(title, true);
+		test.intance.takePlayershowownT = true;
 		foreach (ArmoryObject item in FindObjectsOfType<ArmoryObject>()) {
 			item.CheckEquipped();
 		}

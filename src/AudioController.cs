@@ -21,8 +21,15 @@ public class AudioController : MonoBehaviour
         source.loop = true;
     }
 
+    /// <summary>
+    /// Nothing plays while sound is switched off in the settings.
+    /// </summary>
     public void FadeIn()
     {
+        if (!Singleton<InventoryManager>.Instance.GetSoundOn())
+        {
+            return;
+        }
         targetVolume = volume;
         if (!source.isPlaying)
         {

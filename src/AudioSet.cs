@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A set of clips played in turn, one per Play. An empty set plays nothing.
+/// A set of clips played in turn, one per Play. An empty set, or sound switched off in the
+/// settings, plays nothing.
 /// </summary>
 public class AudioSet : MonoBehaviour
 {
@@ -43,7 +44,7 @@ public class AudioSet : MonoBehaviour
     public void Play(Transform at)
     {
         m_current = GetNext();
-        if (m_current == null)
+        if (m_current == null || !Singleton<InventoryManager>.Instance.GetSoundOn())
         {
             return;
         }

@@ -82,6 +82,19 @@ public class FollowCameraScript : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// A level whose camera has an intro motion opens with it.
+    /// </summary>
+    void Start()
+    {
+        IntroCameraMotion intro = GetComponent<IntroCameraMotion>();
+        if (intro)
+        {
+            intro.Setup();
+            intro.Play();
+        }
+    }
+
     void LateUpdate()
     {
         if (!FollowTarget)

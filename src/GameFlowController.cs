@@ -17,6 +17,7 @@ public class GameFlowController : Singleton<GameFlowController> {
         }
         paused = true;
         Time.timeScale = 0;
+        Singleton<MusicController>.Instance.PauseMusic();
         if (Singleton<HUDManager>.Exists) {
             Singleton<HUDManager>.Instance.Pause(true);
         }
@@ -25,6 +26,7 @@ public class GameFlowController : Singleton<GameFlowController> {
     public void Unpause() {
         paused = false;
         Time.timeScale = 1;
+        Singleton<MusicController>.Instance.ResumeMusic();
         if (Singleton<HUDManager>.Exists) {
             Singleton<HUDManager>.Instance.Pause(false);
         }

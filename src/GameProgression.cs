@@ -101,6 +101,9 @@ public class GameProgression : Singleton<GameProgression> {
             Singleton<GameFlowController>.Instance.Unpause();
         }
         Time.timeScale = 1;
+        // The music fades out unless the next scene plays the same; the next one's starts with the run.
+        Singleton<MusicController>.Instance.EndMusic(level);
+        Singleton<MusicController>.Instance.LoadMusic(level);
         Application.LoadLevel(level);
     }
 }

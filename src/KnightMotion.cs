@@ -112,13 +112,15 @@ public class KnightMotion : CheckpointBehavior
     }
 
     /// <summary>
-    /// Runs once the knight is first enabled (after any intro), so the wind-down starts with the run.
+    /// Runs once the knight is first enabled (after any intro), so the wind-down and the level's
+    /// music start with the run.
     /// </summary>
     void Start()
     {
         // The touch and key reader feeds InputManager; this makes sure one runs.
         Singleton<TouchInput>.Instance.enabled = true;
         inventory.BeginLifeCountdown();
+        Singleton<MusicController>.Instance.StartMusic();
     }
 
     void Update()

@@ -915,6 +915,15 @@ public class Register : MonoBehaviour {
 				if(rec_c.cmd_id==60)
 				{
                     Debug.Log("               result   "+rec_c.cmd_result);
+                    if (rec_c.cmd_result != 0)
+                    {
+                        if (flag == "1")
+                        {
+                            Time.timeScale = 1;
+                        }
+                        intance.resultmaneger(rec_c.cmd_result);
+                        continue;
+                    }
 					
 					byte[] buff = rec_c.cmd_parameter;
 					System.IO.Stream oo=new System.IO.MemoryStream(buff);
@@ -1078,6 +1087,7 @@ public class Register : MonoBehaviour {
                     }
                     else
                     {
+                        InventoryManager.Instance.Buycontinue(1, (uint)(int.Parse(GM.intance.goodsKey[(int)id].goods_price.Split(',')[1])));
                         if(id == 1) 
                         {
                             InventoryManager.Instance.Addcoin (3, int.Parse (GM.intance.goodsKey [(int)id].item_list.Split (',') [1]), "人民币兑换"); 

@@ -15,8 +15,14 @@ public class ShowDialogBoxButton_paihang : ShowDialogBoxButton {
 		StartCoroutine(Jingjichang.vigossRank());
 	}
 
+	/// <summary>
+	/// A leaderboard already open is rebuilt from the new ranks (Jingjichang.waitfresh).
+	/// </summary>
 	public void Showpaihang() {
 		GameObject go = Singleton<UIManager>.Instance.SpawnPrefab(dialogBoxPrefab);
 		Singleton<WindowManager>.Instance.ShowDialog(go.GetComponent<UIDialogBox>());
+		if (AchievementScreenManagersc.intance == go.GetComponent<AchievementScreenManagersc>()) {
+			StartCoroutine(Jingjichang.waitfresh());
+		}
 	}
 }

@@ -12,7 +12,9 @@ public class Stenmanager_sc : UIDialogBox {
 	public UILabel levelLabel;
 	public UILabel priceLabel;
 
-	void Start () {
+	// Shown again for another item, it shows that item's level.
+	public override void OnEnable () {
+		base.OnEnable();
 		intance = this;
 		Effect();
 	}

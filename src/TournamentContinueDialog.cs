@@ -7,24 +7,26 @@ using UnityEngine;
 public class TournamentContinueDialog : UIDialogBox {
 	public static TournamentContinueDialog intance;
 
-	// Revives bought since the last run ended; the server prices each by its number.
-	private int revives;
-
 	/// <summary>
-	/// 0 asks the server for the next revive; Jingjichang.vigossRevive calls testAccept when it is
-	/// granted, and the dialog stays open otherwise.
+	/// 0 asks the server for the run's next revive (LevelEnd.dijicifuhuo, which prices it);
+	/// Jingjichang.vigossRevive calls testAccept when it is granted, and the dialog stays open
+	/// otherwise.
 	/// </summary>
 	public override void Accept(int value) {
 		if (value == 0) {
 			intance = this;
-			StartCoroutine(Jingjichang.vigossRevive(revives + 1));
+			StartCoroutine(Jingjichang.vigossRevive(LevelEnd.dijicifuhuo));
 		} else {
 			base.Accept(value);
 		}
 	}
 
+	/// <summary>
+	/// Pays the granted revive in crystals and continues.
+	/// </summary>
 	public void testAccept() {
-		revives++;
+		Singleton<InventoryManager>.Instance.Buycontinue(1, GM.intance.TourFuhuo[LevelEnd.dijicifuhuo]);
+		LevelEnd.dijicifuhuo++;
 		base.Accept(0);
 	}
 
@@ -32,7 +34,6 @@ public class TournamentContinueDialog : UIDialogBox {
 		if (value == 0) {
 			Singleton<GameFlowController>.Instance.TriggerRestart();
 		} else {
-			revives = 0;
 			Singleton<TournamentManager>.Instance.QuitTournament();
 		}
 	}

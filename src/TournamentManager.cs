@@ -10,7 +10,11 @@ public class TournamentManager : Singleton<TournamentManager> {
     // The stages begun so far; set to 0 before the first PlayNextLevel.
     public int TournamentIndex;
 
+    // Offered when the knight dies in a stage (TournamentContinueDialog).
+    public GameObject continueDialog;
+
     private bool tournamentActive;
+    private bool dead;
 
     public bool TournamentActive {
         get { return tournamentActive; }
@@ -47,5 +51,19 @@ public class TournamentManager : Singleton<TournamentManager> {
         tournamentActive = false;
         TournamentIndex = 0;
         Singleton<GameProgression>.Instance.GoToLevelSelect();
+    }
+
+    /// <summary>
+    /// A death in a stage offers the continue dialog, once a death.
+    /// </summary>
+    void Update() {
+        GameObject player = tournamentActive ? GameObject.FindWithTag("Player") : null;
+        KnightMotion knight = player == null ? null : player.GetComponent<KnightMotion>();
+        bool died = knight != null && knight.Style == KnightMotion.MovementStyle.Death;
+        if (died && !dead) {
+            GameObject go = Singleton<UIManager>.Instance.SpawnPrefab(continueDialog);
+            Singleton<WindowManager>.Instance.ShowDialog(go.GetComponent<UIDialogBox>());
+        }
+        dead = died;
     }
 }

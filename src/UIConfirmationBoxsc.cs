@@ -1,9 +1,8 @@
-using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// The reward claim box. Whoever shows it sets the reward and the claim request; its claim button
-/// (UIDialogBoxButton_lingqujiangli) sends the request, and on success Register adds the reward.
+/// The reward claim box: the amounts of the reward shown, which Register adds once the claim
+/// (UIDialogBoxButton_lingqujiangli) is answered.
 /// </summary>
 public class UIConfirmationBoxsc : UIConfirmationBox {
 	public static UIConfirmationBoxsc intance;
@@ -12,11 +11,6 @@ public class UIConfirmationBoxsc : UIConfirmationBox {
 	public int coins;
 	public int arena_scores;
 	public int crystals;
-
-	/// <summary>
-	/// The request that claims the reward, for example Register.intance.vigossachievement(id).
-	/// </summary>
-	public IEnumerator claim;
 
 	void Awake() {
 		intance = this;

@@ -1,8 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Buys a name change coupon (goods 9). Once the purchase is answered, Register calls showdialog,
-/// which opens the name change dialog.
+/// A button that buys and, once the server has granted the purchase, opens its dialog and closes
+/// the one it is in: a name change coupon (goods 9; Register calls showdialog), or on the arena's
+/// stamina dialog the day's next refill (command 47; Jingjichang calls showdialog, then
+/// Closethescreen).
 /// </summary>
 public class UIDialogBoxButton_changeName_quan : MonoBehaviour {
 	public static UIDialogBoxButton_changeName_quan intance;
@@ -12,13 +14,31 @@ public class UIDialogBoxButton_changeName_quan : MonoBehaviour {
 	/// </summary>
 	public GameObject dialogBoxPrefab;
 
+	// The arena's stamina refill instead of the coupon.
+	public bool strlength;
+
 	void OnClick() {
 		if (!Singleton<ClickFocusManager>.Instance.ProposeClick(gameObject.collider)) return;
 		intance = this;
-		Register.intance.StartCoroutine(Register.intance.vigossbuy_Goods(9, 1));
+		if (strlength) {
+			StartCoroutine(Jingjichang.vigossStrlengthrecover((int)Singleton<InventoryManager>.Instance.GetotherData("strlength_buy_count") + 1, 888));
+		} else {
+			Register.intance.StartCoroutine(Register.intance.vigossbuy_Goods(9, 1));
+		}
 	}
 
+	/// <summary>
+	/// A refill is booked first: its crystals paid, its stamina added and counted.
+	/// </summary>
 	public void showdialog() {
+		if (strlength) {
+			InventoryManager inventory = Singleton<InventoryManager>.Instance;
+			int count = (int)inventory.GetotherData("strlength_buy_count") + 1;
+			inventory.Buycontinue(1, GM.intance.tourcoinKey[count].Price);
+			TimeManager.tilizhi += GM.intance.tourcoinKey[count].otherData;
+			inventory.SetotherData("strlength_buy_count", count);
+			test.intance.buysuccessful = true;
+		}
 		GameObject go = Singleton<UIManager>.Instance.SpawnPrefab(dialogBoxPrefab);
 		Singleton<WindowManager>.Instance.ShowDialog(go.GetComponent<UIDialogBox>());
 	}

@@ -1,23 +1,21 @@
-using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// The claim button of a reward box. Register closes the box through it once the claim is answered.
+/// The claim button of the reward box: it claims the mail waiting in Register.mail_id, or else the
+/// reward of the row that opened the box (a daily task above 100, an achievement below). Register
+/// closes the box through it once the claim is answered.
 /// </summary>
 public class UIDialogBoxButton_lingqujiangli : MonoBehaviour {
 	public static UIDialogBoxButton_lingqujiangli intance;
 
-	/// <summary>
-	/// Sends the box's claim once. Register runs it, so closing the box does not stop it.
-	/// </summary>
 	void OnClick() {
 		if (!Singleton<ClickFocusManager>.Instance.ProposeClick(gameObject.collider)) return;
 		intance = this;
-		UIConfirmationBoxsc box = NGUITools.FindInParents<UIConfirmationBoxsc>(gameObject);
-		IEnumerator claim = box.claim;
-		box.claim = null;
-		if (claim != null) {
-			Register.intance.StartCoroutine(claim);
+		if (Register.intance.mail_id != 0) {
+			StartCoroutine(Register.intance.vigossreadmail(Register.intance.mail_id));
+		} else {
+			uint id = (uint)UIbutton_xinxisc.intance.GetComponent<Rewardtemset>().rewardid;
+			StartCoroutine(id > 100 ? Register.intance.dravanixDaily_Task(id) : Register.intance.vigossachievement(id));
 		}
 	}
 

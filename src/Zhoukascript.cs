@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The week-card button. isfresh asks for a redraw from Register's week-card state (GetZhoukadays
-/// 2: today's reward taken); a tap collects today's reward (activity 2).
+/// The week-card panel. isfresh asks for a redraw from Register's week-card state (GetZhoukadays
+/// 2: today's reward taken).
 /// </summary>
 public class Zhoukascript : MonoBehaviour {
 	public static Zhoukascript intance;
@@ -25,12 +25,6 @@ public class Zhoukascript : MonoBehaviour {
 			leftdays.text = Register.intance.GetZhoukabuy ? Register.intance.Zhoukaleft_days.ToString() : "";
 			button.spriteName = CanLingqu() ? "buttonGreen" : "buttonSliced";
 			buttonlabel.text = !Register.intance.GetZhoukabuy ? "未购买" : (CanLingqu() ? "领取" : "已领取");
-		}
-	}
-
-	void OnClick () {
-		if (CanLingqu()) {
-			StartCoroutine(Register.intance.dravanixUpdateActivity_Status(2, 2));
 		}
 	}
 }

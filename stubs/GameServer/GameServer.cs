@@ -231,6 +231,7 @@ public class GameServer : IDisposable
         u.Arena.Points = Max(1);
         Data.Users.Add(u);
         Send(u.Id, null, Mail_Type.mail_comm, "Announcement", Data.Notice, 0);
+        Send(u.Id, null, Mail_Type.mail_reward, "Welcome gift", "A gift for a new knight.", 0, new Mail_Attachment_Parameters { coins = 500, crystals = 10 });
         Log.WriteLine("server: registered user " + u.Id);
         return new Reg_a_Parameters { user_id = u.Id };
     }
@@ -540,12 +541,12 @@ public class GameServer : IDisposable
         return m;
     }
 
-    void Send(uint to, User from, Mail_Type type, string title, string content, ulong expires)
+    void Send(uint to, User from, Mail_Type type, string title, string content, ulong expires, Mail_Attachment_Parameters gift = null)
     {
         Data.Mails.Add(new Mail
         {
             mail_id = Data.NextMail++, receiver_id = to, sender_id = from == null ? 0 : from.Id, sender_name = Name(from), icon_id = from == null ? 0 : (uint)from.Icon,
-            mail_type = (uint)type, title = Encoding.UTF8.GetBytes(title), content = Encoding.UTF8.GetBytes(content), attachment = new byte[0], create_time = Now, expired_time = (uint)expires
+            mail_type = (uint)type, title = Encoding.UTF8.GetBytes(title), content = Encoding.UTF8.GetBytes(content), attachment = gift == null ? new byte[0] : B(gift), create_time = Now, expired_time = (uint)expires
         });
     }
 

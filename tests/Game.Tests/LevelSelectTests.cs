@@ -223,12 +223,12 @@ public class LevelSelectTests
             Play.Until(() => LevelSelectUIController.gonggaotitle != null);
 
             Assert.Equal(new[] { "Announcement" }, LevelSelectUIController.gonggaotitle);
-            Assert.Equal(new[] { "Arena prize" }, LevelSelectUIController.jianglititle);
+            Assert.Equal(new[] { "Arena prize", "Welcome gift" }, LevelSelectUIController.jianglititle);
             Assert.Equal(300, LevelSelectUIController.jianglicoins[0]);
             Assert.Equal(11, LevelSelectUIController.jiangliitem_id[0]);
             Assert.True(Register.intance.islingqu[50]);
             Assert.False(Register.intance.islingqu[LevelSelectUIController.gonggaoid[0]]);
-            Assert.Equal(1, PlayerPrefs.GetInt("Jiangli_size"));
+            Assert.Equal(2, PlayerPrefs.GetInt("Jiangli_size"));
 
             GameProgression.Instance.GoToLevelSelect();
             Play.Until(() => Application.loadedLevelName == "Startup");
