@@ -84,6 +84,8 @@ public static class Commands
     {
         var sb = new StringBuilder();
         sb.AppendLine("scene: " + Application.loadedLevelName);
+        if (InventoryManager.Exists)
+            sb.AppendLine("wallet: " + InventoryManager.Instance.GetWallet() + " coins, " + InventoryManager.Instance.GetWalletZuan() + " diamonds, " + InventoryManager.Instance.GetWalletJifen() + " points");
         if (root != null) Write(sb, Find(root).transform, 0);
         else foreach (GameObject go in Engine.Roots()) if (go.activeInHierarchy) Write(sb, go.transform, 0);
         return sb.ToString();

@@ -34,7 +34,6 @@ public static partial class Scenes
         new GameObject("UIManager").AddComponent<UIManager>().confirmBoxPrefab = ConfirmBox("UI Confirmation");
         new GameObject("WindowManager").AddComponent<WindowManager>();
         GameObject root = Object.FindObjectOfType<UIManager>().CreateTemporaryRoot("Store Root");
-        Wallet(root);
         UILabel title = Child<UILabel>(root, "Title");
         UISprite grade = Child<UISprite>(root, "Grade");
         UILabel description = Child<UILabel>(root, "Description");
@@ -82,7 +81,6 @@ public static partial class Scenes
     static GameObject Shop()
     {
         GameObject go = Prefab("UI Get Coins Zuanshi", typeof(UIDialogBox), typeof(TrueStore));
-        Wallet(go);
         foreach (PlayerStat_Goods row in ReadFileTool.AddressToClasses_Goods<PlayerStat_Goods>("Data/Goods").Where(r => r.goods_id != "9" && r.goods_id != "15"))
         {
             uint id = uint.Parse(row.goods_id);
@@ -113,7 +111,6 @@ public static partial class Scenes
         new GameObject("WindowManager").AddComponent<WindowManager>();
         GameObject go = Prefab("UI Tournament Screen", typeof(UIDialogBox), typeof(UITournament));
         UITournament arena = go.GetComponent<UITournament>();
-        Wallet(go);
         arena.icon_light = Enumerable.Range(1, 3).Select(i => Child<UISprite>(go, "Light " + i)).ToArray();
         arena.Tilizhishu = Child<UILabel>(go, "Stamina");
         arena.Tilizhi = Child<UILabel>(go, "Next Point");
@@ -121,7 +118,6 @@ public static partial class Scenes
         arena.playbutton = SceneButton.Wire(Child<UISprite>(go, "Play").gameObject, () => global::Register.intance.StartCoroutine(Jingjichang.vigossEnterLevel()));
         GameObject board = Prefab("UI Tournament Screen paihangbang", typeof(AchievementScreenManagersc));
         board.GetComponent<AchievementScreenManagersc>().ItemObj = Prefab("Rank Row", typeof(FriendsxinxiPage));
-        Label(board, "Self", "").gameObject.AddComponent<SelfRank>();
         Child<ShowDialogBoxButton_paihang>(go, "Rank").dialogBoxPrefab = board;
         SceneButton.Wire(Child<UISprite>(go, "Lobby").gameObject, () => GameProgression.Instance.GoToLevelSelect());
 
@@ -135,11 +131,6 @@ public static partial class Scenes
         tili.button_cancel1 = Child<UISprite>(refill, "Cancel").gameObject;
         arena.Fresh.GetComponent<ShowDialogBoxButton>().dialogBoxPrefab = refill;
         ui.SpawnPrefab(go);
-    }
-
-    static void Wallet(GameObject parent)
-    {
-        Child<UILabel>(parent, "Wallet").gameObject.AddComponent<WalletLabel>();
     }
 }
 
@@ -159,25 +150,5 @@ public class SceneButton : MonoBehaviour
     void OnClick()
     {
         actions[name.Replace("(Clone)", "")]();
-    }
-}
-
-// The wallet in a corner of the store's screens: coins, diamonds and arena points.
-public class WalletLabel : MonoBehaviour
-{
-    void Update()
-    {
-        InventoryManager inventory = InventoryManager.Instance;
-        GetComponent<UILabel>().text = inventory.GetWallet() + " coins, " + inventory.GetWalletZuan() + " diamonds, " + inventory.GetWalletJifen() + " points";
-    }
-}
-
-// The leaderboard's line for the player: rank (0 when unranked) and best score, as Jingjichang
-// stores them.
-public class SelfRank : MonoBehaviour
-{
-    void Update()
-    {
-        GetComponent<UILabel>().text = "you: rank " + PlayerPrefs.GetInt("self_rankrank_index") + ", score " + PlayerPrefs.GetInt("self_ranklevel_score");
     }
 }

@@ -164,7 +164,7 @@ public class StoreTests
         Assert.Equal("Refill for 10?", Text("UI Tournament Screen tili(Clone)/Descriptlab"));
 
         Run("click Buy");
-        Play.Until(() => TimeManager.tilizhi == 6);
+        Play.Until(() => TimeManager.tilizhi == 4);
         Assert.Equal(90u, Crystals);
         Assert.Equal(90u, server.Data.Users.Single().Crystals);
         Assert.Equal(1u, InventoryManager.Instance.GetotherData("strlength_buy_count"));
