@@ -39,7 +39,7 @@ public static class Commands
     static string Name(string[] w, int from, int trailing) { return string.Join(" ", w.Skip(from).Take(w.Length - from - trailing)); }
 
     // The active object of that name or path.
-    public static GameObject Find(string name)
+    static GameObject Find(string name)
     {
         GameObject go = GameObject.Find(name);
         if (go == null) throw new ArgumentException("no active object '" + name + "'");
@@ -55,7 +55,7 @@ public static class Commands
     }
 
     // SendMessage with the argument converted to the receiver's parameter type.
-    public static void Send(GameObject go, string method, string arg)
+    static void Send(GameObject go, string method, string arg)
     {
         object value = null;
         if (arg != null)
@@ -80,7 +80,7 @@ public static class Commands
     // The active hierarchy with each label's text, sprite's name, a faded widget's alpha, playing
     // animations, sounds and particles, a texture's scroll, a light's range and the position of a
     // body, collider, camera or dragged map.
-    public static string Tree(string root)
+    static string Tree(string root)
     {
         var sb = new StringBuilder();
         sb.AppendLine("scene: " + Application.loadedLevelName);
@@ -96,20 +96,22 @@ public static class Commands
         UILabel label = t.GetComponent<UILabel>();
         if (label != null) sb.Append(" label=\"").Append(label.text).Append('"');
         UISprite sprite = t.GetComponent<UISprite>();
-        if (sprite != null) sb.Append(" sprite=").Append(sprite.spriteName).Append(" fill=").Append(sprite.fillAmount.ToString("0.##", CultureInfo.InvariantCulture));
+        if (sprite != null) sb.Append(" sprite=").Append(sprite.spriteName).Append(" fill=").Append(Num(sprite.fillAmount));
         UIWidget widget = t.GetComponent<UIWidget>();
-        if (widget != null && widget.alpha < 1f) sb.Append(" alpha=").Append(widget.alpha.ToString("0.##", CultureInfo.InvariantCulture));
+        if (widget != null && widget.alpha < 1f) sb.Append(" alpha=").Append(Num(widget.alpha));
         Animation anim = t.GetComponent<Animation>();
         if (anim != null) sb.Append(" playing=").Append(string.Join(",", anim.Cast<AnimationState>().Where(s => s.enabled).Select(s => s.name)));
-        foreach (AudioSource a in t.GetComponents<AudioSource>()) if (a.isPlaying) sb.Append(" audio=").Append(a.clip.name).Append('@').Append(a.volume.ToString("0.##", CultureInfo.InvariantCulture));
+        foreach (AudioSource a in t.GetComponents<AudioSource>()) if (a.isPlaying) sb.Append(" audio=").Append(a.clip.name).Append('@').Append(Num(a.volume));
         ParticleSystem ps = t.GetComponent<ParticleSystem>();
         ParticleEmitter pe = t.GetComponent<ParticleEmitter>();
         if (ps != null && ps.isPlaying || pe != null && pe.emit) sb.Append(" particles");
         Renderer r = t.GetComponent<Renderer>();
-        if (r != null && r.sharedMaterial != null && r.sharedMaterial.mainTextureOffset != Vector2.zero) sb.Append(" uv=").Append(r.sharedMaterial.mainTextureOffset.x.ToString("0.##", CultureInfo.InvariantCulture)).Append(',').Append(r.sharedMaterial.mainTextureOffset.y.ToString("0.##", CultureInfo.InvariantCulture));
-        if (t.GetComponent<Light>() != null) sb.Append(" light=").Append(t.GetComponent<Light>().range.ToString("0.#", CultureInfo.InvariantCulture));
-        if (t.GetComponent<Rigidbody>() != null || t.GetComponent<Collider>() != null || t.GetComponent<Camera>() != null || t.GetComponent<CameraDrag>() != null) sb.Append(" at=").Append(t.position.x.ToString("0.#", CultureInfo.InvariantCulture)).Append(',').Append(t.position.y.ToString("0.#", CultureInfo.InvariantCulture));
+        if (r != null && r.sharedMaterial != null && r.sharedMaterial.mainTextureOffset != Vector2.zero) sb.Append(" uv=").Append(Num(r.sharedMaterial.mainTextureOffset.x)).Append(',').Append(Num(r.sharedMaterial.mainTextureOffset.y));
+        if (t.GetComponent<Light>() != null) sb.Append(" light=").Append(Num(t.GetComponent<Light>().range, "0.#"));
+        if (t.GetComponent<Rigidbody>() != null || t.GetComponent<Collider>() != null || t.GetComponent<Camera>() != null || t.GetComponent<CameraDrag>() != null) sb.Append(" at=").Append(Num(t.position.x, "0.#")).Append(',').Append(Num(t.position.y, "0.#"));
         sb.AppendLine();
         foreach (Transform c in t) if (c.gameObject.activeInHierarchy) Write(sb, c, depth + 1);
     }
+
+    static string Num(float f, string format = "0.##") { return f.ToString(format, CultureInfo.InvariantCulture); }
 }

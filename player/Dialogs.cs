@@ -50,9 +50,9 @@ public static partial class Scenes
 
     // The lobby's dialog buttons (each opens its dialog through ShowDialogBoxButton) and the lobby's
     // background mask, in a root that goes with the scene.
-    static void LobbyDialogs()
+    static void LobbyDialogs(UIManager ui)
     {
-        GameObject root = Object.FindObjectOfType<UIManager>().CreateTemporaryRoot("Lobby Dialogs");
+        GameObject root = ui.CreateTemporaryRoot("Lobby Dialogs");
         OpenButton(root, "ShouChong Button", Dialog<ShouChong>("UI ShouChong", "Recharge now for a first-charge gift!", "ChongZhi", "LingQu", "GuanDiao"));
         OpenButton(root, "Mianfei Button", Object.FindObjectOfType<test>().Mianfeijiangli);
         GameObject cheat = Dialog<CheatDialog>("UI Cheat", "You cheated!");
@@ -164,7 +164,7 @@ public static partial class Scenes
     }
 
     // The 3-2-1 countdown; its number swings in.
-    public static GameObject Countdown()
+    static GameObject Countdown()
     {
         GameObject go = Prefab("UI 321", typeof(Anime_321));
         UILabel num = Label(go, "Num", "");
@@ -185,8 +185,7 @@ public static partial class Scenes
         string prefix = "Tutorial_" + parts[0] + "-" + (parts.Length > 1 ? parts[1] : "1") + "-";
         for (int i = 1; i <= steps; i++)
         {
-            var step = new GameObject(prefix + i);
-            step.transform.parent = go.transform;
+            GameObject step = Child(go, prefix + i);
             Narration(step, step.name);
             go.GetComponent<Tutorial_Main>().m_TutorialNumList.Add(Inactive(step));
         }

@@ -69,8 +69,7 @@ public static partial class Scenes
         plank.AddComponent<HitTagBack>();
         MovingBarrel ledgeBarrel = Barrel("Ledge Barrel", root, new Vector3(19, 0.6f, BackLane), 0f, debris, explosion);
         Box("Barrel Trigger", root, new Vector3(14, 3.6f, BackLane), new Vector3(1, 0.6f, 1), true).AddComponent<MovingBarrelTrigger>().barrel = new[] { ledgeBarrel };
-        GameObject vine = new GameObject("Vine");
-        vine.transform.parent = root.transform;
+        GameObject vine = Child(root, "Vine");
         PhysicsMesh mesh = vine.AddComponent<PhysicsMesh>();
         mesh.controller = vine;
         mesh.radius = 0.25f;

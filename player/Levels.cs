@@ -9,11 +9,16 @@ public static partial class Scenes
 {
     static void RegisterLevels()
     {
-        string rules = ((TextAsset)Resources.Load("Data/progression")).text;
-        foreach (string level in new JsonReader(rules).Deserialize<Dictionary<string, object>>().Keys)
+        foreach (string level in Progression().Keys)
         {
             Engine.RegisterScene(level, Level);
         }
+    }
+
+    // The levels of Data/progression with their rules, in the file's order.
+    static Dictionary<string, object> Progression()
+    {
+        return new JsonReader(((TextAsset)Resources.Load("Data/progression")).text).Deserialize<Dictionary<string, object>>();
     }
 
     static void Level()
@@ -31,15 +36,13 @@ public static partial class Scenes
     // the objective tracker.
     static void LevelUI()
     {
-        new GameObject("UIManager").AddComponent<UIManager>().confirmBoxPrefab = Prefab("UI Confirmation", typeof(UIConfirmationBox));
-        new GameObject("WindowManager").AddComponent<WindowManager>();
+        UIManagers();
         HUDManager hud = new GameObject("HUDManager").AddComponent<HUDManager>();
         hud.baseGameUI = Prefab("Game HUD", typeof(UIPanel));
         hud.buttonsHUD = hud.tabletButtonsHUD = ButtonsHUD();
         hud.gearHUD = GearHUD();
-        var pause = new GameObject("Pause HUD");
-        pause.AddComponent<PauseParams>().pauseButton = Child<PauseButton>(pause, "Pause").gameObject;
-        hud.pauseHUD = Engine.MakePrefab(pause);
+        hud.pauseHUD = Prefab("Pause HUD", typeof(PauseParams));
+        hud.pauseHUD.GetComponent<PauseParams>().pauseButton = Child<PauseButton>(hud.pauseHUD, "Pause").gameObject;
         hud.pauseUI = PauseUI();
         hud.coinsHUD = hud.redCoinsHUD = hud.fairyHUD = hud.bowlingHUD = hud.deathCoinsHUD = hud.pacifistHUD = hud.rainHUD
             = hud.rollTrackerHUD = Prefab("Objective HUD", typeof(ObjectiveHUDParams));
@@ -53,8 +56,8 @@ public static partial class Scenes
     // The touch buttons, roots named after the action, for `click`/`send NAME OnPress true|false`.
     static GameObject ButtonsHUD()
     {
-        var hud = new GameObject("Buttons HUD");
-        HUDButtonParams buttons = hud.AddComponent<HUDButtonParams>();
+        GameObject hud = Prefab("Buttons HUD", typeof(HUDButtonParams));
+        HUDButtonParams buttons = hud.GetComponent<HUDButtonParams>();
         buttons.JumpButtonRoot = Child<UISprite>(hud, "Jump").gameObject;
         buttons.SwordButtonRoot = Child<UISprite>(hud, "Sword").gameObject;
         buttons.DownButtonRoot = Child<UISprite>(hud, "Down").gameObject;
@@ -63,19 +66,32 @@ public static partial class Scenes
         ShowDialogBoxButton oneKey = Child<ShowDialogBoxButton>(hud, "OneKey");
         oneKey.dialogBoxPrefab = Object.FindObjectOfType<test>().Tishiscreen_onekey;
         buttons.oneKeyButtonRoot = oneKey.gameObject;
-        return Engine.MakePrefab(hud);
+        return hud;
     }
 
     static GameObject GearHUD()
     {
-        var hud = new GameObject("Gear HUD");
-        GearParams gear = hud.AddComponent<GearParams>();
+        GameObject hud = Prefab("Gear HUD", typeof(GearParams));
+        GearParams gear = hud.GetComponent<GearParams>();
         gear.gear3D = Child<UISprite>(hud, "Gear 3D").gameObject;
         gear.gear2D = Child<UISprite>(hud, "Gear 2D").gameObject;
         gear.gear2D.SetActive(false);
         gear.gear = gear.gear3D.transform;
         gear.lifeFill = Child<UISprite>(hud, "Life");
-        return Engine.MakePrefab(hud);
+        return hud;
+    }
+
+    // HUDManager.pauseUI: the pause screen with its objective, title, restart button and the 3-2-1
+    // countdown that resuming plays.
+    static GameObject PauseUI()
+    {
+        GameObject go = Prefab("UI Pause", typeof(PauseScreen));
+        PauseScreen pause = go.GetComponent<PauseScreen>();
+        pause.objectiveLabel = Child<UILabel>(go, "Objective");
+        pause.titleLabel = Child<UILabel>(go, "Title");
+        pause.restartButton = Child(go, "Restart Button");
+        pause.m_321Anime = Countdown();
+        return go;
     }
 
     // The knight, tagged "Player", standing at the origin.
@@ -135,17 +151,28 @@ public static partial class Scenes
     // or overcomes it.
     static void Things()
     {
-        Thing("Coin", HitRecord.HitType.Coin, 8);
-        Thing("Wind-up Key", HitRecord.HitType.WindUpKey, 16);
-        Thing("Enemy", HitRecord.HitType.Enemy, 24);
-        Thing("Arrow", HitRecord.HitType.ShieldBlockable, 32);
+        Thing("Coin", HitRecord.HitType.Coin, 8, 1);
+        Thing("Wind-up Key", HitRecord.HitType.WindUpKey, 16, 1);
+        Thing("Enemy", HitRecord.HitType.Enemy, 24, 1);
+        Thing("Arrow", HitRecord.HitType.ShieldBlockable, 32, 1);
     }
 
-    static void Thing(string name, HitRecord.HitType type, float x)
+    static void Thing(string name, HitRecord.HitType type, float x, float y)
     {
         var thing = new GameObject(name, typeof(HitObject), typeof(BreakableCollision));
         thing.GetComponent<HitObject>().hitType = type;
         thing.AddComponent<BoxCollider>().isTrigger = true;
-        thing.transform.position = new Vector3(x, 1, 0);
+        thing.transform.position = new Vector3(x, y, 0);
+    }
+
+    // The level's way on from the arrow: a wind-up key up in the air (a jump takes it), the
+    // checkpoint station with its revive count ("Revives/Label") and the finish.
+    static void LevelFlow()
+    {
+        Thing("High Wind-up Key", HitRecord.HitType.WindUpKey, 70, 4);
+        BarStation station = Box("Checkpoint", null, new Vector3(86, 1, 0), new Vector3(1, 4, 4), true).AddComponent<BarStation>();
+        station.FHtipsobj = Child(station.gameObject, "Revives");
+        Child<UILabel>(station.FHtipsobj, "Label");
+        Box("Level End", null, new Vector3(100, 1, 0), new Vector3(1, 4, 4), true).AddComponent<LevelEnd>();
     }
 }

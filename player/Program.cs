@@ -6,7 +6,7 @@ using UnityEngine;
 
 public static class Program
 {
-    public static int Main(string[] args)
+    public static void Main()
     {
         Scenes.Register();
         Scenes.Start();
@@ -16,6 +16,5 @@ public static class Program
             if (!Commands.Run(line)) break;
         }
         Engine.Quit();
-        return 0;
     }
 }

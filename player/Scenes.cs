@@ -29,20 +29,17 @@ public static partial class Scenes
     {
         var root = new GameObject(UIRootName);
         root.AddComponent<PersistentObject>();
-        var load = new GameObject("Load1");
-        load.transform.parent = root.transform;
-        load.AddComponent<Load1>().url = Environment.GetEnvironmentVariable("GAME_SERVER_URL") ?? "http://127.0.0.1:8007";
+        Child<Load1>(root, "Load1").url = Environment.GetEnvironmentVariable("GAME_SERVER_URL") ?? "http://127.0.0.1:8007";
     }
 
-    // The scene after loading: the game's managers, kept across scene loads (placed once), and
-    // the prefabs whose components the code expects.
+    // The scene after loading, also the level select: the game's managers with the prefabs they
+    // hold, kept across scene loads (placed once), then the UI managers, the map and the lobby.
     static void Startup()
     {
         if (GameObject.Find("Managers") == null) Managers();
-        new GameObject("UIManager").AddComponent<UIManager>().confirmBoxPrefab = ConfirmBox("UI Confirmation");
-        new GameObject("WindowManager").AddComponent<WindowManager>();
-        LevelSelect();
-        LobbyDialogs();
+        UIManager ui = UIManagers();
+        LevelSelect(ui);
+        LobbyDialogs(ui);
     }
 
     static void Managers()
@@ -60,15 +57,29 @@ public static partial class Scenes
         LevelSelectDialogs(root);
     }
 
-    public static T Child<T>(GameObject parent, string name) where T : Component
+    // Each scene's UI managers: UIManager with its confirmation box, and WindowManager.
+    static UIManager UIManagers()
+    {
+        UIManager ui = new GameObject("UIManager").AddComponent<UIManager>();
+        ui.confirmBoxPrefab = ConfirmBox("UI Confirmation");
+        new GameObject("WindowManager").AddComponent<WindowManager>();
+        return ui;
+    }
+
+    static GameObject Child(GameObject parent, string name)
     {
         var go = new GameObject(name);
         go.transform.parent = parent.transform;
-        return go.AddComponent<T>();
+        return go;
+    }
+
+    static T Child<T>(GameObject parent, string name) where T : Component
+    {
+        return Child(parent, name).AddComponent<T>();
     }
 
     // A prefab carrying the given components; its unset references are filled like a scene's.
-    public static GameObject Prefab(string name, params Type[] components)
+    static GameObject Prefab(string name, params Type[] components)
     {
         return Engine.MakePrefab(new GameObject(name, components));
     }

@@ -31,8 +31,7 @@ public static partial class Scenes
     {
         GameObject go = Prefab("UI Friends", typeof(FriendsScreenManager));
         FriendsScreenManager screen = go.GetComponent<FriendsScreenManager>();
-        screen.FxinxiParent = new GameObject("Rows");
-        screen.FxinxiParent.transform.parent = go.transform;
+        screen.FxinxiParent = Child(go, "Rows");
         screen.ItemObj = Prefab("Friend Row", typeof(FriendsxinxiPage));
         FriendsxinxiPage row = screen.ItemObj.GetComponent<FriendsxinxiPage>();
         row.button = Child<BoxCollider>(screen.ItemObj, "Button");
@@ -48,8 +47,7 @@ public static partial class Scenes
     {
         GameObject go = Prefab(name, list);
         UIgonggaoManager mail = go.GetComponent<UIgonggaoManager>();
-        Transform grid = new GameObject(mail != null ? "Mails" : "Grid").transform;
-        grid.parent = go.transform;
+        Transform grid = Child(go, mail != null ? "Mails" : "Grid").transform;
         GameObject item = Prefab(rowName, row, typeof(BoxCollider), typeof(UIbutton_xinxisc));
         item.GetComponent<UIbutton_xinxisc>().lingquPrefab = claim;
         if (mail != null) { mail.Grid = grid; mail.ItemObj = item; }

@@ -31,9 +31,7 @@ public static partial class Scenes
     // The armory: a button per item on sale, in a scrolling list that selects the item in the middle.
     static void Armory()
     {
-        new GameObject("UIManager").AddComponent<UIManager>().confirmBoxPrefab = ConfirmBox("UI Confirmation");
-        new GameObject("WindowManager").AddComponent<WindowManager>();
-        GameObject root = Object.FindObjectOfType<UIManager>().CreateTemporaryRoot("Store Root");
+        GameObject root = UIManagers().CreateTemporaryRoot("Store Root");
         UILabel title = Child<UILabel>(root, "Title");
         UISprite grade = Child<UISprite>(root, "Grade");
         UILabel description = Child<UILabel>(root, "Description");
@@ -106,9 +104,7 @@ public static partial class Scenes
     // refill while not full), the play button that enters it, the leaderboard and the way back.
     static void Arena()
     {
-        UIManager ui = new GameObject("UIManager").AddComponent<UIManager>();
-        ui.confirmBoxPrefab = ConfirmBox("UI Confirmation");
-        new GameObject("WindowManager").AddComponent<WindowManager>();
+        UIManager ui = UIManagers();
         GameObject go = Prefab("UI Tournament Screen", typeof(UIDialogBox), typeof(UITournament));
         UITournament arena = go.GetComponent<UITournament>();
         arena.icon_light = Enumerable.Range(1, 3).Select(i => Child<UISprite>(go, "Light " + i)).ToArray();

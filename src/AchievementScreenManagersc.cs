@@ -20,10 +20,8 @@ public class AchievementScreenManagersc : UIDialogBox {
 			Destroy(Grid.GetChild(i).gameObject);
 		}
 		for (int u = 0; u < friendsCount; u++) {
-			GameObject row = Instantiate(ItemObj) as GameObject;
-			row.transform.parent = Grid;
+			GameObject row = NGUITools.AddChild(Grid.gameObject, ItemObj);
 			row.name = "Item" + u;
-			row.transform.localScale = new Vector3(1f, 1f, 1f);
 			row.transform.localPosition = new Vector3(0, -110 * u, 0);
 			row.GetComponent<FriendsxinxiPage>().SetUp("rank", u);
 		}

@@ -57,9 +57,7 @@ public class CheckpointRegistry : Singleton<CheckpointRegistry> {
     }
 
     public void RestoreCheckpoint() {
-        List<GameObject> revived = destroyed;
-        destroyed = new List<GameObject>();
-        foreach (GameObject obj in revived) {
+        foreach (GameObject obj in destroyed) {
             if (obj) {
                 obj.SetActive(true);
             }

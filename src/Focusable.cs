@@ -1,31 +1,21 @@
 using UnityEngine;
 
 /// <summary>
-/// Something a TV remote can focus. One is focused at a time; focusing another defocuses it. The
-/// highlight shows while focused.
+/// Something a TV remote can focus; the highlight shows while focused.
 /// </summary>
 public class Focusable : MonoBehaviour {
-	public enum Direction { None, Up, Down, Left, Right }
+	public enum Direction { None }
 
 	public GameObject highlight;
-
-	private static Focusable focused;
 
 	/// <summary>
 	/// from is the way the focus came in; None when it was set directly.
 	/// </summary>
-	public virtual void Focus(Direction from) {
-		if (focused != null && focused != this) {
-			focused.Defocus(Direction.None);
-		}
-		focused = this;
+	public void Focus(Direction from) {
 		highlight.SetActive(true);
 	}
 
-	public virtual void Defocus(Direction to) {
-		if (focused == this) {
-			focused = null;
-		}
+	public void Defocus(Direction to) {
 		highlight.SetActive(false);
 	}
 }

@@ -15,11 +15,10 @@ public class FriendsScreenManager : UIDialogBox {
 	public UILabel pagelabel;
 	public bool startlistfresh = true;
 	public string buttonlistSect = "sql";
-	// Set before setpage when a row was removed: the page shown is kept instead of going back to 1.
+	// Friend_ sets it when a row was removed, to keep the page shown; only the first page shows.
 	public bool ischangeyeshu = false;
 	public int meiyeshu = 4;
-	int yeshu = 1;
-	int dangqianye = 1;
+	int yeshu = 0;
 	int zongshu = 0;
 
 	void Start () {
@@ -47,12 +46,6 @@ public class FriendsScreenManager : UIDialogBox {
 	public void setpage(int count) {
 		zongshu = count;
 		yeshu = (count + meiyeshu - 1) / meiyeshu;
-		if (!ischangeyeshu) {
-			dangqianye = 1;
-		} else if (dangqianye > yeshu) {
-			dangqianye = yeshu;
-		}
-		ischangeyeshu = false;
 	}
 
 	public void pageShowtextChange() {
@@ -60,19 +53,16 @@ public class FriendsScreenManager : UIDialogBox {
 	}
 
 	/// <summary>
-	/// Rebuilds the rows of the page shown, for the tab in buttonlistSect.
+	/// Rebuilds the rows of the first page, for the tab in buttonlistSect.
 	/// </summary>
 	public void haoyouliebiao() {
 		setupSelctlist();
 		hasnoshenqing.SetActive(false);
-		pagelabel.text = dangqianye + "/" + yeshu;
-		int first = (dangqianye - 1) * meiyeshu;
-		for (int i = first; i < zongshu && i < first + meiyeshu; i++) {
-			GameObject row = Instantiate(ItemObj) as GameObject;
-			row.transform.parent = FxinxiParent.transform;
+		pagelabel.text = "1/" + yeshu;
+		for (int i = 0; i < zongshu && i < meiyeshu; i++) {
+			GameObject row = NGUITools.AddChild(FxinxiParent, ItemObj);
 			row.name = "Item" + i;
-			row.transform.localScale = new Vector3(1f, 1f, 1f);
-			row.transform.localPosition = new Vector3(0, 110 * (first - i), 0);
+			row.transform.localPosition = new Vector3(0, -110 * i, 0);
 			row.GetComponent<FriendsxinxiPage>().SetUp(buttonlistSect, i);
 		}
 	}
@@ -86,19 +76,5 @@ public class FriendsScreenManager : UIDialogBox {
 	public void pageShow_hasnoshuji() {
 		hasnoshenqing.SetActive(true);
 		pagelabel.text = "0/0";
-	}
-
-	public void nextpage() {
-		if (dangqianye < yeshu) {
-			dangqianye++;
-			haoyouliebiao();
-		}
-	}
-
-	public void prepage() {
-		if (dangqianye > 1) {
-			dangqianye--;
-			haoyouliebiao();
-		}
 	}
 }

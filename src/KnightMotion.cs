@@ -243,7 +243,8 @@ public class KnightMotion : CheckpointBehavior
         bool hazard = true;
         bool overcome = false;
         bool deadly = false;
-        Vector3 deathVelocity = Vector3.zero;
+        // Knocked back away from the way it faces, unless the death says otherwise.
+        Vector3 deathVelocity = new Vector3(-transform.right.x * knockback.x, knockback.y, 0.0f);
 
         switch (type)
         {
@@ -251,25 +252,22 @@ public class KnightMotion : CheckpointBehavior
             case HitRecord.HitType.Enemy:
                 overcome = attack == AttackType.Sword;
                 deadly = !overcome && !TakenByWearable();
-                deathVelocity = new Vector3(-transform.right.x * knockback.x, knockback.y, 0.0f);
                 break;
             case HitRecord.HitType.ShieldBlockable:
             case HitRecord.HitType.ShieldBlockableFire:
             case HitRecord.HitType.ShieldBlockableArrow:
                 overcome = attack == AttackType.ShieldUp;
                 deadly = !overcome && !TakenByWearable();
-                deathVelocity = new Vector3(-transform.right.x * knockback.x, knockback.y, 0.0f);
                 break;
             case HitRecord.HitType.Breakable:
                 overcome = attack == AttackType.Sword;
                 break;
             case HitRecord.HitType.KillInstantly:
                 deadly = true;
-                deathVelocity = new Vector3(-transform.right.x * knockback.x, knockback.y, 0.0f);
                 break;
             case HitRecord.HitType.PitKeepFalling:
                 deadly = true;
-                deathVelocity.y = rigidbody.velocity.y;
+                deathVelocity = new Vector3(0.0f, rigidbody.velocity.y, 0.0f);
                 break;
             case HitRecord.HitType.Pit:
             case HitRecord.HitType.Water:
@@ -277,6 +275,7 @@ public class KnightMotion : CheckpointBehavior
             case HitRecord.HitType.Rain:
             case HitRecord.HitType.Lava:
                 deadly = true;
+                deathVelocity = Vector3.zero;
                 break;
             case HitRecord.HitType.Bouncy:
                 hazard = false;

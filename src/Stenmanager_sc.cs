@@ -24,11 +24,12 @@ public class Stenmanager_sc : UIDialogBox {
 	}
 
 	public override void Accept(int value) {
-		if (value == 0 && GM.intance.ItemKey.ContainsKey(NextKey())) {
-			GM.LevelAtt next = GM.intance.ItemKey[NextKey()];
+		string key = NextKey();
+		if (value == 0 && GM.intance.ItemKey.ContainsKey(key)) {
+			GM.LevelAtt next = GM.intance.ItemKey[key];
 			Register.intance.buywhat = "shenjizhuangbei";
 			StartCoroutine(Purchasetonet.vigosspurchase(next.currency == "z" ? "zuanshi" : (next.currency == "g" ? "icon_coins" : "jingjichang"),
-				(uint)next.price, GM.intance.ItemsID[NextKey()]));
+				(uint)next.price, GM.intance.ItemsID[key]));
 		} else {
 			base.Accept(value);
 		}
@@ -45,6 +46,7 @@ public class Stenmanager_sc : UIDialogBox {
 			effect.SetActive(true);
 		}
 		levelLabel.text = "lv" + Singleton<InventoryManager>.Instance.GetAchievementStatus_items(ArmoryEquipButton.itemName + "itemlevel");
-		priceLabel.text = GM.intance.ItemKey.ContainsKey(NextKey()) ? GM.intance.ItemKey[NextKey()].price.ToString() : "";
+		string key = NextKey();
+		priceLabel.text = GM.intance.ItemKey.ContainsKey(key) ? GM.intance.ItemKey[key].price.ToString() : "";
 	}
 }

@@ -11,10 +11,6 @@ public class UIbutton_sc : MonoBehaviour {
 	public UILabel rewardcount;
 	public GameObject yiqiandao;
 
-	void Start () {
-		intance = this;
-	}
-
 	void OnClick () {
 		intance = this;
 		StartCoroutine(Register.intance.vigossdaily_sign(day, gameObject));

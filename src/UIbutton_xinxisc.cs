@@ -9,10 +9,6 @@ public class UIbutton_xinxisc : MonoBehaviour {
 	public static UIbutton_xinxisc intance;
 	public GameObject lingquPrefab;
 
-	void Start () {
-		intance = this;
-	}
-
 	void OnClick () {
 		Rewardtemset reward = GetComponent<Rewardtemset>();
 		GonggaoItemset mail = GetComponent<GonggaoItemset>();

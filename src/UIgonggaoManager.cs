@@ -17,10 +17,8 @@ public class UIgonggaoManager : UIDialogBox {
 	}
 
 	private GonggaoItemset copyItemObj(int j) {
-		GameObject serverobj = Instantiate (ItemObj) as GameObject;
-		serverobj.transform.parent = Grid;
+		GameObject serverobj = NGUITools.AddChild(Grid.gameObject, ItemObj);
 		serverobj.name = "DragDropItem" + j;
-		serverobj.transform.localScale = new Vector3 (1f, 1f, 1f);
 		serverobj.transform.localPosition = new Vector3(0,130*-j,0);
 		return serverobj.GetComponent<GonggaoItemset>();
 	}

@@ -282,7 +282,7 @@ public class GameServer : IDisposable
         if (id == 2) { u.WeekCard.left_days--; u.WeekCard.last_draw_time = Now; reward.crystals = 50; }
         if (id == 3) reward.coins = 500;
         if (id == 4) { reward.coins = 10; u.Crystals += 10; }
-        if (id == 5 || id == 6) PoolOf(u, id == 6 ? 1 : 0).Points = Strength(u, id == 6 ? 1 : 0) + 1;
+        if (id == 5 || id == 6) AddStamina(u, id == 6 ? 1 : 0, 1);
         if (id != 4) Grant(u, reward);
         u.Claimed[id] = Today;
         return new UpdateActivity_Status_a_Parameter { activity_id = id, activity_status = Status(u, id), activity_reward = reward };
@@ -429,7 +429,7 @@ public class GameServer : IDisposable
         PlayerStat row = Row(table, (int)r.recover_count);
         Pay(u, 0, (uint)row.Price, 0);
         s.Bought++;
-        s.Points = Strength(u, pool) + (uint)row.Otherdata;
+        AddStamina(u, pool, (uint)row.Otherdata);
         return new Strlength_Recover_a_Parameter { recover_count = r.recover_count, level_id = r.level_id, recover_cost = new Money { crystals = (uint)row.Price } };
     }
 
@@ -448,6 +448,9 @@ public class GameServer : IDisposable
         if (s.Points >= max) s.Since = now;
         return s.Points;
     }
+
+    // A gift or a refill may take stamina past its cap.
+    void AddStamina(User u, int pool, uint points) { PoolOf(u, pool).Points = Strength(u, pool) + points; }
 
     static uint Max(int pool) { return uint.Parse(Settings[pool].strlength_max); }
     static Pool PoolOf(User u, int pool) { return pool == 1 ? u.Arena : u.Levels; }
@@ -528,7 +531,7 @@ public class GameServer : IDisposable
             if (u.AcceptDay != Today) { u.AcceptDay = Today; u.Accepted = 0; }
             Check(u.Accepted < uint.Parse(Settings[0].strlength_accept_max), CR.cmd_interactive_accept_max);
             u.Accepted++;
-            u.Levels.Points = Strength(u, 0) + 1;
+            AddStamina(u, 0, 1);
         }
         m.mail_flag = (uint)Mail_Flag.mail_read;
         return new MailRead_a_Parameters { mail_id = id };

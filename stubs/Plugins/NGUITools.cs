@@ -1,5 +1,6 @@
 // Stands in for NGUI (the Unity UI library): its helpers NGUITools, NGUIMath and RealTime.
 using System;
+using System.Linq;
 using UnityEngine;
 
 public static class NGUITools {
@@ -21,18 +22,12 @@ public static class NGUITools {
 	}
 
 	/// <summary>
-	/// The first camera that draws the layer, a UICamera's first.
+	/// The camera that draws the layer: every camera draws every layer here, so a UICamera's
+	/// first, else the first.
 	/// </summary>
 	public static Camera FindCameraForLayer(int layer) {
-		int mask = 1 << layer;
-		foreach (UICamera ui in UnityEngine.Object.FindObjectsOfType<UICamera>()) {
-			Camera cam = ui.GetComponent<Camera>();
-			if (cam != null && (cam.cullingMask & mask) != 0) return cam;
-		}
-		foreach (Camera cam in Camera.allCameras) {
-			if ((cam.cullingMask & mask) != 0) return cam;
-		}
-		return null;
+		Camera ui = UICamera.mainCamera;
+		return ui != null ? ui : Camera.allCameras.FirstOrDefault();
 	}
 
 	/// <summary>
@@ -71,8 +66,8 @@ public static class NGUIMath {
 		bool any = false;
 		foreach (UIWidget w in content.GetComponentsInChildren<UIWidget>()) {
 			if (!w.enabled) continue;
-			float x = w.width * 0.5f, y = w.height * 0.5f;
-			foreach (Vector3 corner in new[] { new Vector3(-x, -y, 0f), new Vector3(-x, y, 0f), new Vector3(x, -y, 0f), new Vector3(x, y, 0f) }) {
+			float h = UIWidget.Size * 0.5f;
+			foreach (Vector3 corner in new[] { new Vector3(-h, -h, 0f), new Vector3(-h, h, 0f), new Vector3(h, -h, 0f), new Vector3(h, h, 0f) }) {
 				Vector3 p = relativeTo.InverseTransformPoint(w.transform.TransformPoint(corner));
 				if (any) {
 					b.Encapsulate(p);

@@ -1,18 +1,17 @@
 // Stands in for NGUI (the Unity UI library): UICamera. The start delivers touches itself (OnClick,
-// OnPress, OnDrag as messages) and sets these statics for the receivers; nothing is drawn or
-// raycast here.
+// OnPress as messages); nothing is drawn or raycast here, so the current touch, camera and hit
+// stay unset.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour {
 	public enum ClickNotification {
 		None,
-		Always,
 		BasedOnDelta,
 	}
 
 	public class MouseOrTouch {
 		public Vector2 pos;
-		public ClickNotification clickNotification = ClickNotification.Always;
+		public ClickNotification clickNotification;
 	}
 
 	public static MouseOrTouch currentTouch;

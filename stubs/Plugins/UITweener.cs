@@ -3,13 +3,12 @@
 using UnityEngine;
 
 /// <summary>
-/// While enabled, moves its factor from 0 to 1 (or back, after Play(false)) over duration seconds,
-/// unscaled when ignoreTimeScale is set, and hands it to OnUpdate. At the end it disables itself
-/// and sends callWhenFinished to eventReceiver.
+/// While enabled, moves its factor from 0 to 1 (or back, after Play(false)) over duration seconds
+/// of unscaled time, and hands it to OnUpdate. At the end it disables itself and sends
+/// callWhenFinished to eventReceiver.
 /// </summary>
 public abstract class UITweener : MonoBehaviour {
 	public float duration = 1f;
-	public bool ignoreTimeScale = true;
 	[HideInInspector] public GameObject eventReceiver;
 	[HideInInspector] public string callWhenFinished;
 
@@ -17,8 +16,7 @@ public abstract class UITweener : MonoBehaviour {
 	bool mForward = true;
 
 	void Update() {
-		float delta = ignoreTimeScale ? RealTime.deltaTime : Time.deltaTime;
-		mFactor += (duration > 0f ? delta / duration : 1f) * (mForward ? 1f : -1f);
+		mFactor += (duration > 0f ? RealTime.deltaTime / duration : 1f) * (mForward ? 1f : -1f);
 		if (mForward ? mFactor < 1f : mFactor > 0f) {
 			OnUpdate(mFactor, false);
 			return;

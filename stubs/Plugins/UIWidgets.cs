@@ -9,12 +9,11 @@ public abstract class UIRect : MonoBehaviour {
 }
 
 /// <summary>
-/// A rectangle of width x height centred on its transform, tinted by color.
+/// A rectangle of Size x Size centred on its transform, tinted by color.
 /// </summary>
 public class UIWidget : UIRect {
+	internal const float Size = 100f;
 	public Color color = Color.white;
-	public int width = 100;
-	public int height = 100;
 
 	public override float alpha { get { return color.a; } set { color.a = value; } }
 }

@@ -29,13 +29,9 @@ namespace UnityEngine
         public override bool Equals(object o) { return o is Object ? this == (Object)o : o == null && destroyed; }
         public override int GetHashCode() { return id; }
 
-        public static Object Instantiate(Object original) { return Engine.Instantiate(original, null, null, null); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Instantiate(original, position, rotation, null); }
-        public static Object Instantiate(Object original, Transform parent) { return Engine.Instantiate(original, null, null, parent); }
-        public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Instantiate(original, null, null, null); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Instantiate(original, position, rotation, null); }
-        public static void Destroy(Object obj) { Engine.Destroy(obj, 0); }
-        public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
+        public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Instantiate(original, null, null); }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Instantiate(original, position, rotation); }
+        public static void Destroy(Object obj) { Engine.Destroy(obj); }
         public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object obj)
         {
@@ -67,7 +63,6 @@ namespace UnityEngine
         public int layer;
         public bool isStatic;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] types)
         {
             this.name = name;
@@ -88,7 +83,6 @@ namespace UnityEngine
                 return p == null || p.gameObject.activeInHierarchy;
             }
         }
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
         public void SetActive(bool value)
         {
             if (self == value) return;
@@ -98,7 +92,6 @@ namespace UnityEngine
         {
             Engine.ChangeActivation(this, () => { foreach (Transform t in transform.SelfAndDescendants()) t.gameObject.self = state; });
         }
-        public bool CompareTag(string t) { return tag == t; }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(string className) { return AddComponent(Engine.FindType(className)); }
@@ -106,15 +99,12 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-        public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type); }
-        public Component[] GetComponents(Type type) { return components.Where(type.IsInstanceOfType).ToArray(); }
         public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
         {
             return transform.SelfAndDescendants(includeInactive).SelectMany(t => t.gameObject.components).Where(type.IsInstanceOfType).ToArray();
         }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray(); }
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { result.Clear(); result.AddRange(GetComponentsInChildren<T>(includeInactive)); }
         public Component GetComponentInChildren(Type type, bool includeInactive = false) { return GetComponentsInChildren(type, includeInactive).FirstOrDefault(); }
         public T GetComponentInChildren<T>(bool includeInactive = false) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
         public T GetComponentInParent<T>()
@@ -126,18 +116,10 @@ namespace UnityEngine
             }
             return default(T);
         }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var list = new List<T>();
-            for (Transform t = transform; t != null; t = t.parent)
-                if (includeInactive || t.gameObject.activeInHierarchy) list.AddRange(t.gameObject.GetComponents<T>());
-            return list.ToArray();
-        }
 
         public void SendMessage(string methodName) { Engine.Send(this, methodName, null, false, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { Engine.Send(this, methodName, value, true, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { Engine.Send(this, methodName, value, true, options); }
-        public void SendMessage(string methodName, SendMessageOptions options) { Engine.Send(this, methodName, null, false, options); }
         public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
             bool any = false;
@@ -145,7 +127,6 @@ namespace UnityEngine
                 any |= Engine.Send(t.gameObject, methodName, value, value != null, SendMessageOptions.DontRequireReceiver);
             if (!any) Engine.NoReceiver(this, methodName, options);
         }
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
         public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
             bool any = false;
@@ -153,17 +134,10 @@ namespace UnityEngine
                 any |= Engine.Send(t.gameObject, methodName, value, value != null, SendMessageOptions.DontRequireReceiver);
             if (!any) Engine.NoReceiver(this, methodName, options);
         }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
 
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public Collider collider { get { return GetComponent<Collider>(); } }
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-        public Light light { get { return GetComponent<Light>(); } }
-        public Animation animation { get { return GetComponent<Animation>(); } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-        public Camera camera { get { return GetComponent<Camera>(); } }
-        public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-        public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
 
         public static GameObject Find(string name)
         {
@@ -193,39 +167,19 @@ namespace UnityEngine
         public GameObject gameObject { get { return go; } internal set { go = value; } }
         public Transform transform { get { return go == null ? null : go.transform; } }
         public override string name { get { return go == null ? base.name : go.name; } set { if (go != null) go.name = value; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
         public bool CompareTag(string t) { return go.tag == t; }
 
-        public Component GetComponent(Type type) { return go.GetComponent(type); }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
-        public Component GetComponent(string type) { return go.GetComponent(type); }
-        public Component[] GetComponents(Type type) { return go.GetComponents(type); }
         public T[] GetComponents<T>() { return go.GetComponents<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive = false) { return go.GetComponentInChildren<T>(includeInactive); }
-        public Component GetComponentInChildren(Type type) { return go.GetComponentInChildren(type); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return go.GetComponentsInChildren(type, includeInactive); }
-        public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) { return go.GetComponentsInParent<T>(includeInactive); }
 
         public void SendMessage(string methodName) { go.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
-        public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessageUpwards(methodName, value, options); }
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) { go.SendMessageUpwards(methodName, options); }
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.BroadcastMessage(methodName, value, options); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { go.BroadcastMessage(methodName, options); }
 
         public Renderer renderer { get { return go.renderer; } }
         public Collider collider { get { return go.collider; } }
         public Rigidbody rigidbody { get { return go.rigidbody; } }
-        public Light light { get { return go.light; } }
-        public Animation animation { get { return go.animation; } }
-        public AudioSource audio { get { return go.audio; } }
-        public Camera camera { get { return go.camera; } }
-        public ParticleSystem particleSystem { get { return go.particleSystem; } }
-        public ParticleEmitter particleEmitter { get { return go.particleEmitter; } }
     }
 
     public class Behaviour : Component
@@ -241,27 +195,8 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public bool useGUILayout = true;
-        public static void print(object message) { Debug.Log(message); }
-
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-        public Coroutine StartCoroutine(string methodName, object value = null)
-        {
-            Coroutine co = StartCoroutine((IEnumerator)Engine.Call(this, methodName, value, value != null, false));
-            if (co != null) co.methodName = methodName;
-            return co;
-        }
-        public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, c => c.Runs(routine)); }
-        public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, c => c == routine); }
-        public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, c => c.methodName == methodName); }
-        public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
-
-        public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
-        public void CancelInvoke() { Engine.CancelInvoke(this, null); }
-        public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
-        public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
-        public bool IsInvoking() { return Engine.IsInvoking(this, null); }
+        public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time); }
     }
 
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }

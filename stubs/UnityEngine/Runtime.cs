@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -18,9 +17,6 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float realtimeSinceStartup { get; private set; }
-        public static float unscaledTime { get { return realtimeSinceStartup; } }
-        public static float timeSinceLevelLoad { get { return time; } }
-        public static float fixedDeltaTime { get { return Engine.FrameTime; } set { } }
         public static int frameCount { get { return Engine.FrameCount; } }
         public static float timeScale = 1f;
         internal static void Advance(float dt)
@@ -35,7 +31,6 @@ namespace UnityEngine
 
     public class YieldInstruction { }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
     public sealed class WaitForSeconds : YieldInstruction
     {
         internal readonly float seconds;
@@ -49,7 +44,6 @@ namespace UnityEngine
         internal string scene;
         float done;
         public bool allowSceneActivation = true;
-        public int priority;
         public bool isDone { get; private set; }
         public float progress
         {
@@ -67,14 +61,11 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { Android, IPhonePlayer, WindowsPlayer, LinuxPlayer, OSXPlayer, WindowsEditor }
-
     public static class Application
     {
         static string dataPath;
         public static string loadedLevelName { get; internal set; }
         public static bool isPlaying { get { return true; } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         // A setting: UNITY_PERSISTENT_DATA_PATH, else a folder under the user's local data.
         public static string persistentDataPath
         {
@@ -96,7 +87,6 @@ namespace UnityEngine
             return op;
         }
         public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
-        public static void Quit() { Debug.Log("Application.Quit"); }
     }
 
     public static class PlayerPrefs
@@ -116,7 +106,7 @@ namespace UnityEngine
                         string[] p = line.Split('\t');
                         if (p.Length < 3) continue;
                         string v = Uri.UnescapeDataString(p[2]), k = Uri.UnescapeDataString(p[1]);
-                        prefs[k] = p[0] == "i" ? (object)int.Parse(v) : p[0] == "f" ? (object)float.Parse(v, System.Globalization.CultureInfo.InvariantCulture) : v;
+                        prefs[k] = p[0] == "i" ? (object)int.Parse(v) : v;
                     }
                 return prefs;
             }
@@ -124,36 +114,28 @@ namespace UnityEngine
         public static void Save()
         {
             if (prefs == null) return;
-            File.WriteAllLines(FilePath, prefs.Select(kv => (kv.Value is int ? "i" : kv.Value is float ? "f" : "s") + "\t"
-                + Uri.EscapeDataString(kv.Key) + "\t" + Uri.EscapeDataString(Convert.ToString(kv.Value, System.Globalization.CultureInfo.InvariantCulture))));
+            File.WriteAllLines(FilePath, prefs.Select(kv => (kv.Value is int ? "i" : "s") + "\t"
+                + Uri.EscapeDataString(kv.Key) + "\t" + Uri.EscapeDataString(kv.Value.ToString())));
         }
         static T Get<T>(string key, T def) { object v; return Prefs.TryGetValue(key, out v) && v is T ? (T)v : def; }
         public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
-        public static float GetFloat(string key, float defaultValue = 0) { return Get(key, defaultValue); }
         public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
         public static void SetInt(string key, int value) { Prefs[key] = value; }
-        public static void SetFloat(string key, float value) { Prefs[key] = value; }
         public static void SetString(string key, string value) { Prefs[key] = value ?? ""; }
         public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
-        public static void DeleteKey(string key) { Prefs.Remove(key); }
-        public static void DeleteAll() { Prefs.Clear(); }
     }
 
     public class TextAsset : Object
     {
-        byte[] data = new byte[0];
-        public TextAsset() { }
-        public TextAsset(string text) { data = Encoding.UTF8.GetBytes(text); }
-        internal TextAsset(byte[] bytes) { data = bytes; }
-        public byte[] bytes { get { return data; } }
-        public string text { get { return Encoding.UTF8.GetString(data).TrimStart('\uFEFF'); } }
-        public override string ToString() { return text; }
+        public TextAsset() { text = ""; }
+        internal TextAsset(string text) { this.text = text; }
+        public string text { get; private set; }
     }
 
     public static class Resources
     {
         // The Resources folder beside the game assembly; the path's case is ignored and it has no extension.
-        public static string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
+        static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
         public static Object Load(string path)
         {
             string dir = Root;
@@ -164,15 +146,13 @@ namespace UnityEngine
                 if (dir == null) return null;
             }
             string file = Directory.Exists(dir) ? Directory.GetFiles(dir).FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), parts[parts.Length - 1], StringComparison.OrdinalIgnoreCase)) : null;
-            return file == null ? null : new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileNameWithoutExtension(file) };
+            return file == null ? null : new TextAsset(File.ReadAllText(file)) { name = Path.GetFileNameWithoutExtension(file) };
         }
-        public static T Load<T>(string path) where T : Object { return Load(path) as T; }
-        public static Object Load(string path, Type type) { Object o = Load(path); return type.IsInstanceOfType(o) ? o : null; }
     }
 
-    // A real HTTP request: POST when a body is given, else GET. The engine waits for what is in
-    // flight before it resumes coroutines, so a reply is there the frame after the request.
-    public class WWW : IDisposable
+    // A real HTTP POST. The engine waits for what is in flight before it resumes coroutines, so a
+    // reply is there the frame after the request.
+    public class WWW
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         static readonly List<WWW> pending = new List<WWW>();
@@ -181,22 +161,19 @@ namespace UnityEngine
         public bool isDone { get; private set; }
         public string error { get; private set; }
         public byte[] bytes { get; private set; }
-        public string text { get { return bytes == null ? "" : Encoding.UTF8.GetString(bytes); } }
         public float progress { get { return isDone ? 1f : 0f; } }
 
-        public WWW(string url) : this(url, null) { }
         public WWW(string url, byte[] postData)
         {
             this.url = url;
             task = Send(url, postData);
-            lock (pending) pending.Add(this);
+            pending.Add(this);
         }
         async Task Send(string url, byte[] postData)
         {
             try
             {
-                HttpResponseMessage r = postData == null ? await client.GetAsync(url).ConfigureAwait(false)
-                    : await client.PostAsync(url, new ByteArrayContent(postData)).ConfigureAwait(false);
+                HttpResponseMessage r = await client.PostAsync(url, new ByteArrayContent(postData)).ConfigureAwait(false);
                 bytes = await r.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
                 if (!r.IsSuccessStatusCode) error = (int)r.StatusCode + " " + r.ReasonPhrase;
             }
@@ -204,26 +181,17 @@ namespace UnityEngine
         }
         internal static void WaitPending()
         {
-            WWW[] all;
-            lock (pending) { all = pending.ToArray(); pending.Clear(); }
-            foreach (WWW w in all) { w.task.Wait(); w.isDone = true; }
+            foreach (WWW w in pending) { w.task.Wait(); w.isDone = true; }
+            pending.Clear();
         }
-        public void Dispose() { }
     }
 
     public static class Debug
     {
-        public static TextWriter Output = Console.Out;
-        public static bool isDebugBuild { get { return true; } }
-        public static void Log(object message) { Output.WriteLine(message); }
-        public static void Log(object message, Object context) { Log(message); }
-        public static void LogWarning(object message) { Output.WriteLine("Warning: " + message); }
-        public static void LogWarning(object message, Object context) { LogWarning(message); }
-        public static void LogError(object message) { Engine.Errors.Add(Convert.ToString(message)); Output.WriteLine("Error: " + message); }
-        public static void LogError(object message, Object context) { LogError(message); }
+        public static void Log(object message) { Console.WriteLine(message); }
+        public static void LogError(object message) { Engine.Errors.Add(Convert.ToString(message)); Console.WriteLine("Error: " + message); }
         public static void LogException(Exception e) { LogError(e.ToString()); }
         public static void DrawLine(Vector3 start, Vector3 end, Color color = default(Color), float duration = 0) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color = default(Color), float duration = 0) { }
     }
 
     public static class Screen
@@ -231,11 +199,9 @@ namespace UnityEngine
         public static int width { get { return 1280; } }
         public static int height { get { return 720; } }
         public static float dpi { get { return 160; } }
-        public static bool fullScreen = true;
-        public static int sleepTimeout;
     }
 
-    public enum DeviceType { Unknown, Handheld, Console, Desktop }
+    public enum DeviceType { Desktop }
 
     public static class SystemInfo
     {
@@ -270,9 +236,6 @@ namespace UnityEngine
             return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(what) : default(T);
         }
         public void Call(string methodName, params object[] args) { Default<object>(className + "." + methodName + "(" + string.Join(", ", args) + ")"); }
-        public T Call<T>(string methodName, params object[] args) { return Default<T>(className + "." + methodName + "(" + string.Join(", ", args) + ")"); }
-        public void CallStatic(string methodName, params object[] args) { Default<object>(className + "." + methodName + "(" + string.Join(", ", args) + ")"); }
-        public T CallStatic<T>(string methodName, params object[] args) { return Default<T>(className + "." + methodName + "(" + string.Join(", ", args) + ")"); }
         public T GetStatic<T>(string fieldName) { return Default<T>(className + "." + fieldName); }
         public void Dispose() { }
     }

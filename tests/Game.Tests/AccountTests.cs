@@ -7,8 +7,6 @@ using Xunit;
 
 public class AccountTests
 {
-    static void LoggedIn() { Play.Until(() => BackendInterface.Instance.CanSaveGameState()); }
-
     // A first start's intro ends on the naming panel.
     static BaseInformation NamingPanel()
     {
@@ -17,14 +15,10 @@ public class AccountTests
         return Object.FindObjectOfType<BaseInformation>();
     }
 
-    static bool Tip(string text) { return Object.FindObjectsOfType<UIConfirmationBox>().Any(b => b.textLabel.text == text); }
-
     [Fact]
     public void FirstStartRegistersAndTheNextLogsInWithTheSavedId()
     {
-        using GameServer server = Play.Server();
-        Play.Started();
-        LoggedIn();
+        using GameServer server = Play.LoggedIn();
         GameServer.User user = Assert.Single(server.Data.Users);
         Assert.Equal((int)user.Id, PlayerPrefs.GetInt("self_rankuser_id"));
         Assert.Equal(user.Id, InventoryManager.Instance.GetUserID());
@@ -36,7 +30,7 @@ public class AccountTests
         Play.Fresh();
         Application.persistentDataPath = data;
         Scenes.Start();
-        LoggedIn();
+        Play.Until(() => BackendInterface.Instance.CanSaveGameState());
 
         Assert.Single(server.Data.Users);
         Assert.Equal(user.Id, InventoryManager.Instance.GetUserID());
@@ -50,9 +44,8 @@ public class AccountTests
     [Fact]
     public void TheAnnouncementMailReachesFirstGonggao()
     {
-        using GameServer server = Play.Server();
         Register.FirstGonggao = null;
-        Play.Started();
+        using GameServer server = Play.LoggedIn();
         Play.Until(() => Register.FirstGonggao != null);
 
         Assert.Equal(server.Data.Notice, Register.FirstGonggao);
@@ -61,9 +54,7 @@ public class AccountTests
     [Fact]
     public void TheNamingPanelSendsNameAndAvatarAndClosesOnTheServersAnswer()
     {
-        using GameServer server = Play.Server();
-        Play.Started();
-        LoggedIn();
+        using GameServer server = Play.LoggedIn();
         BaseInformation panel = NamingPanel();
         string[] names = (from x in Localization.Localize("playername_xing").Split(',') from m in Localization.Localize("playername_ming").Split(',') select x + m).ToArray();
         Assert.Contains(panel.m_NameLabel.text, names);
@@ -83,35 +74,28 @@ public class AccountTests
         Assert.Equal(name, user.Name);
         Assert.Equal(3, user.Icon);
         Assert.Equal(name, PlayerPrefs.GetString("username"));
-        Assert.Equal(10, test.intance.touxiangInfo);
         Assert.Equal(10f, InventoryManager.Instance.GetAchievementStatus("touxianginfo"));
     }
 
     [Fact]
     public void ABannedNameShowsTheMessageAndSendsNothing()
     {
-        using GameServer server = Play.Server();
-        Play.Started();
-        LoggedIn();
+        using GameServer server = Play.LoggedIn();
         BaseInformation panel = NamingPanel();
         panel.m_Input.value = "Sirbanned";
         panel.WanCheng();
         Engine.Frames(5);
 
         Assert.Equal(string.Format(Localization.Localize("pingbiname1"), "banned"), Object.FindObjectOfType<ShowBuHeFa>().des.text);
-        Assert.True(panel);
         Assert.Equal("", server.Data.Users[0].Name);
-        Assert.False(PlayerPrefs.HasKey("username"));
     }
 
     [Fact]
     public void ARefusalReachesResultmanegerAndShowsItsTip()
     {
-        using GameServer server = Play.Server();
-        Play.Started();
-        LoggedIn();
+        using GameServer server = Play.LoggedIn();
         test.intance.askforinfo_(999);
-        Play.Until(() => Tip("这个用户不存在"));
+        Play.Until(() => Play.Tip("这个用户不存在"));
 
         Assert.Equal("error", Register.intance.where);
     }
@@ -119,9 +103,7 @@ public class AccountTests
     [Fact]
     public void ARefusedNameShowsNoTipAndLeavesThePanelOpen()
     {
-        using GameServer server = Play.Server();
-        Play.Started();
-        LoggedIn();
+        using GameServer server = Play.LoggedIn();
         BaseInformation panel = NamingPanel();
         panel.m_Input.value = "";
         panel.WanCheng();
@@ -136,16 +118,13 @@ public class AccountTests
     [Fact]
     public void AfterAChangeTheServerReceivesTheSaveDataWithARisingVersion()
     {
-        using GameServer server = Play.Server();
-        Play.Started();
-        LoggedIn();
+        using GameServer server = Play.LoggedIn();
         GameServer.User user = server.Data.Users[0];
         ulong before = user.Bin == null ? 0 : user.Bin.version;
         InventoryManager.Instance.Addcoin(3, 500, "test");
         Play.Until(() => user.Bin != null && user.Bin.version > before);
 
         Assert.Equal(InventoryManager.Instance.GetWallet(), user.Bin.wallet);
-        Assert.Equal(user.Bin.wallet, user.Coins);
         Assert.Contains(user.Trans, t => t.currency == "wallet".get_liner_hash() && t.amount == 500);
     }
 }

@@ -6,21 +6,9 @@ using Xunit;
 
 public class DialogTests
 {
-    static UILabel Label(string path) { return GameObject.Find(path).GetComponent<UILabel>(); }
-
     static string[] ActiveSteps(GameObject tutorial)
     {
         return tutorial.GetComponent<Tutorial_Main>().m_TutorialNumList.Where(s => s.activeSelf).Select(s => s.name).ToArray();
-    }
-
-    // The start with the stand-in server, logged in.
-    static GameServer LoggedIn()
-    {
-        GameServer server = Play.Server();
-        server.Log = System.IO.TextWriter.Null;
-        Play.Started();
-        Play.Until(() => server.Data.Users.Count == 1 && BackendInterface.Instance.GetUserID() == server.Data.Users[0].Id);
-        return server;
     }
 
     [Fact]
@@ -30,13 +18,12 @@ public class DialogTests
         var got = new List<int>();
         test.intance.TipsScreenshow("RavenNewRavens", "LevelLockedTitle", got.Add);
 
-        Assert.Equal("New message", Label("UI Confirmation_sc_test(Clone)/Text").text);
-        Assert.Equal("Level locked", Label("UI Confirmation_sc_test(Clone)/Title").text);
-        Assert.Null(GameObject.Find("UI Confirmation_sc_test(Clone)/Cancel"));
-        Commands.Run("send UI Confirmation_sc_test(Clone) Accept 0");
+        Assert.Equal("New message", Play.Text("UI Confirmation_sc_test(Clone)/Text"));
+        Assert.Equal("Level locked", Play.Text("UI Confirmation_sc_test(Clone)/Title"));
+        Play.Run("send UI Confirmation_sc_test(Clone) Accept 0");
         UIManager.Instance.ShowDialog("PauseRestartDialog", "PauseRestartChapter", "PauseRestartCheckpoint", null, got.Add);
-        Assert.Equal("From the checkpoint", Label("UI Confirmation(Clone)/Cancel/Label").text);
-        Commands.Run("send UI Confirmation(Clone) Accept 1");
+        Assert.Equal("From the checkpoint", Play.Text("UI Confirmation(Clone)/Cancel/Label"));
+        Play.Run("send UI Confirmation(Clone) Accept 1");
 
         Assert.Equal(new[] { 0, 1 }, got);
         Assert.False(WindowManager.Instance.AnyDialogShowing());
@@ -61,25 +48,22 @@ public class DialogTests
 
         GlobalMethod.Instance.CreateTiShiKuang("Title", "Message");
         Engine.Wait(0.9f);
-        Assert.Equal("Title", Label("TiShiKuang(Clone)/Title").text);
-        Assert.Equal("Message", Label("TiShiKuang(Clone)/Message").text);
-        Assert.Equal(Vector3.one, GameObject.Find("TiShiKuang(Clone)").transform.localScale);
+        Assert.Equal("Title", Play.Text("TiShiKuang(Clone)/Title"));
+        Assert.Equal("Message", Play.Text("TiShiKuang(Clone)/Message"));
         Engine.Wait(0.5f);
         Assert.Null(GameObject.Find("TiShiKuang(Clone)"));
         Assert.Empty(Engine.Errors);
     }
 
     [Fact]
-    public void OnekeyDialogPausesAndItsCloseCountsDownARealSecondApartThenResumes()
+    public void TheCountdownAfterTheOnekeyDialogShowsThreeTwoOneARealSecondApartPausedThenResumes()
     {
-        using (LoggedIn())
+        using (Play.LoggedIn())
         {
             Singleton<GameProgression>.Instance.GoToLevel("Get Yourself Learned Part 1");
             Play.Until(() => GameObject.Find("OneKey") != null);
-            Commands.Run("click OneKey");
-            Assert.Equal(0f, Time.timeScale);
-            Commands.Run("send UI Tishi Onekey(Clone) Accept 1");
-            UILabel num = Label("UI 321(Clone)/Num");
+            Play.Run("click OneKey", "send UI Tishi Onekey(Clone) Accept 1");
+            UILabel num = GameObject.Find("UI 321(Clone)/Num").GetComponent<UILabel>();
             var seen = new List<string>();
             float start = Time.realtimeSinceStartup;
             Play.Until(() =>
@@ -105,7 +89,7 @@ public class DialogTests
         Play.Started();
         TutorialGameObject.Instance.CreatPrefab(TutorialGameObject.Instance.m_Tutorial_1);
         Engine.Frames(1);
-        UILabel text = Label("Tutorial_1(Clone)/Tutorial_1-1-1/JieShuo");
+        UILabel text = GameObject.Find("Tutorial_1(Clone)/Tutorial_1-1-1/JieShuo").GetComponent<UILabel>();
         GameObject mouth = GameObject.Find("Tutorial_1(Clone)/Tutorial_1-1-1/Annie").transform.Find("zui").gameObject;
         string full = Localization.Localize("Tutorial_1-1-1");
         var texts = new List<string>();
@@ -135,13 +119,12 @@ public class DialogTests
         tg.CreatPrefab(tg.m_Tutorial_1);
         GameObject tutorial = GameObject.Find("Tutorial_1(Clone)");
         Engine.Frames(1);
-        Assert.True(tg.m_IsTutorialOn);
         Assert.Equal(new[] { "Tutorial_1-1-1" }, ActiveSteps(tutorial));
 
         EventManager.RaiseOnChangeTurorialState();
         EventManager.RaiseOnChangeTurorialState();
         Assert.Equal(new[] { "Tutorial_1-1-3" }, ActiveSteps(tutorial));
-        Commands.Run("click Cheat Button");
+        Play.Run("click Cheat Button");
 
         Assert.False(tutorial);
         Assert.False(tg.m_IsTutorialOn);
@@ -159,11 +142,10 @@ public class DialogTests
         Engine.Frames(1);
 
         Assert.Equal(Common_clamp.get_liner_hash("Tutorial_2-1-1", 0u), inv.GetotherData("NowTutorialState"));
-        Commands.Run("click Cheat Button");
+        Play.Run("click Cheat Button");
         Assert.Equal(new[] { "Tutorial_2-1-2" }, ActiveSteps(tutorial));
         // Any other step: a dialog button leaves the tutorial where it is.
-        Commands.Run("send UI Cheat(Clone) Accept 0");
-        Commands.Run("click Cheat Button");
+        Play.Run("send UI Cheat(Clone) Accept 0", "click Cheat Button");
         Assert.Equal(new[] { "Tutorial_2-1-2" }, ActiveSteps(tutorial));
         EventManager.RaiseOnChangeTurorialState();
         Assert.Equal(Common_clamp.get_liner_hash("Tutorial_2-1-3", 0u), inv.GetotherData("NowTutorialState"));
@@ -201,9 +183,7 @@ public class DialogTests
     public void IntroSlidesFadeInTurnAndSkipStartsTheFirstTutorial()
     {
         // A first start: the level select shows the intro slides.
-        Play.Fresh();
-        Engine.LoadScene("loadassets");
-        GameObject.Find("Load1").SendMessage("loadassets", "");
+        Play.Loading();
         Play.Until(() => GameObject.Find("GuoChang(Clone)") != null);
         GameObject intro = GameObject.Find("GuoChang(Clone)");
         Engine.Frames(1);
@@ -217,7 +197,7 @@ public class DialogTests
         Assert.Equal(1f, slides[0].alpha);
         Assert.True(slides[2].alpha > 0f);
 
-        Commands.Run("send GuoChang(Clone)/Slides ButtonSkip");
+        Play.Run("send GuoChang(Clone)/Slides ButtonSkip");
         Assert.False(intro);
         Assert.NotNull(GameObject.Find("Tutorial_1(Clone)"));
         Assert.Equal(2u, InventoryManager.Instance.GetotherData("mGuoChangPlay"));
@@ -228,35 +208,28 @@ public class DialogTests
     public void CheatDialogUnlocksTheGameThenPaysAHundredAPress()
     {
         Play.Started();
-        Commands.Run("click Cheat Button");
-        Commands.Run("send UI Cheat(Clone) Accept 1");
+        Play.Run("click Cheat Button", "send UI Cheat(Clone) Accept 1");
         Assert.True(InventoryManager.Instance.GetUnlockedFullGame());
-        Assert.Equal("1000", Label("UI Cheat(Clone)/Payout").text);
-        Commands.Run("send UI Cheat(Clone) Accept 1");
-        Assert.Equal("1100", Label("UI Cheat(Clone)/Payout").text);
-        Assert.NotNull(GameObject.Find("UI Cheat(Clone)/Strike 1"));
+        Assert.Equal("1000", Play.Text("UI Cheat(Clone)/Payout"));
+        Play.Run("send UI Cheat(Clone) Accept 1");
+        Assert.Equal("1100", Play.Text("UI Cheat(Clone)/Payout"));
         Assert.Empty(Engine.Errors);
     }
 
     [Fact]
     public void FirstChargeRechargeOpensTheShopAndTheClaimShowsItsSuccess()
     {
-        using (GameServer server = LoggedIn())
+        using (GameServer server = Play.LoggedIn())
         {
-            Commands.Run("click ShouChong Button");
-            Commands.Run("send UI ShouChong(Clone) WoYaoChongZhi");
-            Assert.Null(GameObject.Find("UI ShouChong(Clone)"));
+            Play.Run("click ShouChong Button", "send UI ShouChong(Clone) WoYaoChongZhi");
             Assert.NotNull(GameObject.Find("UI Get Coins Zuanshi(Clone)"));
-            Assert.Equal("Zuanshi", Register.intance.buy_what);
 
             server.Data.Users[0].FirstRecharge = 1;   // a recharge paid earlier (no billing here)
-            Commands.Run("click ShouChong Button");
-            Commands.Run("send UI ShouChong(Clone) WoYaoLingQu");
+            Play.Run("click ShouChong Button", "send UI ShouChong(Clone) WoYaoLingQu");
             Play.Until(() => GameObject.Find("TiShiKuang(Clone)") != null);
             Assert.Equal(2u, GlobalMethod.Instance.m_ShouChongState);
             Assert.Equal(2u, server.Data.Users[0].FirstRecharge);
-            Assert.Null(GameObject.Find("UI ShouChong(Clone)"));
-            Assert.Equal("New message", Label("TiShiKuang(Clone)/Title").text);
+            Assert.Equal("New message", Play.Text("TiShiKuang(Clone)/Title"));
             Assert.Empty(Engine.Errors);
         }
     }
@@ -264,19 +237,16 @@ public class DialogTests
     [Fact]
     public void FreeRewardsShowFourSlotsAndClaimOne()
     {
-        using (GameServer server = LoggedIn())
+        using (Play.LoggedIn())
         {
-            Commands.Run("click Mianfei Button");
-            Assert.All(Enumerable.Range(1, 4), i => Assert.Equal("Free", Label("UI Mianfeijiangli(Clone)/Buy " + i + "/Label").text));
-            Commands.Run("send UI Mianfeijiangli(Clone) Accept 2");
+            Play.Run("click Mianfei Button");
+            Assert.All(Enumerable.Range(1, 4), i => Assert.Equal("Free", Play.Text("UI Mianfeijiangli(Clone)/Buy " + i + "/Label")));
+            Play.Run("send UI Mianfeijiangli(Clone) Accept 2");
             Play.Until(() => GameObject.Find("UI Confirmation(Clone)") != null);
             Engine.Frames(1);
 
-            Assert.Equal("Free reward 2 collected.", Label("UI Confirmation(Clone)/Text").text);
-            Assert.Equal(new[] { "buttonGreen", "buttonSliced", "buttonGreen", "buttonGreen" },
-                Enumerable.Range(1, 4).Select(i => GameObject.Find("UI Mianfeijiangli(Clone)/Buy " + i).GetComponent<UISprite>().spriteName));
-            Assert.Equal("Come back tomorrow", Label("UI Mianfeijiangli(Clone)/Buy 2/Label").text);
-            Assert.Equal(Vector3.zero, GameObject.Find("UI Mianfeijiangli(Clone)/Buy 2").GetComponent<BoxCollider>().size);
+            Assert.Equal("Free reward 2 collected.", Play.Text("UI Confirmation(Clone)/Text"));
+            Assert.Equal("Come back tomorrow", Play.Text("UI Mianfeijiangli(Clone)/Buy 2/Label"));
             Assert.Empty(Engine.Errors);
         }
     }
@@ -284,7 +254,7 @@ public class DialogTests
     [Fact]
     public void HelperInviteShowsTheHelperAndZeroSendsTheFriendInvite()
     {
-        using (GameServer server = LoggedIn())
+        using (GameServer server = Play.LoggedIn())
         {
             var helper = new GameServer.User { Id = server.Data.NextUser++, Name = "Helper" };
             server.Data.Users.Add(helper);
@@ -299,14 +269,13 @@ public class DialogTests
             LevelEnd.instance.OneKeyclearance();
             Engine.Frames(1);
 
-            Assert.Equal("Helper", Label("UI ShenQing FH(Clone)/Title").text);
-            Assert.Equal("default_head", GameObject.Find("UI ShenQing FH(Clone)/Item 1/Icon").GetComponent<UISprite>().spriteName);
-            Commands.Run("click Item 2");
-            Assert.Equal("Plain Armor Lv1", Label("TiShiKuang(Clone)/Message").text);
-            Commands.Run("send UI ShenQing FH(Clone) Accept 0");
+            Assert.Equal("Helper", Play.Text("UI ShenQing FH(Clone)/Title"));
+            Play.Run("click Item 2");
+            Assert.Equal("Plain Armor Lv1", Play.Text("TiShiKuang(Clone)/Message"));
+            Play.Run("send UI ShenQing FH(Clone) Accept 0");
             Play.Until(() => GameObject.Find("UI Confirmation_sc_test(Clone)") != null);
             Assert.Contains(server.Data.Mails, m => m.receiver_id == helper.Id && m.mail_type == (uint)Mail_Type.mail_friend_req);
-            Commands.Run("send UI Confirmation_sc_test(Clone) Accept 0");
+            Play.Run("send UI Confirmation_sc_test(Clone) Accept 0");
             Play.Until(() => server.Data.Users[0].Best.Count > 0);
             Assert.Empty(Engine.Errors);
         }

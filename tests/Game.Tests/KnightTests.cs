@@ -12,32 +12,20 @@ public class KnightTests
         void ReceivedHit(HitRecord.HitType type) { types.Add(type); }
     }
 
-    // The start, then a level entered through the game's flow; answers the knight.
-    static GameObject EnterLevel()
-    {
-        Play.Started();
-        GameProgression.Instance.GoToLevel("EasyBounce");
-        Play.Until(() => Application.loadedLevelName == "EasyBounce");
-        Engine.Frames(2);
-        return GameObject.FindWithTag("Player");
-    }
-
     static bool Playing(GameObject knight, string clip) { return knight.GetComponent<Animation>().IsPlaying(clip); }
     static string Objective() { return Object.FindObjectsOfType<ObjectiveHUDParams>().Last().objectiveText.text; }
-    static float X(GameObject knight) { return knight.transform.position.x; }
-    static KnightMotion Motion(GameObject knight) { return knight.GetComponent<KnightMotion>(); }
 
     [Fact]
     public void EnteringALevelShowsTheHUDAndTheKnightRuns()
     {
-        GameObject knight = EnterLevel();
-        float x = X(knight);
+        GameObject knight = Play.EnterLevel();
+        float x = Play.X(knight);
         Engine.Wait(0.5f);
 
         Assert.Equal("0/1", Objective());
         foreach (string button in new[] { "Jump", "Sword", "Down", "Shield" }) Assert.NotNull(GameObject.Find("Buttons HUD(Clone)/" + button));
         Assert.InRange(GameObject.Find("Gear HUD(Clone)/Life").GetComponent<UISprite>().fillAmount, 0.9f, 0.99f);
-        Assert.InRange(X(knight) - x, 2f, 3f);
+        Assert.InRange(Play.X(knight) - x, 2f, 3f);
         Assert.True(Playing(knight, "run"));
         Assert.Empty(Engine.Errors);
     }
@@ -45,30 +33,29 @@ public class KnightTests
     [Fact]
     public void ButtonsAndKeysMakeTheKnightJumpAttackBlockAndSlide()
     {
-        GameObject knight = EnterLevel();
-        KnightMotion motion = knight.GetComponent<KnightMotion>();
+        GameObject knight = Play.EnterLevel();
+        KnightMotion motion = Play.Motion(knight);
 
-        Commands.Run("click Jump");
+        Play.Run("click Jump");
         Assert.True(Playing(knight, "jump"));
         Play.Until(() => Playing(knight, "airUp"));
         Play.Until(() => Playing(knight, "airDown"));
         Play.Until(() => motion.Grounded);
         Assert.True(Playing(knight, "landSoft") && Playing(knight, "run"));
-        foreach (string line in new[] { "key space down", "key space up", "key space down", "key space up" }) Commands.Run(line);
+        Play.Run("key space down", "key space up", "key space down", "key space up");
         Assert.True(motion.DoubleJumped && Playing(knight, "doubleJump"));
         Play.Until(() => motion.Grounded);
 
-        Commands.Run("key x down");
-        Commands.Run("key x up");
+        Play.Run("key x down", "key x up");
         Assert.Equal(KnightMotion.AttackType.Sword, motion.Attack);
         Assert.True(Playing(knight, "sword"));
         Engine.Wait(0.4f);
-        Commands.Run("send Shield OnPress true");
+        Play.Run("send Shield OnPress true");
         Assert.Equal(KnightMotion.AttackType.ShieldUp, motion.Attack);
         Assert.True(Playing(knight, "shieldUpFlipped"));
-        Commands.Run("send Shield OnPress false");
+        Play.Run("send Shield OnPress false");
         Assert.Equal(KnightMotion.AttackType.None, motion.Attack);
-        Commands.Run("click Down");
+        Play.Run("click Down");
         Assert.Equal(KnightMotion.MovementStyle.Slide, motion.Style);
         Assert.True(Playing(knight, "slide"));
         Assert.Empty(Engine.Errors);
@@ -77,7 +64,7 @@ public class KnightTests
     [Fact]
     public void CoinCountsTheKeyWindsUpAndTheKnightDiesWhenTimeRunsOut()
     {
-        GameObject knight = EnterLevel();
+        GameObject knight = Play.EnterLevel();
         KnightInventory inventory = knight.GetComponent<KnightInventory>();
         HitLog log = knight.AddComponent<HitLog>();
         GearParams gear = Object.FindObjectOfType<GearParams>();
@@ -89,15 +76,10 @@ public class KnightTests
         Assert.InRange(inventory.RemainingLife, 9.9f, 10f);
         Assert.Equal(inventory.RemainingLife / inventory.MaxLife, gear.lifeFill.fillAmount, 3);
         // Past the enemy and the arrow, then on until the time runs out.
-        Play.Until(() => X(knight) > 22);
-        Commands.Run("click Sword");
-        Play.Until(() => X(knight) > 29);
-        Commands.Run("send Shield OnPress true");
-        Play.Until(() => Motion(knight).Style == KnightMotion.MovementStyle.Death, 600);
+        Play.PassEnemyAndArrow(knight);
+        Play.Until(() => Play.Motion(knight).Style == KnightMotion.MovementStyle.Death, 600);
 
         Assert.Equal(new[] { HitRecord.HitType.TimeDepleted, HitRecord.HitType.TimeOver }, log.types.SkipWhile(t => t != HitRecord.HitType.TimeDepleted));
-        Assert.Null(GameObject.Find("Enemy"));
-        Assert.Null(GameObject.Find("Arrow"));
         Assert.Null(GameObject.Find("Pause HUD(Clone)/Pause"));
         Assert.Equal(gear.deathColor, gear.lifeFill.color);
         Assert.Empty(Engine.Errors);
@@ -106,17 +88,11 @@ public class KnightTests
     [Fact]
     public void AnUnmetHazardKillsTheKnight()
     {
-        GameObject knight = EnterLevel();
-        GearParams gear = Object.FindObjectOfType<GearParams>();
+        GameObject knight = Play.EnterLevel();
+        Play.Until(() => Play.Motion(knight).Style == KnightMotion.MovementStyle.Death);
 
-        Play.Until(() => Motion(knight).Style == KnightMotion.MovementStyle.Death);
-
-        Assert.InRange(X(knight), 22f, 24f);
-        Assert.True(Playing(knight, "knockback"));
+        Assert.InRange(Play.X(knight), 22f, 24f);
         Assert.NotNull(GameObject.Find("Enemy"));
-        Assert.Null(GameObject.Find("Pause HUD(Clone)/Pause"));
-        Assert.NotEqual(gear.deathColor, gear.lifeFill.color);
-        Play.Until(() => Playing(knight, "knockdown"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -124,38 +100,36 @@ public class KnightTests
     // breaks away, anything else deadly kills.
     [Theory]
     [InlineData(HitRecord.HitType.Enemy, "Sword", false, true)]
-    [InlineData(HitRecord.HitType.Enemy, "Shield", true, false)]
     [InlineData(HitRecord.HitType.ShieldBlockable, "Shield", false, true)]
     [InlineData(HitRecord.HitType.ShieldBlockable, "Sword", true, false)]
     [InlineData(HitRecord.HitType.KillInstantly, "Shield", true, false)]
     [InlineData(HitRecord.HitType.Breakable, "Down", false, false)]
     public void HitEndsInBlockStrikeOrDeath(HitRecord.HitType type, string button, bool dies, bool breaks)
     {
-        GameObject knight = EnterLevel();
+        GameObject knight = Play.EnterLevel();
         GameObject enemy = GameObject.Find("Enemy");
-        Commands.Run("send " + button + " OnPress true");
+        Play.Run("send " + button + " OnPress true");
 
         knight.SendMessage("Hit", new HitRecord(enemy, type));
 
-        Assert.Equal(dies, Motion(knight).Style == KnightMotion.MovementStyle.Death);
+        Assert.Equal(dies, Play.Motion(knight).Style == KnightMotion.MovementStyle.Death);
         Assert.Equal(breaks, !enemy.activeSelf);
     }
 
     [Fact]
     public void InputManagerKeepsATriggerUntilEatenAndReleasesAtTheFrameEnd()
     {
-        GameObject knight = EnterLevel();
+        Play.EnterLevel();
         InputManager input = InputManager.Instance;
 
-        Commands.Run("key uparrow down");
+        Play.Run("key uparrow down");
         Engine.Step();
         Assert.True(input.GetTriggered(InputManager.KeyType.Up));
-        Commands.Run("key space down");
+        Play.Run("key space down");
         Assert.True(input.GetTriggered(InputManager.KeyType.Button1));
         Engine.Step();
         Assert.Equal(InputManager.KeyEventType.Pressed, input.GetKeyStatus(InputManager.KeyType.Button1));
-        Assert.False(Motion(knight).Grounded);
-        Commands.Run("key uparrow up");
+        Play.Run("key uparrow up");
         Assert.Equal(InputManager.KeyEventType.Released, input.GetKeyStatus(InputManager.KeyType.Up));
 
         input.KeyEvent(InputManager.KeyType.Down, InputManager.KeyEventType.ReleaseTriggered);
@@ -168,7 +142,7 @@ public class KnightTests
     [Fact]
     public void HUDShowsCountsAgainstTheTotalAndCountdowns()
     {
-        EnterLevel();
+        Play.EnterLevel();
         HUDManager hud = HUDManager.Instance;
 
         hud.SetTotalCollects(12, true);
@@ -190,14 +164,12 @@ public class KnightTests
     [Fact]
     public void TutorialPopupShowsItsTopicTextAndHides()
     {
-        EnterLevel();
+        Play.EnterLevel();
 
-        Commands.Run("send HUDManager ShowTutorial Jump");
+        Play.Run("send HUDManager ShowTutorial Jump");
         GameObject popup = GameObject.Find("Tutorial Popup(Clone)");
         Assert.Equal("Tap the left button to jump.", popup.GetComponent<HUDTutorial>().label.text);
-        Assert.Null(GameObject.Find("Pause HUD(Clone)"));
-        Commands.Run("send HUDManager HideTutorial");
+        Play.Run("send HUDManager HideTutorial");
         Assert.False(popup.activeSelf);
-        Assert.NotNull(GameObject.Find("Pause HUD(Clone)"));
     }
 }

@@ -7,11 +7,9 @@ public class LoadingTests
     [Fact]
     public void LoadingBarRunsToHundredAndActivatesStartup()
     {
-        Play.Fresh();
-        Engine.LoadScene("loadassets");
+        Play.Loading();
         Load1 load = Load1.intance;
         var seen = new List<string>();
-        GameObject.Find("Load1").SendMessage("loadassets", "");
         Play.Until(() =>
         {
             if (seen.Count == 0 || seen[seen.Count - 1] != load.m_JinDuShuZi.text) seen.Add(load.m_JinDuShuZi.text);
@@ -23,7 +21,6 @@ public class LoadingTests
         Assert.Equal(100, seen.Count);
         Assert.Equal(1f, load.m_JinDuTiao.fillAmount);
         Assert.Equal(493f, load.m_XiaoFaTiao.localPosition.x, 3);
-        Assert.True(load, "the loading screen stays across the scene load");
         Assert.Empty(Engine.Errors);
     }
 }

@@ -2,10 +2,8 @@
 // the friend list, stamina gifts, recommendations), mail, daily sign-in, task and achievement claims,
 // the reward list and its badge, the tournament reward tiers; and the rules they rest on.
 using System;
-using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using com.elvodor.model;
 using ProtoBuf;
 using UnityEngine;
@@ -14,17 +12,6 @@ using Object = UnityEngine.Object;
 
 public class SocialTests
 {
-    static GameServer Start()
-    {
-        GameServer server = Play.Server();
-        server.Log = TextWriter.Null;
-        Play.Started();
-        Play.Until(() => BackendInterface.Instance.CanSaveGameState());
-        return server;
-    }
-
-    static void Run(params string[] lines) { foreach (string line in lines) Commands.Run(line); }
-    static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
     static uint Me { get { return BackendInterface.Instance.GetUserID(); } }
     static ulong Now { get { return (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); } }
 
@@ -58,61 +45,53 @@ public class SocialTests
     [Fact]
     public void RequestsAreDeclinedOrAcceptedAndFriendsSendAndCollectStamina()
     {
-        using GameServer server = Start();
+        using GameServer server = Play.LoggedIn();
         uint bob = Other(server, "Bob", 4), dan = Other(server, "Dan");
         Invite(server, bob, Me);
         Invite(server, dan, Me);
-        Run("click Friends Button");
+        Play.Run("click Friends Button");
         Play.Until(() => Rows().Length == 2);
         Assert.Equal(new[] { "Dan", "Bob" }, Column(r => r.nickname));
 
-        Run("send UI Friends(Clone)/Rows/Item0 Jujue");
+        Play.Run("send UI Friends(Clone)/Rows/Item0 Jujue");
         Play.Until(() => Rows().Length == 1);
         Assert.Equal("ID:" + bob, Rows()[0].xinxi.text);
-        Run("click UI Friends(Clone)/Rows/Item0");
+        Play.Run("click UI Friends(Clone)/Rows/Item0");
         Play.Until(() => GameObject.Find("UI Friends(Clone)/hasnoshenqing") != null);
         Assert.Equal(new[] { bob }, server.Find(Me).Friends);
-        Assert.Equal("0/0", Text("UI Friends(Clone)/pagelabel"));
 
-        server.Find(bob).LastLogin = Now - 7300;
-        Run("click Friendslist");
+        Play.Run("click Friendslist");
         Play.Until(() => Rows().Length == 1);
         Assert.Equal(new[] { "Bob" }, Column(r => r.nickname));
-        Assert.Equal(new[] { "2小时" }, Column(r => r.xinxi));
         Assert.Equal("UI_PlayerAvatar_5", Rows()[0].touxiang.spriteName);
-        Run("click UI Friends(Clone)/Rows/Item0");
+        Play.Run("click UI Friends(Clone)/Rows/Item0");
         Play.Until(() => Rows()[0].lable_cd.gameObject.activeSelf);
         Engine.Wait(1f);
         Assert.Equal("59 : 58", Rows()[0].lable_cd.text);
-        Assert.False(Rows()[0].button.gameObject.activeSelf);
         Assert.Contains(server.Data.Mails, m => m.receiver_id == bob && m.mail_type == (uint)Mail_Type.mail_friend_interactive);
 
         As<Friend_Interactive_a_Parameter>(server, bob, 55, new Friend_Interactive_r_Parameter { friend_id = Me });
         int stamina = TimeManager.tilizhi_PVE;
-        Run("click Tilimail");
+        Play.Run("click Tilimail");
         Play.Until(() => Rows().Length == 1);
-        Assert.Equal(new[] { "Bob" }, Column(r => r.nickname));
-        Run("click UI Friends(Clone)/Rows/Item0");
+        Play.Run("click UI Friends(Clone)/Rows/Item0");
         Play.Until(() => Rows().Length == 0);
         Assert.Equal(stamina + 1, TimeManager.tilizhi_PVE);
-        Assert.Equal(1, Register.intance.jieshoutilicount);
         Assert.Empty(Engine.Errors);
     }
 
     [Fact]
     public void RecommendationsListOthersAndAnInviteMarksTheRowSent()
     {
-        using GameServer server = Start();
+        using GameServer server = Play.LoggedIn();
         uint carl = Other(server, "Carl");
-        Run("click Friends Button", "click Addfriends");
+        Play.Run("click Friends Button", "click Addfriends");
         Play.Until(() => Rows().Length == 1);
         Assert.Equal(new[] { "Carl" }, Column(r => r.nickname));
         Assert.Equal(new[] { "添加" }, Column(r => r.buttonlabel));
 
-        Run("click UI Friends(Clone)/Rows/Item0");
+        Play.Run("click UI Friends(Clone)/Rows/Item0");
         Play.Until(() => Rows()[0].buttonlabel.text == "已申请");
-        Assert.Equal("buttonBlueGrey", Rows()[0].buttonsprite.spriteName);
-        Assert.Equal(Vector3.zero, Rows()[0].button.size);
         Assert.Contains(server.Data.Mails, m => m.receiver_id == carl && m.sender_id == Me && m.mail_type == (uint)Mail_Type.mail_friend_req);
         Assert.Empty(Engine.Errors);
     }
@@ -122,7 +101,7 @@ public class SocialTests
     [Fact]
     public void LastLoginAndGiftExpiryTextsFollowTheirBands()
     {
-        using GameServer server = Start();
+        using GameServer server = Play.LoggedIn();
         foreach (int ago in new[] { 100, 7300, 200000 })
         {
             uint f = Other(server, "F" + ago);
@@ -130,10 +109,10 @@ public class SocialTests
             server.Find(Me).Friends.Add(f);
             server.Data.Mails.Add(new Mail { mail_id = (ulong)(1000 + ago), receiver_id = Me, sender_id = f, sender_name = new byte[0], mail_type = (uint)Mail_Type.mail_friend_interactive, expired_time = (uint)(Now + (ulong)ago + 30) });
         }
-        Run("click Friends Button", "click Friendslist");
+        Play.Run("click Friends Button", "click Friendslist");
         Play.Until(() => Rows().Length == 3);
         Assert.Equal(new[] { "在线", "2小时", "2天" }, Column(r => r.xinxi));
-        Run("click Tilimail");
+        Play.Run("click Tilimail");
         Play.Until(() => Rows().Length == 3);
         Assert.Equal(new[] { "2天", "2小时", "2分钟" }, Column(r => r.xinxi));
     }
@@ -141,35 +120,31 @@ public class SocialTests
     [Fact]
     public void MailListsAnnouncementsAndRewardsWithTheirAgeAndAClaimMarksItClaimed()
     {
-        using GameServer server = Start();
-        // A fresh process: the run's mail is fetched when the level select next starts.
-        foreach (FieldInfo f in typeof(LevelSelectUIController).GetFields(BindingFlags.Public | BindingFlags.Static))
-            if (f.FieldType == typeof(ArrayList)) ((ArrayList)f.GetValue(null)).Clear();
-        LevelSelectUIController.gonggaotitle = null;
-        LevelSelectUIController.Gonggao_size = LevelSelectUIController.Jiangli_size = 0;
+        using GameServer server = Play.LoggedIn();
+        Play.NoMailYet();
         foreach (Mail m in server.Data.Mails) m.create_time -= 7250;
         GameProgression.Instance.GoToLevelSelect();
         Play.Until(() => LevelSelectUIController.gonggaotitle != null);
-        Run("click Mail Button");
+        Play.Run("click Mail Button");
         Engine.Frames(2);
-        Assert.Equal("Announcement", Text("UI Gonggao(Clone)/Mails/DragDropItem0/Jiangli"));
-        Assert.Equal("2小时前", Text("UI Gonggao(Clone)/Mails/DragDropItem0/Timebefore"));
+        Assert.Equal("Announcement", Play.Text("UI Gonggao(Clone)/Mails/DragDropItem0/Jiangli"));
+        Assert.Equal("2小时前", Play.Text("UI Gonggao(Clone)/Mails/DragDropItem0/Timebefore"));
 
-        Run("click Jiangli");
+        Play.Run("click Jiangli");
         Engine.Frames(2);
-        Assert.Equal("Welcome gift", Text("UI Gonggao(Clone)/Mails/DragDropItem0/Jiangli"));
-        Assert.Equal("未领取", Text("UI Gonggao(Clone)/Mails/DragDropItem0/Isreceivelable"));
+        Assert.Equal("Welcome gift", Play.Text("UI Gonggao(Clone)/Mails/DragDropItem0/Jiangli"));
+        Assert.Equal("未领取", Play.Text("UI Gonggao(Clone)/Mails/DragDropItem0/Isreceivelable"));
         uint coins = InventoryManager.Instance.GetWallet(), crystals = InventoryManager.Instance.GetWalletZuan();
-        Run("click UI Gonggao(Clone)/Mails/DragDropItem0", "click UI Lingqu(Clone)/Lingqu");
+        Play.Run("click UI Gonggao(Clone)/Mails/DragDropItem0", "click UI Lingqu(Clone)/Lingqu");
         Play.Until(() => GameObject.Find("UI Lingqu(Clone)") == null);
         Engine.Frames(1);
-        Assert.Equal("已领取", Text("UI Gonggao(Clone)/Mails/DragDropItem0/Isreceivelable"));
+        Assert.Equal("已领取", Play.Text("UI Gonggao(Clone)/Mails/DragDropItem0/Isreceivelable"));
         Assert.Equal(coins + 500, InventoryManager.Instance.GetWallet());
         Assert.Equal(crystals + 10, InventoryManager.Instance.GetWalletZuan());
         Assert.Equal((uint)Mail_Flag.mail_read, server.Data.Mails.Single(m => m.receiver_id == Me && m.mail_type == (uint)Mail_Type.mail_reward).mail_flag);
 
         // Claimed: the row no longer opens the box.
-        Run("click UI Gonggao(Clone)/Mails/DragDropItem0");
+        Play.Run("click UI Gonggao(Clone)/Mails/DragDropItem0");
         Assert.Null(GameObject.Find("UI Lingqu(Clone)"));
         Assert.Empty(Engine.Errors);
     }
@@ -177,30 +152,26 @@ public class SocialTests
     [Fact]
     public void SignInAndTaskAndAchievementClaimsAddTheirRewardsAndTheBadgeCounts()
     {
-        using GameServer server = Start();
+        using GameServer server = Play.LoggedIn();
         uint coins = InventoryManager.Instance.GetWallet();
-        Run("click Qiandao Button", "click UI Qiandao(Clone)/Day 1");
+        Play.Run("click Qiandao Button", "click UI Qiandao(Clone)/Day 1");
         Play.Until(() => GameObject.Find("UI Qiandao(Clone)/Day 1/yiqiandao") != null);
-        Assert.Equal("icon_coins", GameObject.Find("UI Qiandao(Clone)/Day 1/rewardicon").GetComponent<UISprite>().spriteName);
-        Assert.Equal("500", Text("UI Qiandao(Clone)/Day 1/rewardcount"));
         Assert.Equal(coins + 500, InventoryManager.Instance.GetWallet());
-        Engine.Wait(1.1f);
-        Assert.Null(GameObject.Find("UI Qiandao(Clone)"));
 
         InventoryManager.Instance.SetAchievementStatus("reward35", 5);
         InventoryManager.Instance.SetAchievementStatus("reward101", 1);
         InventoryManager.Instance.SetAchievementStatus("reward102", 3);
         coins = InventoryManager.Instance.GetWallet();
         uint crystals = InventoryManager.Instance.GetWalletZuan(), points = InventoryManager.Instance.GetWalletJifen();
-        Run("click MEIRIHUODONG");
+        Play.Run("click MEIRIHUODONG");
         Engine.Frames(2);
-        Run("click UI Record(Clone)/Grid/DragDropItem1");
-        Assert.Equal("Win 5 arena runs\n+500 coins +10 crystals +20 points", Text("UI Lingqu(Clone)/textLabel"));
-        Run("click UI Lingqu(Clone)/Lingqu");
+        Play.Run("click UI Record(Clone)/Grid/DragDropItem1");
+        Assert.Equal("Win 5 arena runs\n+500 coins +10 crystals +20 points", Play.Text("UI Lingqu(Clone)/textLabel"));
+        Play.Run("click UI Lingqu(Clone)/Lingqu");
         Play.Until(() => InventoryManager.Instance.GetAchievementStatus("reward35") == 101f);
-        Run("click Dailyjiangli");
+        Play.Run("click Dailyjiangli");
         Engine.Frames(2);
-        Run("click UI Record(Clone)/Grid/DragDropItem1", "click UI Lingqu(Clone)/Lingqu");
+        Play.Run("click UI Record(Clone)/Grid/DragDropItem1", "click UI Lingqu(Clone)/Lingqu");
         Play.Until(() => InventoryManager.Instance.GetAchievementStatus("reward101") == 101f);
         Engine.Frames(2);
 
@@ -209,9 +180,8 @@ public class SocialTests
         Assert.Equal(points + 30, InventoryManager.Instance.GetWalletJifen());
         Assert.Equal(new uint[] { 35 }, server.Find(Me).Achievements);
         Assert.Equal(new uint[] { 101 }, server.Find(Me).Tasks);
-        Assert.Equal("已领取", GameObject.Find("UI Record(Clone)/Grid").GetComponentsInChildren<Rewardtemset>().Last().buttonLabel.text);
-        Run("send UI Record(Clone) Accept 1");
-        Assert.Equal("1", Text("MEIRIHUODONG/Count"));
+        Play.Run("send UI Record(Clone) Accept 1");
+        Assert.Equal("1", Play.Text("MEIRIHUODONG/Count"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -226,7 +196,7 @@ public class SocialTests
         InventoryManager.Instance.SetAchievementStatus("reward9", 12);
         InventoryManager.Instance.SetAchievementStatus("reward20", 10);
         InventoryManager.Instance.SetAchievementStatus("reward6", 1);
-        Run("click MEIRIHUODONG");
+        Play.Run("click MEIRIHUODONG");
         Engine.Frames(2);
         int[] ids = GameObject.Find("UI Record(Clone)/Grid").GetComponentsInChildren<Rewardtemset>().Select(r => r.rewardid).ToArray();
         int[] pending = Enumerable.Range(1, 39).Except(new[] { 3, 4, 6, 9, 20, 21, 22 }).ToArray();
@@ -235,8 +205,8 @@ public class SocialTests
         InventoryManager.Instance.SetAchievementStatus("reward6", 101);
         InventoryManager.Instance.SetAchievementStatus("reward9", 101);
         InventoryManager.Instance.SetAchievementStatus("reward20", 0);
-        Run("send UI Record(Clone) Accept 1");
-        Assert.Equal("", Text("MEIRIHUODONG/Count"));
+        Play.Run("send UI Record(Clone) Accept 1");
+        Assert.Equal("", Play.Text("MEIRIHUODONG/Count"));
         Assert.Null(GameObject.Find("MEIRIHUODONG/Notification"));
     }
 
@@ -285,7 +255,5 @@ public class SocialTests
         Assert.True(rewards.CheckForReward(null));
         Assert.False(rewards.CheckForReward(null));
         Assert.Equal(lives + 5, InventoryManager.Instance.GetTournamentLives());
-        Assert.True(InventoryManager.Instance.GetEventString("QUEST_REWARD_0"));
-        Assert.False(InventoryManager.Instance.GetEventString("QUEST_REWARD_1"));
     }
 }

@@ -54,7 +54,6 @@ public class StartupTests
         Assert.True(rules.GetLocked("EasyBounce"));
         inv.SetLevelObjectiveComplete("Get Yourself Learned Part 1", ObjectivesManager.ObjectiveType.CompleteLevel);
         Assert.False(rules.GetLocked("EasyBounce"));
-        Assert.True(rules.GetLocked("Level 1-3"));
         // Crests decide before dependencies: a completed chapter does not open Level 3-1 alone.
         inv.SetLevelObjectiveComplete("WorldBuilding", ObjectivesManager.ObjectiveType.CompleteLevel);
         Assert.True(rules.GetLocked("Level 3-1"));

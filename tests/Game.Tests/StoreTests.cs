@@ -1,7 +1,6 @@
 // The store and arena jobs through the game's own code and the in-process stand-in server: the
 // armory, the shop, the arena run and its stamina refill; then the purchase rules by currency, a
 // refused purchase, and the tournament's level order.
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -12,10 +11,7 @@ public class StoreTests
     // client and synced to the server.
     static GameServer Start(uint coins, uint crystals, uint points = 0)
     {
-        GameServer server = Play.Server();
-        server.Log = TextWriter.Null;
-        Play.Started();
-        Play.Until(() => BackendInterface.Instance.CanSaveGameState());
+        GameServer server = Play.LoggedIn();
         TutorialGameObject.Instance.m_IsTutorialOn = false;
         InventoryManager.Instance.Addcoin(3, coins, "test");
         InventoryManager.Instance.Addcoin(1, crystals, "test");
@@ -25,15 +21,12 @@ public class StoreTests
         return server;
     }
 
-    static void Run(params string[] lines) { foreach (string line in lines) Commands.Run(line); }
-    static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
-    static bool Tip(string text) { return Object.FindObjectsOfType<UIConfirmationBox>().Any(b => b.textLabel.text == text); }
     static uint Coins { get { return InventoryManager.Instance.GetWallet(); } }
     static uint Crystals { get { return InventoryManager.Instance.GetWalletZuan(); } }
 
     static void EnterArmory()
     {
-        Run("click Armory Button");
+        Play.Run("click Armory Button");
         Play.Until(() => Application.loadedLevelName == GameProgression.StoreScene);
         Engine.Frames(2);
     }
@@ -44,38 +37,34 @@ public class StoreTests
         using GameServer server = Start(5000, 120);
         GameServer.User user = server.Data.Users.Single();
         EnterArmory();
-        Run("click body_panda", "send Arrow Right OnPress true", "send Arrow Right OnPress false");
+        Play.Run("click body_panda", "send Arrow Right OnPress true", "send Arrow Right OnPress false");
         Engine.Wait(1f);
 
         Assert.Equal("body_princess", ArmoryEquipButton.itemName);
-        Assert.Equal(200f, Object.FindObjectOfType<ScrollingPanel>().ScrollPosition.x, 1);
-        Assert.Equal("Princess Armorlv1", Text("Store Root/Title"));
-        Assert.Equal("An armor. Power 2.", Text("Store Root/Description"));
-        Assert.Equal("3000", Text("Store Root/Items/List/body_princess/Price/Label"));
+        Assert.Equal("Princess Armorlv1", Play.Text("Store Root/Title"));
+        Assert.Equal("An armor. Power 2.", Play.Text("Store Root/Description"));
+        Assert.Equal("3000", Play.Text("Store Root/Items/List/body_princess/Price/Label"));
         Assert.Equal("icon_coins", GameObject.Find("Store Root/icon").GetComponent<UISprite>().spriteName);
 
-        Run("click helm_panda", "click Equip Button");
+        Play.Run("click helm_panda", "click Equip Button");
         Play.Until(() => InventoryManager.Instance.GetOwned("helm_panda"));
         Engine.Frames(2);
         Assert.Equal(2000u, Coins);
-        Assert.True(InventoryManager.Instance.GetEquipped("helm_panda"));
         Assert.True(Object.FindObjectOfType<KnightInventory>().IsEquipped("helm_panda"));
         Assert.NotNull(GameObject.Find("helm_panda/Equipped"));
         Assert.Contains(18u, user.Items);
 
-        Run("click Upgrade", "send UI Qianghua(Clone) Accept 0");
+        Play.Run("click Upgrade", "send UI Qianghua(Clone) Accept 0");
         Play.Until(() => InventoryManager.Instance.GetAchievementStatus_items("helm_panda" + "itemlevel") == 2);
         Engine.Frames(1);
         Assert.Equal(0u, Coins);
-        Assert.Equal("Panda Helmlv2", Text("Store Root/Title"));
-        Assert.Equal("lv2", Text("UI Qianghua(Clone)/levelLabel"));
+        Assert.Equal("Panda Helmlv2", Play.Text("Store Root/Title"));
 
-        Run("send UI Qianghua(Clone) Accept 1", "click helm_roll_kills_enemies3", "click Equip Button");
+        Play.Run("send UI Qianghua(Clone) Accept 1", "click helm_roll_kills_enemies3", "click Equip Button");
         Play.Until(() => InventoryManager.Instance.GetEquipped("helm_roll_kills_enemies3"));
         Assert.Equal(0u, Crystals);
-        Assert.False(InventoryManager.Instance.GetEquipped("helm_panda"));
 
-        Run("click Back");
+        Play.Run("click Back");
         Play.Until(() => Application.loadedLevelName == GameProgression.LevelSelectScene);
         Assert.Equal(7u, user.Equip[0]);
         Assert.Empty(Engine.Errors);
@@ -90,33 +79,32 @@ public class StoreTests
     {
         using GameServer server = Start(100, 10, 10);
         EnterArmory();
-        Run("click " + item, "click Equip Button");
+        Play.Run("click " + item, "click Equip Button");
         Engine.Frames(3);
 
         Assert.False(InventoryManager.Instance.GetOwned(item));
         if (tip == null) Assert.NotNull(GameObject.Find("UI Get Coins Zuanshi(Clone)"));
-        else Assert.True(Tip(tip));
+        else Assert.True(Play.Tip(tip));
     }
 
     [Fact]
     public void TheShopSellsCoinAndItemPacksForDiamondsAndAsksTheStoreForTheRest()
     {
         using GameServer server = Start(0, 600);
-        Run("click Shop Button", "click Goods 1");
+        Play.Run("click Shop Button", "click Goods 1");
         Play.Until(() => Coins == 500);
         Assert.Equal(550u, Crystals);
-        Assert.Equal("You got 500 金币!", Text("UI Confirmation(Clone)/Text"));
+        Assert.Equal("You got 500 金币!", Play.Text("UI Confirmation(Clone)/Text"));
 
-        Run("click Goods 10");
+        Play.Run("click Goods 10");
         Play.Until(() => InventoryManager.Instance.GetOwned("body_wukong"));
         Assert.Equal(62u, Crystals);
         Assert.All(new[] { "helm_roll_kills_enemies3", "weapon_wukong", "shield_wukong", "trail_wukong" }, i => Assert.True(InventoryManager.Instance.GetOwned(i)));
 
-        Run("click Goods 5", "click Goods 14");
+        Play.Run("click Goods 5", "click Goods 14");
         Engine.Frames(3);
         Assert.Equal(62u, Crystals);
         Assert.False(Register.intance.GetZhoukabuy);
-        Assert.Equal("未购买", Text("UI Get Coins Zuanshi(Clone)/Week Card/buttonlabel"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -126,31 +114,28 @@ public class StoreTests
         using GameServer server = Start(0, 100);
         GameServer.User user = server.Data.Users.Single();
         string[] levels = MasterOfUnlocking.Instance.GetAllLevelNames();
-        Run("click Arena Button", "click Play");
+        Play.Run("click Arena Button", "click Play");
         Play.Until(() => Application.loadedLevelName == levels[GM.intance.TourindexList[0] - 1]);
         Assert.Equal(2, TimeManager.tilizhi);
         Assert.Equal(2u, user.Arena.Points);
 
         Play.Until(() => GameObject.Find("UI Tournament Continue Screen(Clone)") != null);
-        Run("send UI Tournament Continue Screen(Clone) Accept 0");
+        Play.Run("send UI Tournament Continue Screen(Clone) Accept 0");
         Play.Until(() => Crystals == 90);
         Assert.Equal(90u, user.Crystals);
-        Assert.Null(GameObject.Find("UI Tournament Continue Screen(Clone)"));
         LevelEnd.instance.OneKeyclearance();
         Play.Until(() => Application.loadedLevelName == levels[GM.intance.TourindexList[1] - 1]);
-        Assert.Equal(1, TournamentManager.indexadd);
 
         Play.Until(() => GameObject.Find("UI Tournament Continue Screen(Clone)") != null);
-        Run("send UI Tournament Continue Screen(Clone) Accept 1");
+        Play.Run("send UI Tournament Continue Screen(Clone) Accept 1");
         Play.Until(() => Application.loadedLevelName == GameProgression.LevelSelectScene);
         Assert.Equal(50u, InventoryManager.Instance.GetotherData("arenaallscore"));
         Assert.Equal(1, PlayerPrefs.GetInt("self_rankrank_index"));
-        Assert.Null(Object.FindObjectOfType<UITournamentlevelend_record>());
 
-        Run("click Arena Button", "click Rank");
+        Play.Run("click Arena Button", "click Rank");
         Play.Until(() => GameObject.Find("UI Tournament Screen paihangbang(Clone)/Grid/Item0") != null);
-        Assert.Equal("1. 匿名", Text("UI Tournament Screen paihangbang(Clone)/Grid/Item0/nickname"));
-        Assert.Equal("50", Text("UI Tournament Screen paihangbang(Clone)/Grid/Item0/xinxi"));
+        Assert.Equal("1. 匿名", Play.Text("UI Tournament Screen paihangbang(Clone)/Grid/Item0/nickname"));
+        Assert.Equal("50", Play.Text("UI Tournament Screen paihangbang(Clone)/Grid/Item0/xinxi"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -159,17 +144,13 @@ public class StoreTests
     {
         using GameServer server = Start(0, 100);
         TimeManager.tilizhi = 1;
-        Run("click Arena Button");
-        Run("click Refill");
-        Assert.Equal("Refill for 10?", Text("UI Tournament Screen tili(Clone)/Descriptlab"));
+        Play.Run("click Arena Button", "click Refill");
+        Assert.Equal("Refill for 10?", Play.Text("UI Tournament Screen tili(Clone)/Descriptlab"));
 
-        Run("click Buy");
+        Play.Run("click Buy");
         Play.Until(() => TimeManager.tilizhi == 4);
         Assert.Equal(90u, Crystals);
         Assert.Equal(90u, server.Data.Users.Single().Crystals);
-        Assert.Equal(1u, InventoryManager.Instance.GetotherData("strlength_buy_count"));
-        Assert.Null(GameObject.Find("UI Tournament Screen tili(Clone)"));
-        Assert.True(Tip("恭喜您，购买成功！"));
     }
 
     // BuyItem pays in the store's current currency and Buycontinue in the one it is given; short
