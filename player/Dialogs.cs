@@ -12,7 +12,7 @@ public static partial class Scenes
         t.Tishiscreen = ConfirmBox("UI Confirmation_sc_test");
         t.Loading_ = Prefab("UI Loading", typeof(Loading_), typeof(TutorialHide));
         t.Loading_.GetComponent<Loading_>().load = Child<UISprite>(t.Loading_, "load").gameObject;
-        t.Tishiscreen_onekey = ConfirmBox("UI Tishi Onekey", typeof(OnekeyEnable));
+        t.Tishiscreen_onekey = ConfirmBox("UI Tishi Onekey", typeof(OnekeyEnable), typeof(OnekeyAccept));
         t.Tishiscreen_onekey.GetComponent<UIConfirmationBox>().textLabel.text = "Clear this level at once?";
         t.Tishiscreen_onekey.GetComponent<OnekeyEnable>().m_321Anime = Countdown();
         t.ShenQingFHScreen = HelperInvite();
@@ -319,6 +319,16 @@ public static partial class Scenes
         record.recordcount = Label(go, "Record", "");
         record.aniobj = Enumerable.Range(1, 10).Select(i => Inactive(Child<UISprite>(go, "Star " + i).gameObject)).ToArray();
         return go;
+    }
+}
+
+// The one-key dialog's OK as the scene's button wires it: it buys the clearance (goods 15), time
+// held while the server answers; the server's grant ends the level.
+public class OnekeyAccept : MonoBehaviour
+{
+    void Accept(int value)
+    {
+        if (value == 0) Register.intance.StartCoroutine(Register.intance.vigossbuy_Goods(15, 1, "1"));
     }
 }
 

@@ -30,8 +30,11 @@ public static partial class Scenes
         explosion.GetComponent<DieAfterTime>().lifeTime = 1f;
         Hazards(new GameObject("Hazards", typeof(CheckpointAware)), debris, explosion);
         Scenery();
-        if (MasterOfUnlocking.Instance.GetObjectives(Application.loadedLevelName).Contains("Boss")) BossObjects(camera);
+        if (BossLevels.Contains(Application.loadedLevelName)) BossObjects(camera);
     }
+
+    // The levels whose scenes hold the chase boss: the last of each chapter.
+    static readonly string[] BossLevels = { "RotatingFloor", "WorldBuilding", "Blazing Inferno" };
 
     static void Hazards(GameObject root, GameObject debris, GameObject explosion)
     {
@@ -85,6 +88,7 @@ public static partial class Scenes
         rolling.groundSearchDistance = 0.75f;
         AudioSource rumble = Child<AudioSource>(roller, "Rumble");
         rumble.clip = new AudioClip { name = "rumble", length = 2f };
+        rumble.playOnAwake = false;
         rolling.loopingSFX = rumble.gameObject.AddComponent<AudioController>();
     }
 
@@ -105,15 +109,17 @@ public static partial class Scenes
         Place("Waterfall", null, new Vector3(10, 4, FarLane)).AddComponent<MeshRenderer>().gameObject.AddComponent<ScrollingUVs>().uvAnimationRate = new Vector2(0, -0.5f);
     }
 
-    // The camera flies in to the knight; the boss chases it and attacks once past x 30.
+    // The camera flies in to the knight; the boss chases it and attacks once past x 30. The boss
+    // stands under a checkpoint root, so a restart brings it back behind the knight, chasing.
     static void BossObjects(GameObject camera)
     {
         IntroCameraMotion intro = camera.AddComponent<IntroCameraMotion>();
         intro.offsetFromTarget = new Vector3(2, 1, -4);
         intro.angle = new Vector3(10, -20, 0);
         intro.duration = 2f;
-        GameObject chaser = Box("Chase Boss", null, new Vector3(-6, 1, 0), new Vector3(1.5f, 2, 1), true);
+        GameObject chaser = Box("Chase Boss", new GameObject("Boss", typeof(CheckpointAware)), new Vector3(-6, 1, 0), new Vector3(1.5f, 2, 1), true);
         chaser.AddComponent<HitObject>().hitType = HitRecord.HitType.Enemy;
+        chaser.AddComponent<BossChaseAgain>();
         ChaseBoss boss = chaser.AddComponent<ChaseBoss>();
         boss.chaseDistance = 6f;
         boss.maxAcceleration = 8f;
@@ -189,5 +195,19 @@ public static partial class Scenes
         AudioSet set = Child<AudioSet>(parent, name);
         set.m_clips = new[] { new AudioClip { name = name, length = length } };
         return set;
+    }
+}
+
+// The chase boss's part in a checkpoint, as the boss level's scene wires it: back at a checkpoint
+// the boss chases again, whatever it was doing.
+public class BossChaseAgain : CheckpointBehavior
+{
+    public override void SaveState()
+    {
+    }
+
+    public override void RestoreState()
+    {
+        GetComponent<ChaseBoss>().SetState(ChaseBoss.State.Chase);
     }
 }

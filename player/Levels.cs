@@ -50,6 +50,7 @@ public static partial class Scenes
         hud.tournamentHUD = Prefab("Tournament HUD", typeof(ObjectiveHUDParams));
         hud.bossHealthHUD = Prefab("Boss HUD", typeof(BossHUDParams));
         hud.tutorialUI = Prefab("Tutorial Popup", typeof(HUDTutorial));
+        hud.tutorialButtonGlow = Prefab("Tutorial Glow", typeof(UISprite));
         new GameObject("TrackObjectives").AddComponent<TrackObjectives>();
     }
 
@@ -165,10 +166,13 @@ public static partial class Scenes
         thing.transform.position = new Vector3(x, y, 0);
     }
 
-    // The level's way on from the arrow: a wind-up key up in the air (a jump takes it), the
-    // checkpoint station with its revive count ("Revives/Label") and the finish.
+    // The level's way on from the arrow: a wind-up key up in the air (a jump takes it; the first
+    // level's jump tutorial stops play just before it), the checkpoint station with its revive
+    // count ("Revives/Label") and the finish.
     static void LevelFlow()
     {
+        if (Application.loadedLevelName == "Get Yourself Learned Part 1")
+            Box("Jump Tutorial", null, new Vector3(64, 2, 0), new Vector3(1, 4, 4), true).AddComponent<TutorialController>().topic = TutorialController.Topic.Jump;
         Thing("High Wind-up Key", HitRecord.HitType.WindUpKey, 70, 4);
         BarStation station = Box("Checkpoint", null, new Vector3(86, 1, 0), new Vector3(1, 4, 4), true).AddComponent<BarStation>();
         station.FHtipsobj = Child(station.gameObject, "Revives");

@@ -156,10 +156,12 @@ public class HUDManager : Singleton<HUDManager>
         if (pauseParams) {
             pauseParams.pauseButton.SetActive(true);
             ObjectivesManager.ObjectiveType type = ObjectivesManager.Instance.SelectedObjective;
-            // The one-key button stays hidden on restart only while the objective is CompleteLevel
-            // and the tutorial level's CompleteLevel objective is not yet done.
+            // The one-key button that Died hid comes back on restart, except while the objective
+            // is CompleteLevel and the tutorial level's CompleteLevel objective is not yet done.
             if ((type==ObjectivesManager.ObjectiveType.CompleteLevel)&&(!ObjectivesManager.Instance.IsObjectiveCompleted(TutorialGameObject.Instance.TutorialLevelName, ObjectivesManager.ObjectiveType.CompleteLevel))) {
                 HUDButtonParams.instance.oneKeyButtonRoot.SetActive(false);
+            } else {
+                HUDButtonParams.instance.oneKeyButtonRoot.SetActive(true);
             }
             pauseParams.restartButton.SetActive(false);
         }

@@ -44,6 +44,8 @@ public class KnightMotion : CheckpointBehavior
     public Vector2 knockback = new Vector2(3.0f, 8.0f);
     // How far below the feet and ahead of the front ground and walls are felt.
     public float probeDistance = 0.1f;
+    // Seconds from a death to the restart at the last checkpoint.
+    public float restartDelay = 2.0f;
 
     private KnightInventory inventory;
     private AttackType attack = AttackType.None;
@@ -308,7 +310,8 @@ public class KnightMotion : CheckpointBehavior
     }
 
     /// <summary>
-    /// The HUD shows the death; fromTime when the wind-down ran out.
+    /// The HUD shows the death; fromTime when the wind-down ran out. Outside the arena, whose
+    /// continue dialog decides, the run goes on from the last checkpoint restartDelay later.
     /// </summary>
     private void Die(Vector3 velocity, bool fromTime)
     {
@@ -322,6 +325,15 @@ public class KnightMotion : CheckpointBehavior
         {
             Singleton<HUDManager>.Instance.Died(fromTime);
         }
+        if (!Singleton<TournamentManager>.Instance.TournamentActive)
+        {
+            Invoke("Restart", restartDelay);
+        }
+    }
+
+    private void Restart()
+    {
+        Singleton<GameFlowController>.Instance.TriggerRestart();
     }
 
     /// <summary>

@@ -45,8 +45,9 @@ public class LevelEnd : MonoBehaviour {
 
     /// <summary>
     /// A tournament stage counts up and shows the stage record, which plays the next stage. A level
-    /// records the level and its objective as done, and the grade when better (S without a death,
-    /// then A, B, C), then returns to the level select.
+    /// records the level as done, and its objective when met (a counted one needs all that the
+    /// level holds), and the grade when better (S without a death, then A, B, C), then returns to
+    /// the level select.
     /// </summary>
     public IEnumerator CompleteLevel() {
         if (Singleton<TournamentManager>.Instance.TournamentActive) {
@@ -57,7 +58,10 @@ public class LevelEnd : MonoBehaviour {
         string level = Singleton<GameProgression>.Instance.GetCurrentLevel();
         InventoryManager inventory = Singleton<InventoryManager>.Instance;
         inventory.SetLevelObjectiveComplete(level, ObjectivesManager.ObjectiveType.CompleteLevel);
-        inventory.SetLevelObjectiveComplete(level, Singleton<ObjectivesManager>.Instance.SelectedObjective);
+        ObjectivesManager.ObjectiveType objective = Singleton<ObjectivesManager>.Instance.SelectedObjective;
+        if (Singleton<TrackObjectives>.Instance.Collected(objective)) {
+            inventory.SetLevelObjectiveComplete(level, objective);
+        }
         InventoryManager.LevelGrade grade = (InventoryManager.LevelGrade)Mathf.Min(test.deadtimes, (int)InventoryManager.LevelGrade.C);
         if (grade < inventory.GetLevelGrade(level)) {
             inventory.SetLevelGrade(level, grade);

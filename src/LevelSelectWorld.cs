@@ -500,7 +500,7 @@ public class LevelSelectWorld : MonoBehaviour
             else
             {
                 Vector3 start = motionStartPosition + new Vector3( -700f, 0f, 0f );
-                Vector3 end = objectsToSort[currentIndex].transform.localPosition * -1f;
+                Vector3 end = objectsToSort[currentIndex].transform.localPosition * -1f + new Vector3( -700f, 0f, 0f );
                 float percent = diffTime / changeSelectionTime;
                 start.x = Mathfx.Sinerp(motionStartPosition.x, end.x, percent);
                 start.y = Mathfx.Sinerp(motionStartPosition.y, end.y, percent);

@@ -169,12 +169,13 @@ public class MasterOfUnlocking : Singleton<MasterOfUnlocking> {
                 dependenciesMet = false;
                 break;
               }
-              // With requiresARank set, a dependency already graded but not A locks this level. An
-              // ungraded (none) dependency passes here and is left to the completion check below.
+              // With requiresARank set, a dependency already graded below A (B or C) locks this
+              // level; S and A pass. An ungraded (U) dependency passes here and is left to the
+              // completion check below.
               if ((levelRules.ContainsKey(MasterOfUnlocking.requiresARankKey) &&
                 (bool)levelRules[MasterOfUnlocking.requiresARankKey] &&
                 Singleton<InventoryManager>.Instance.GetLevelGrade(dependentLevel) != InventoryManager.LevelGrade.U &&
-                  Singleton<InventoryManager>.Instance.GetLevelGrade(dependentLevel) !=
+                  Singleton<InventoryManager>.Instance.GetLevelGrade(dependentLevel) >
                   InventoryManager.LevelGrade.A)
                 ) {
                 dependenciesMet = false;

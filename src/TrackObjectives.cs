@@ -8,6 +8,7 @@ public class TrackObjectives : Singleton<TrackObjectives> {
 	private int coinCount;
 	private int fairyCount;
 	private int bowlingCount;
+	private int total;
 
 	/// <summary>
 	/// Puts the selected objective on the HUD with the level's total of what it counts.
@@ -16,7 +17,7 @@ public class TrackObjectives : Singleton<TrackObjectives> {
 		ObjectivesManager.ObjectiveType objective = Singleton<ObjectivesManager>.Instance.SelectedObjective;
 		HitRecord.HitType counted = objective == ObjectivesManager.ObjectiveType.Fairy ? HitRecord.HitType.Fairy
 			: objective == ObjectivesManager.ObjectiveType.Bowling ? HitRecord.HitType.Bowling : HitRecord.HitType.Coin;
-		int total = 0;
+		total = 0;
 		foreach (HitObject hit in FindObjectsOfType<HitObject>()) {
 			if (hit.hitType == counted) {
 				total++;
@@ -24,6 +25,24 @@ public class TrackObjectives : Singleton<TrackObjectives> {
 		}
 		Singleton<HUDManager>.Instance.SetObjective(objective);
 		Singleton<HUDManager>.Instance.SetTotalCollects(total, objective != ObjectivesManager.ObjectiveType.Tournament);
+	}
+
+	/// <summary>
+	/// A counted objective (Coins, RedCoins, Fairy, Bowling) is met when all that the level holds
+	/// were collected; any other is met by the finish itself.
+	/// </summary>
+	public bool Collected(ObjectivesManager.ObjectiveType objective) {
+		switch (objective) {
+			case ObjectivesManager.ObjectiveType.Coins:
+			case ObjectivesManager.ObjectiveType.RedCoins:
+				return coinCount >= total;
+			case ObjectivesManager.ObjectiveType.Fairy:
+				return fairyCount >= total;
+			case ObjectivesManager.ObjectiveType.Bowling:
+				return bowlingCount >= total;
+			default:
+				return true;
+		}
 	}
 
 	public void SetCoinCount(int count) {

@@ -145,7 +145,7 @@ namespace UnityEngine
 
     public class AudioClip : Object { public float length; }
 
-    // Plays for its clip's length (or until stopped when looping).
+    // Plays for its clip's length (or until stopped when looping); disabling it stops it.
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
@@ -160,6 +160,7 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip c, float volumeScale = 1) { }
         public static void PlayClipAtPoint(AudioClip c, Vector3 position, float volume = 1) { }
         void Start() { if (playOnAwake && clip != null) Play(); }
+        void OnDisable() { Stop(); }
         void Update()
         {
             if (!isPlaying) return;

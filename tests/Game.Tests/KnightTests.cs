@@ -161,15 +161,47 @@ public class KnightTests
         Assert.Equal("Quest failed", Objective());
     }
 
+    // A death restarts the run from the level's start a moment later and counts for the grade; the
+    // one-key button comes back unless the level is still to be completed for the first time.
     [Fact]
-    public void TutorialPopupShowsItsTopicTextAndHides()
+    public void ADeathRestartsTheRunAMomentLater()
     {
-        Play.EnterLevel();
+        GameObject knight = Play.EnterLevel();
+        for (int death = 1; death <= 2; death++)
+        {
+            Play.Until(() => Play.Motion(knight).Style == KnightMotion.MovementStyle.Death);
+            Engine.Wait(1.5f);
+            Assert.Null(GameObject.Find("Pause HUD(Clone)/Pause"));
+            Play.Until(() => Play.Motion(knight).Style == KnightMotion.MovementStyle.Run);
+            Assert.InRange(Play.X(knight), 0f, 0.2f);
+            Assert.NotNull(GameObject.Find("Pause HUD(Clone)/Pause"));
+            Assert.Equal(death == 2, GameObject.Find("Buttons HUD(Clone)/OneKey") != null);
+            Assert.Equal(death, test.deadtimes);
+            InventoryManager.Instance.SetLevelObjectiveComplete("EasyBounce", ObjectivesManager.ObjectiveType.CompleteLevel);
+        }
+        Assert.Empty(Engine.Errors);
+    }
 
-        Play.Run("send HUDManager ShowTutorial Jump");
-        GameObject popup = GameObject.Find("Tutorial Popup(Clone)");
-        Assert.Equal("Tap the left button to jump.", popup.GetComponent<HUDTutorial>().label.text);
-        Play.Run("send HUDManager HideTutorial");
-        Assert.False(popup.activeSelf);
+    // The first level's jump tutorial stops play before the high key; the jump button hides it and
+    // the knight jumps for the key.
+    [Fact]
+    public void TheJumpTutorialStopsPlayUntilTheJumpButton()
+    {
+        GameObject knight = Play.EnterLevel("Get Yourself Learned Part 1");
+        Play.PassEnemyAndArrow(knight);
+        Play.Until(() => GameObject.Find("Tutorial Popup(Clone)") != null, 900);
+        float x = Play.X(knight);
+        Engine.Wait(0.5f);
+        Assert.Equal(x, Play.X(knight));
+        Assert.Equal("Tap the left button to jump.", Play.Text("Tutorial Popup(Clone)/label"));
+        Assert.Null(GameObject.Find("Pause HUD(Clone)"));
+        Assert.NotNull(GameObject.Find("Jump/Tutorial Glow(Clone)"));
+
+        Play.Run("click Jump");
+        Assert.Null(GameObject.Find("Tutorial Popup(Clone)"));
+        Assert.Null(GameObject.Find("Jump/Tutorial Glow(Clone)"));
+        Assert.NotNull(GameObject.Find("Pause HUD(Clone)"));
+        Play.Until(() => GameObject.Find("High Wind-up Key") == null);
+        Assert.Empty(Engine.Errors);
     }
 }

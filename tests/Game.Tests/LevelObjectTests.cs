@@ -71,6 +71,11 @@ public class LevelObjectTests
 
         Play.Until(() => Play.Motion(knight).Style == KnightMotion.MovementStyle.Death);
         Assert.InRange(Play.X(knight) - Play.X(boss), 0f, 1.2f);
+
+        // The restart brings it back behind the knight, chasing.
+        Play.Until(() => Play.Motion(knight).Style == KnightMotion.MovementStyle.Run);
+        Engine.Wait(2);
+        Assert.InRange(Play.X(knight) - Play.X(boss), 5f, 7f);
         Assert.Empty(Engine.Errors);
     }
 
@@ -126,9 +131,11 @@ public class LevelObjectTests
         Play.EnterLevel();
         GameObject rock = GameObject.Find("Rolling Rock");
         AudioSource rumble = GameObject.Find("Rolling Rock/Rumble").GetComponent<AudioSource>();
+        Play.Until(() => rumble.isPlaying);
+        Assert.InRange(rumble.volume, 0f, 0.2f);
         Engine.Wait(1);
         Assert.InRange(Play.X(rock), 55.5f, 56.5f);
-        Assert.True(rumble.isPlaying && rumble.volume == 1);
+        Assert.Equal(1f, rumble.volume);
 
         Play.Until(() => Play.X(rock) > 64.2f);
         Assert.InRange(rumble.volume, 0.1f, 0.95f);
@@ -156,6 +163,7 @@ public class LevelObjectTests
         Assert.Equal(knightX, Play.X(knight), 3);
         Assert.Equal(rockX, Play.X(rock), 3);
         Assert.True(crate.activeSelf);
+        Assert.False(GameObject.Find("Crate/Crate Sound").GetComponent<AudioSource>().isPlaying);
         Assert.Equal(KnightMotion.MovementStyle.Run, Play.Motion(knight).Style);
         Assert.Empty(Engine.Errors);
     }
@@ -240,6 +248,20 @@ public class LevelObjectTests
         Play.Run("frames 1", "mouse 640 360", "mouse 740 360", "frames 1");
         Assert.Equal(x + 100f / 720 * 10, map.position.x, 2);
         Assert.Empty(Engine.Errors);
+    }
+
+    // Selecting a level eases the map onto the point it snaps to at the end.
+    [Fact]
+    public void SelectingALevelEasesTheMapOntoIt()
+    {
+        Play.Started();
+        TutorialGameObject.Instance.m_IsTutorialOn = false;
+        Transform map = Object.FindObjectOfType<CameraDrag>().transform;
+        LevelSelectManager.Instance.CurrentWorld.SelectLevel("Tournament");
+        float[] xs = Enumerable.Range(0, 20).Select(i => { Engine.Step(); return map.position.x; }).ToArray();
+
+        Assert.Equal(-46 * 200f - 700, xs.Last());
+        Assert.InRange(xs[15] - xs[14], -20f, 0f);
     }
 
     // Only what was destroyed since the checkpoint comes back; a raw object keeps its flag from

@@ -159,7 +159,7 @@ public class LevelSelectTests
         {
             EnterLevel();
             Play.PassEnemyAndArrow(GameObject.FindWithTag("Player"));
-            Play.Until(() => KnightX() > 65);
+            Play.Until(() => GameObject.Find("Tutorial Popup(Clone)") != null, 900);
             Play.Run("click Jump");
             Play.Until(() => Application.loadedLevelName == "Startup", 900);
             Engine.Frames(2);
@@ -170,6 +170,21 @@ public class LevelSelectTests
             Assert.Equal(LevelSelectLevelButton.ButtonState.Open, Button("EasyBounce").State);
             Assert.Empty(Engine.Errors);
         }
+    }
+
+    // A counted objective is recorded only once all that the level holds were collected.
+    [Fact]
+    public void TheFinishRecordsTheCoinsObjectiveOnlyWithEveryCoin()
+    {
+        Play.EnterLevel("Level 1-6");
+        ObjectivesManager.Instance.SelectedObjective = ObjectivesManager.ObjectiveType.Coins;
+        LevelEnd.instance.StartCoroutine(LevelEnd.instance.CompleteLevel());
+        Assert.True(InventoryManager.Instance.GetLevelObjectiveComplete("Level 1-6", ObjectivesManager.ObjectiveType.CompleteLevel));
+        Assert.False(InventoryManager.Instance.GetLevelObjectiveComplete("Level 1-6", ObjectivesManager.ObjectiveType.Coins));
+
+        Play.Until(() => GameObject.Find("Coin") == null);
+        LevelEnd.instance.StartCoroutine(LevelEnd.instance.CompleteLevel());
+        Assert.True(InventoryManager.Instance.GetLevelObjectiveComplete("Level 1-6", ObjectivesManager.ObjectiveType.Coins));
     }
 
     [Fact]
@@ -222,11 +237,15 @@ public class LevelSelectTests
         Play.Run("click Knightmare 1(Clone)");
         Assert.Equal("Get an A rank on every level of chapter 1.", Play.Text("TiShiKuang(Clone)/Message"));
 
-        Complete("RotatingFloor", InventoryManager.LevelGrade.A);
-        Refresh();
-        Assert.Equal(LevelSelectLevelButton.ButtonState.Open, Button("Knightmare 1").State);
+        foreach (var grade in new[] { InventoryManager.LevelGrade.A, InventoryManager.LevelGrade.S })
+        {
+            Complete("RotatingFloor", grade);
+            Refresh();
+            Assert.Equal(LevelSelectLevelButton.ButtonState.Open, Button("Knightmare 1").State);
+        }
         Play.Run("click Coming Soon(Clone)");
         Assert.Equal("This level is coming soon.", Confirmation().textLabel.text);
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]

@@ -108,6 +108,27 @@ public class StoreTests
         Assert.Empty(Engine.Errors);
     }
 
+    // The one-key dialog's OK buys the clearance for 88 diamonds and the level ends; without them
+    // the server's refusal opens the diamond shop and play goes on.
+    [Fact]
+    public void TheOneKeyClearanceEndsTheLevelForDiamonds()
+    {
+        using GameServer server = Start(0, 100);
+        for (int run = 1; run <= 2; run++)
+        {
+            GameProgression.Instance.GoToLevel("EasyBounce");
+            Play.Until(() => GameObject.Find("OneKey") != null);
+            Play.Run("click OneKey", "send UI Tishi Onekey(Clone) Accept 0");
+            Play.Until(() => Application.loadedLevelName == (run == 1 ? "Startup" : "EasyBounce") && Time.timeScale == 1);
+        }
+        Assert.Equal(12u, server.Data.Users.Single().Crystals);
+        Assert.True(InventoryManager.Instance.GetLevelObjectiveComplete("EasyBounce", ObjectivesManager.ObjectiveType.CompleteLevel));
+        Assert.NotNull(GameObject.Find("UI Get Coins Zuanshi(Clone)"));
+        Engine.Wait(3);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Empty(Engine.Errors);
+    }
+
     [Fact]
     public void TheArenaPlaysItsStagesRevivesForDiamondsAndStoresTheEndScoreAndRank()
     {
