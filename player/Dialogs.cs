@@ -21,8 +21,6 @@ public static partial class Scenes
         t.tourlevelendrecord = TournamentRecord();
         // The relay outlives the helper-invite dialog, which hides as it raises the invite.
         Child<ChuanShuZhongZhuan>(managers, "ChuanShuZhongZhuan");
-        // The four free rewards are on offer, as the scene's Register holds them.
-        managers.GetComponentInChildren<Register>().viewYoumi = new[] { true, true, true, true };
         managers.GetComponentInChildren<GlobalMethod>().m_TiShiKuang = TiShiKuang();
 
         TutorialGameObject tg = managers.GetComponentInChildren<TutorialGameObject>();

@@ -24,34 +24,37 @@ public static partial class Scenes
         Engine.Wait(2f);
     }
 
-    // The loading screen: the persistent UI root holding Load1 with its bar, percentage and marker.
+    // The loading screen: the persistent UI root holding Load1 with its bar, percentage and marker;
+    // and the managers the start-up login uses, kept across scene loads: BackendInterface has GM
+    // read the tables and starts the login here, before the level select reads the save.
     static void LoadAssets()
     {
         var root = new GameObject(UIRootName);
         root.AddComponent<PersistentObject>();
         Child<Load1>(root, "Load1").url = Environment.GetEnvironmentVariable("GAME_SERVER_URL") ?? "http://127.0.0.1:8007";
+        var managers = new GameObject("Managers");
+        managers.AddComponent<PersistentObject>();
+        Child<GM>(managers, "GM");
+        // The four free rewards are on offer, as the scene's Register holds them.
+        Child<Register>(managers, "Register").viewYoumi = new[] { true, true, true, true };
+        Child<GlobalMethod>(managers, "GlobalMethod");
+        Child<BackendInterface>(managers, "BackendInterface");
     }
 
-    // The scene after loading, also the level select: the game's managers with the prefabs they
-    // hold, kept across scene loads (placed once), then the UI managers, the map and the lobby.
+    // The scene after loading, also the level select: the rest of the game's managers with the
+    // prefabs they hold (placed once), then the UI managers, the map and the lobby.
     static void Startup()
     {
-        if (GameObject.Find("Managers") == null) Managers();
+        if (GameObject.Find("Managers/test") == null) Managers(GameObject.Find("Managers"));
         UIManager ui = UIManagers();
         LevelSelect(ui);
         LobbyDialogs(ui);
     }
 
-    static void Managers()
+    static void Managers(GameObject root)
     {
-        var root = new GameObject("Managers");
-        root.AddComponent<PersistentObject>();
-        Child<GM>(root, "GM");
-        Child<Register>(root, "Register");
         Child<test>(root, "test");
-        Child<GlobalMethod>(root, "GlobalMethod");
         Child<TutorialGameObject>(root, "TutorialGameObject");
-        Child<BackendInterface>(root, "BackendInterface");
         Music(root);
         Dialogs(root);
         LevelSelectDialogs(root);

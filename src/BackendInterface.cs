@@ -13,9 +13,10 @@ public class BackendInterface : Singleton<BackendInterface>
 	private bool loggedIn;
 	private bool saving;
 
-	//开始时用保存的id登陆，服务器不认识这个id时Register先注册再登陆
+	//在载入场景里读表（登陆后验证穿戴要用道具表），再用保存的id登陆，都在关卡选择读存档之前；服务器不认识这个id时Register先注册再登陆
 	void Start()
 	{
+		GM.intance.Awake_GM();
 		Register.intance.StartCoroutine(Register.intance.vigossloginn(GetUserID()));
 	}
 

@@ -41,6 +41,19 @@ public class AccountTests
         Assert.Equal(1234, Register.intance.Zhoukabuytime);
     }
 
+    // The login lands in the loading scene: the level select's first TutorialState stays, and the
+    // first session's mail holds the announcement and the gift.
+    [Fact]
+    public void AFirstStartLogsInBeforeTheLevelSelectReadsTheSaveAndFetchesTheMail()
+    {
+        using GameServer server = Play.LoggedIn();
+        Play.Until(() => LevelSelectUIController.gonggaotitle != null);
+
+        Assert.Equal(1u, InventoryManager.Instance.GetotherData("TutorialState"));
+        Assert.Equal(new[] { "Announcement" }, LevelSelectUIController.gonggaotitle);
+        Assert.Equal(new[] { "Welcome gift" }, LevelSelectUIController.jianglititle);
+    }
+
     [Fact]
     public void TheAnnouncementMailReachesFirstGonggao()
     {

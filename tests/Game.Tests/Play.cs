@@ -11,9 +11,10 @@ using Xunit;
 
 public static class Play
 {
-    // A fresh engine with the start's scenes and an empty data folder.
+    // A fresh engine with the start's scenes, an empty data folder and no mail yet.
     public static void Fresh()
     {
+        NoMailYet();
         Engine.Reset();
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
         GM.isFirst = true;
@@ -83,6 +84,7 @@ public static class Play
             if (f.FieldType == typeof(ArrayList)) ((ArrayList)f.GetValue(null)).Clear();
         LevelSelectUIController.gonggaotitle = null;
         LevelSelectUIController.Gonggao_size = LevelSelectUIController.Jiangli_size = 0;
+        Register.intance?.islingqu.Clear();
     }
 
     public static void Until(Func<bool> done, int maxFrames = 3000)
