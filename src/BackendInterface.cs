@@ -34,6 +34,11 @@ public class BackendInterface : Singleton<BackendInterface>
 		InventoryManager.Instance.InitFromUserinfo(s, ui);
 		loggedIn = true;
 
+		//体力和竞技场体力，竞技场体力今天的购买次数
+		TimeManager.tilizhi_PVE = (int)ui.comm_strlength_info.cur_strlength;
+		TimeManager.tilizhi = (int)ui.arena_strlength_info.cur_strlength;
+		InventoryManager.Instance.SetotherData("strlength_buy_count", ui.arena_strlength_info.strlength_buy_count);
+
 		//免费奖励：活动3～6，状态2是已领取
 		Register.intance.viewYoumi = new bool[] { true, true, true, true };
 		foreach (ActivityInfo ai in ui.activity_info)

@@ -31,7 +31,7 @@ public class TimeManager : Singleton<TimeManager> {
     }
 
     /// <summary>
-    /// Both stamina pools start full.
+    /// The stamina pools come from the login (BackendInterface.SetUserInfo).
     /// </summary>
     void Start() {
         GM.commlvset_Parameters levelSetting = GM.intance.commlvsetKey[0];
@@ -39,8 +39,6 @@ public class TimeManager : Singleton<TimeManager> {
         m_MaxPVETime = float.Parse(levelSetting.strlength_recover_speed);
         FuhuocishuShangxian = int.Parse(levelSetting.level_recover_max);
         maxTournamentTime = float.Parse(GM.intance.commlvsetKey_pvp[1].strlength_recover_speed);
-        tilizhi_PVE = maxPVE;
-        tilizhi = tilishangxian;
         tilitime = m_MaxPVETime;
         tournamentTime = maxTournamentTime;
         Fuhuocishu = FuhuocishuShangxian;

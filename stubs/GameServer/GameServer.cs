@@ -246,8 +246,8 @@ public class GameServer : IDisposable
         i.coins = (int)u.Coins;
         i.user_bin = u.Bin == null ? null : B(u.Bin);
         i.user_item_list.AddRange(u.Items.Select(id => new Item { item_id = id, item_count = 1 }));
-        i.comm_strlength_info = new StrlengthInfo { cur_strlength = Strength(u, 0) };
-        i.arena_strlength_info = new StrlengthInfo { cur_strlength = Strength(u, 1) };
+        i.comm_strlength_info = Stamina(u, 0);
+        i.arena_strlength_info = Stamina(u, 1);
         for (uint id = 1; id <= 6; id++)
         {
             if (id == 2 && u.WeekCard == null) continue;
@@ -447,6 +447,13 @@ public class GameServer : IDisposable
         }
         if (s.Points >= max) s.Since = now;
         return s.Points;
+    }
+
+    // A pool's points and its refills today.
+    StrlengthInfo Stamina(User u, int pool)
+    {
+        Pool s = PoolOf(u, pool);
+        return new StrlengthInfo { cur_strlength = Strength(u, pool), strlength_buy_count = s.BoughtDay == Today ? s.Bought : 0 };
     }
 
     // A gift or a refill may take stamina past its cap.

@@ -25,12 +25,7 @@ public class AccountTests
 
         user.FirstRecharge = 1;
         user.WeekCard = new InvestmentActivity { left_days = 5, recharge_time = 1234 };
-        string data = Application.persistentDataPath;
-        Engine.Quit();
-        Play.Fresh();
-        Application.persistentDataPath = data;
-        Scenes.Start();
-        Play.Until(() => BackendInterface.Instance.CanSaveGameState());
+        Play.Restart();
 
         Assert.Single(server.Data.Users);
         Assert.Equal(user.Id, InventoryManager.Instance.GetUserID());
@@ -52,6 +47,22 @@ public class AccountTests
         Assert.Equal(1u, InventoryManager.Instance.GetotherData("TutorialState"));
         Assert.Equal(new[] { "Announcement" }, LevelSelectUIController.gonggaotitle);
         Assert.Equal(new[] { "Welcome gift" }, LevelSelectUIController.jianglititle);
+    }
+
+    [Fact]
+    public void TheLoginSetsBothStaminaPoolsAndTodaysArenaRefillsFromTheServer()
+    {
+        using GameServer server = Play.LoggedIn();
+        GameServer.User user = server.Data.Users[0];
+        user.Levels.Points = 0;
+        user.Arena.Points = 1;
+        user.Arena.Bought = 2;
+        user.Arena.BoughtDay = (ulong)(System.DateTime.Now.Date - new System.DateTime(1970, 1, 1)).Days;
+        Play.Restart();
+
+        Assert.Equal(0, TimeManager.tilizhi_PVE);
+        Assert.Equal(1, TimeManager.tilizhi);
+        Assert.Equal(2u, InventoryManager.Instance.GetotherData("strlength_buy_count"));
     }
 
     [Fact]

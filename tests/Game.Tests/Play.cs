@@ -55,6 +55,17 @@ public static class Play
         return server;
     }
 
+    // The next start on the same data folder and server, once logged in.
+    public static void Restart()
+    {
+        string data = Application.persistentDataPath;
+        Engine.Quit();
+        Fresh();
+        Application.persistentDataPath = data;
+        Scenes.Start();
+        Until(() => BackendInterface.Instance.CanSaveGameState());
+    }
+
     // The start, then a level entered through the game's flow as its button would; answers the knight.
     public static GameObject EnterLevel(string level = "EasyBounce")
     {
