@@ -39,6 +39,10 @@ public class BackendInterface : Singleton<BackendInterface>
 		TimeManager.tilizhi = (int)ui.arena_strlength_info.cur_strlength;
 		InventoryManager.Instance.SetotherData("strlength_buy_count", ui.arena_strlength_info.strlength_buy_count);
 
+		//今天是否已签到，连续签到的天数
+		Register.intance.isqiandao = ui.daily_sign.today_signed == 1 ? "yiqiandao" : "haimeiyouqiandao";
+		Register.intance.lianxuqiandao = (int)ui.daily_sign.signed_days;
+
 		//免费奖励：活动3～6，状态2是已领取
 		Register.intance.viewYoumi = new bool[] { true, true, true, true };
 		foreach (ActivityInfo ai in ui.activity_info)

@@ -649,6 +649,7 @@ public class Register : MonoBehaviour {
 							UIbutton_sc.intance.dailyRewardSet("icon_coins",(int)Daily_signed_a.sign_reward.coins,obj);
 						}
 						Invoke("CloseUIDialogBox", 1f);
+						isqiandao = "yiqiandao";
 						
 						
 					}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// A day of the daily sign-in dialog. A tap signs in (Register.vigossdaily_sign), and the reward
-/// the server grants is shown on the day tapped.
+/// the server grants is shown on today's day, the one after the days signed (Register.lianxuqiandao).
 /// </summary>
 public class UIbutton_sc : MonoBehaviour {
 	public static UIbutton_sc intance;
@@ -17,12 +17,15 @@ public class UIbutton_sc : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// spritename is the currency icon ("zuanshi", "icon_coins"), obj the day that was signed.
+	/// spritename is the currency icon ("zuanshi", "icon_coins"), obj the day that was tapped.
 	/// </summary>
 	public void dailyRewardSet(string spritename, int count, GameObject obj) {
-		UIbutton_sc cell = obj.GetComponent<UIbutton_sc>();
-		cell.rewardicon.spriteName = spritename;
-		cell.rewardcount.text = count.ToString();
-		cell.yiqiandao.SetActive(true);
+		foreach (UIbutton_sc cell in obj.transform.parent.GetComponentsInChildren<UIbutton_sc>()) {
+			if (cell.day == Register.intance.lianxuqiandao + 1) {
+				cell.rewardicon.spriteName = spritename;
+				cell.rewardcount.text = count.ToString();
+				cell.yiqiandao.SetActive(true);
+			}
+		}
 	}
 }

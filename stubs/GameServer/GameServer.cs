@@ -248,6 +248,7 @@ public class GameServer : IDisposable
         i.user_item_list.AddRange(u.Items.Select(id => new Item { item_id = id, item_count = 1 }));
         i.comm_strlength_info = Stamina(u, 0);
         i.arena_strlength_info = Stamina(u, 1);
+        i.daily_sign = new Daily_Signed_Info { today_signed = u.SignDay == Today ? 1u : 0u, signed_days = SignedDays(u) };
         for (uint id = 1; id <= 6; id++)
         {
             if (id == 2 && u.WeekCard == null) continue;
@@ -340,10 +341,18 @@ public class GameServer : IDisposable
         return new Buy_Goods_a_Parameter { goods_id = r.goods_id, goods_count = n, goods_cost = new Money { coins = price[0] * n, crystals = price[1] * n, scores = price[2] * n }, goods_reward = reward };
     }
 
+    // The days of the sign-in run signed, today's included: a run goes on from yesterday, starts
+    // again after its last day, and ends on a day missed.
+    static uint SignedDays(User u)
+    {
+        if (u.SignDay == Today) return u.SignCount;
+        return u.SignDay == Today - 1 ? u.SignCount % (uint)Players.Count(x => x.name == "dailysign") : 0;
+    }
+
     Daily_signed_a_Parameters Sign(User u)
     {
         Check(u.SignDay != Today, CR.cmd_today_has_signed);
-        u.SignCount = u.SignDay == Today - 1 ? u.SignCount % (uint)Players.Count(x => x.name == "dailysign") + 1 : 1;
+        u.SignCount = SignedDays(u) + 1;
         u.SignDay = Today;
         PlayerStat day = Row("dailysign", (int)u.SignCount);
         Reward_Info_Parameters reward = new Reward_Info_Parameters { coins = day.Currency == "icon_coins" ? (uint)day.Price : 0, crystals = day.Currency == "zuanshi" ? (uint)day.Price : 0 };

@@ -57,7 +57,7 @@ public class AccountTests
         user.Levels.Points = 0;
         user.Arena.Points = 1;
         user.Arena.Bought = 2;
-        user.Arena.BoughtDay = (ulong)(System.DateTime.Now.Date - new System.DateTime(1970, 1, 1)).Days;
+        user.Arena.BoughtDay = Play.Today;
         Play.Restart();
 
         Assert.Equal(0, TimeManager.tilizhi_PVE);

@@ -117,6 +117,8 @@ public static class Play
         }
     }
 
+    // The day number the stand-in server counts days by.
+    public static ulong Today { get { return (ulong)(DateTime.Now.Date - new DateTime(1970, 1, 1)).Days; } }
     public static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
     public static bool Tip(string text) { return UnityEngine.Object.FindObjectsOfType<UIConfirmationBox>().Any(b => b.textLabel.text == text); }
     public static float X(GameObject go) { return go.transform.position.x; }

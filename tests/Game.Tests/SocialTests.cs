@@ -185,6 +185,23 @@ public class SocialTests
         Assert.Empty(Engine.Errors);
     }
 
+    // Signed yesterday as the run's second day, a new start opens the sign-in by itself and the
+    // reward shows on Day 3, whichever day is tapped.
+    [Fact]
+    public void AnUnsignedDayOpensTheSignInAndTheRewardShowsOnTodaysDay()
+    {
+        using GameServer server = Play.LoggedIn();
+        server.Find(Me).SignDay = Play.Today - 1;
+        server.Find(Me).SignCount = 2;
+        Play.Restart();
+        Play.Until(() => GameObject.Find("UI Qiandao(Clone)") != null);
+        Play.Run("click UI Qiandao(Clone)/Day 1");
+        Play.Until(() => GameObject.Find("UI Qiandao(Clone)/Day 3/yiqiandao") != null);
+
+        Assert.Equal("1000", Play.Text("UI Qiandao(Clone)/Day 3/rewardcount"));
+        Assert.Null(GameObject.Find("UI Qiandao(Clone)/Day 1/yiqiandao"));
+    }
+
     // Ready to collect first, then in progress, then collected; 100 and the counters 20-22 are not
     // listed. With nothing to collect the badge empties and hides its notification.
     [Fact]

@@ -139,11 +139,29 @@ namespace com.elvodor.model {
 	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Daily_Signed_Info")]
   public class Daily_Signed_Info : global::ProtoBuf.IExtensible
   {
+    private uint _today_signed;
+    private uint _signed_days;
     private global::ProtoBuf.IExtension extensionObject;
 
 	  public Daily_Signed_Info() {}
 	  global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"today_signed", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint today_signed
+    {
+      get { return _today_signed; }
+      set { _today_signed = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"signed_days", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint signed_days
+    {
+      get { return _signed_days; }
+      set { _signed_days = value; }
+    }
   }
 
 	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Reg_r_Parameters")]
