@@ -54,7 +54,7 @@ public class BaseInformation : MonoBehaviour {
         if (str == string.Empty) {
             Register.intance.isxinshouyindao = true;
             Register.intance.where = "xinshouyindao";
-            StartCoroutine(Updateuserinfo.dravanixUpdateicon((uint)mSelectButtonNum));
+            StartCoroutine(Updateuserinfo.dravanixUpdateicon((uint)intChangeDic[mSelectButtonNum]));
             test.intance.touxiangInfo = intChangeDic[mSelectButtonNum];
             Singleton<InventoryManager>.Instance.SetAchievementStatus("touxianginfo", test.intance.touxiangInfo);
             string playerName = m_NameLabel.text;

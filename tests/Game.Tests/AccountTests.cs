@@ -96,7 +96,7 @@ public class AccountTests
 
         GameServer.User user = server.Data.Users[0];
         Assert.Equal(name, user.Name);
-        Assert.Equal(3, user.Icon);
+        Assert.Equal(10, user.Icon);
         Assert.Equal(name, PlayerPrefs.GetString("username"));
         Assert.Equal(10f, InventoryManager.Instance.GetAchievementStatus("touxianginfo"));
     }
