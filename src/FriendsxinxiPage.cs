@@ -29,7 +29,7 @@ public class FriendsxinxiPage : MonoBehaviour {
 		lable_cd.gameObject.SetActive(false);
 		switch (sect) {
 		case "fl":
-			Show(Friend_.strhaoyou_list_touxiang[index], Friend_.Friendlistnickname[index], Friend_.Friendlast_login_timeeeeeeee[index], "赠送体力");
+			Show(Friend_.strhaoyou_list_touxiang[index], test.intance.CutUsername(Friend_.Friendlistnickname[index]), Friend_.Friendlast_login_timeeeeeeee[index], "赠送体力");
 			// A gift sent within the hour shows the time left before the next.
 			if (!Friend_.can_interactive[index]) {
 				int now = (int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
@@ -39,16 +39,16 @@ public class FriendsxinxiPage : MonoBehaviour {
 			}
 			break;
 		case "sql":
-			Show(Friend_.strhaoyou_shenqing_touxiang[index], Friend_.Friend_list_nick_name[index], "ID:" + Friend_.Friend_list_userid[index], "同意");
+			Show(Friend_.strhaoyou_shenqing_touxiang[index], test.intance.CutUsername(Friend_.Friend_list_nick_name[index]), "ID:" + Friend_.Friend_list_userid[index], "同意");
 			break;
 		case "ads":
 			Show(Register.intance.strhaoyou_add_touxiang[index], Register.intance.strhaoyou_tuijian_nickname[index], "ID:" + Register.intance.strhaoyou_tuijian_userid[index], "添加");
 			break;
 		case "tm":
-			Show(Friend_.strstrtili_touxiang[index], Friend_.strtili_sender_name[index], Friend_.strstrtili_expired_time[index], "领取");
+			Show(Friend_.strstrtili_touxiang[index], test.intance.CutUsername(Friend_.strtili_sender_name[index]), Friend_.strstrtili_expired_time[index], "领取");
 			break;
 		case "rank":
-			Show(test.intance.touxiangSpriteName[Jingjichang.icon_id[index]], (index + 1) + ". " + Jingjichang.nick_name[index], Jingjichang.level_score[index].ToString(), "");
+			Show(test.intance.touxiangSpriteName[Jingjichang.icon_id[index]], (index + 1) + ". " + test.intance.CutUsername(Jingjichang.nick_name[index]), Jingjichang.level_score[index].ToString(), "");
 			break;
 		}
 	}

@@ -46,7 +46,7 @@ public class SocialTests
     public void RequestsAreDeclinedOrAcceptedAndFriendsSendAndCollectStamina()
     {
         using GameServer server = Play.LoggedIn();
-        uint bob = Other(server, "Bob", 4), dan = Other(server, "Dan");
+        uint bob = Other(server, "Bobsbl", 4), dan = Other(server, "Dan");
         Invite(server, bob, Me);
         Invite(server, dan, Me);
         Play.Run("click Friends Button");
