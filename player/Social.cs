@@ -26,12 +26,15 @@ public static partial class Scenes
         Child<RewardManager>(lobby, "RewardManager");
     }
 
-    // The friends screen: its rows go under "Rows"; a request row's decline button sends Jujue.
+    // The friends screen: its rows go under "Rows"; a request row's decline button sends Jujue; the
+    // pages turn with "Next Page" and "Previous Page".
     static GameObject FriendsScreen()
     {
         GameObject go = Prefab("UI Friends", typeof(FriendsScreenManager));
         FriendsScreenManager screen = go.GetComponent<FriendsScreenManager>();
         screen.FxinxiParent = Child(go, "Rows");
+        SceneButton.Wire(Child<UISprite>(go, "Next Page").gameObject, () => FriendsScreenManager.intance.nextpage());
+        SceneButton.Wire(Child<UISprite>(go, "Previous Page").gameObject, () => FriendsScreenManager.intance.prepage());
         screen.ItemObj = Prefab("Friend Row", typeof(FriendsxinxiPage));
         FriendsxinxiPage row = screen.ItemObj.GetComponent<FriendsxinxiPage>();
         row.button = Child<BoxCollider>(screen.ItemObj, "Button");

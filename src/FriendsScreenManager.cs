@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Friends screen. Setting startlistfresh loads the tab in buttonlistSect ("fl" friends, "sql"
 /// requests, "tm" stamina gifts; the "ads" tab button starts its own load). The replies page the
-/// rows (FriendsxinxiPage) under FxinxiParent through setpage and haoyouliebiao.
+/// rows (FriendsxinxiPage) under FxinxiParent through setpage and haoyouliebiao; nextpage and
+/// prepage turn the page.
 /// </summary>
 public class FriendsScreenManager : UIDialogBox {
 	public static FriendsScreenManager intance;
@@ -15,10 +16,11 @@ public class FriendsScreenManager : UIDialogBox {
 	public UILabel pagelabel;
 	public bool startlistfresh = true;
 	public string buttonlistSect = "sql";
-	// Friend_ sets it when a row was removed, to keep the page shown; only the first page shows.
+	// Friend_ sets it when a row was removed, to keep the page shown.
 	public bool ischangeyeshu = false;
 	public int meiyeshu = 4;
 	int yeshu = 0;
+	int dangqianye = 1;
 	int zongshu = 0;
 
 	void Start () {
@@ -46,6 +48,13 @@ public class FriendsScreenManager : UIDialogBox {
 	public void setpage(int count) {
 		zongshu = count;
 		yeshu = (count + meiyeshu - 1) / meiyeshu;
+		// A new list starts on page 1; after a removal the page shown stays, or the last if it is gone.
+		if (!ischangeyeshu) {
+			dangqianye = 1;
+		} else if (dangqianye > yeshu) {
+			dangqianye = yeshu;
+		}
+		ischangeyeshu = false;
 	}
 
 	public void pageShowtextChange() {
@@ -53,16 +62,17 @@ public class FriendsScreenManager : UIDialogBox {
 	}
 
 	/// <summary>
-	/// Rebuilds the rows of the first page, for the tab in buttonlistSect.
+	/// Rebuilds the rows of the page shown, for the tab in buttonlistSect.
 	/// </summary>
 	public void haoyouliebiao() {
 		setupSelctlist();
 		hasnoshenqing.SetActive(false);
-		pagelabel.text = "1/" + yeshu;
-		for (int i = 0; i < zongshu && i < meiyeshu; i++) {
+		pagelabel.text = dangqianye + "/" + yeshu;
+		int first = (dangqianye - 1) * meiyeshu;
+		for (int i = first; i < zongshu && i < first + meiyeshu; i++) {
 			GameObject row = NGUITools.AddChild(FxinxiParent, ItemObj);
 			row.name = "Item" + i;
-			row.transform.localPosition = new Vector3(0, -110 * i, 0);
+			row.transform.localPosition = new Vector3(0, -110 * (i - first), 0);
 			row.GetComponent<FriendsxinxiPage>().SetUp(buttonlistSect, i);
 		}
 	}
@@ -76,5 +86,19 @@ public class FriendsScreenManager : UIDialogBox {
 	public void pageShow_hasnoshuji() {
 		hasnoshenqing.SetActive(true);
 		pagelabel.text = "0/0";
+	}
+
+	public void nextpage() {
+		if (dangqianye < yeshu) {
+			dangqianye++;
+			haoyouliebiao();
+		}
+	}
+
+	public void prepage() {
+		if (dangqianye > 1) {
+			dangqianye--;
+			haoyouliebiao();
+		}
 	}
 }

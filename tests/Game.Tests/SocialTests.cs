@@ -80,6 +80,26 @@ public class SocialTests
         Assert.Empty(Engine.Errors);
     }
 
+    // Four rows a page: the next page shows the fifth and sixth; a row removed there keeps page 2.
+    [Fact]
+    public void TheNextPageShowsTheRowsPastTheFourthAndARemovalKeepsIt()
+    {
+        using GameServer server = Play.LoggedIn();
+        for (int i = 1; i <= 6; i++) Invite(server, Other(server, "P" + i), Me);
+        Play.Run("click Friends Button");
+        Play.Until(() => Rows().Length == 4);
+        Assert.Equal("1/2", Play.Text("UI Friends(Clone)/pagelabel"));
+        Play.Run("click Next Page");
+        Play.Until(() => Rows().Length == 2);
+        Assert.Equal(new[] { "P2", "P1" }, Column(r => r.nickname));
+
+        Play.Run("send UI Friends(Clone)/Rows/Item4 Jujue");
+        Play.Until(() => Rows().Length == 1);
+        Assert.Equal("2/2", Play.Text("UI Friends(Clone)/pagelabel"));
+        Play.Run("click Previous Page");
+        Play.Until(() => Rows().Length == 4);
+    }
+
     [Fact]
     public void RecommendationsListOthersAndAnInviteMarksTheRowSent()
     {
