@@ -529,7 +529,8 @@ public class GameServer : IDisposable
         return a;
     }
 
-    // Reading a friend request accepts it; reading a stamina gift collects it (strlength_accept_max a day).
+    // Reading a friend request accepts it; reading a stamina gift collects it (strlength_accept_max a
+    // day); reading a reward mail grants its attachment (a new one only, so once).
     MailRead_a_Parameters ReadMail(User u, ulong id)
     {
         Mail m = MailOf(u, id);
@@ -548,6 +549,13 @@ public class GameServer : IDisposable
             Check(u.Accepted < uint.Parse(Settings[0].strlength_accept_max), CR.cmd_interactive_accept_max);
             u.Accepted++;
             AddStamina(u, 0, 1);
+        }
+        if (m.mail_type == (uint)Mail_Type.mail_reward)
+        {
+            Mail_Attachment_Parameters gift = P<Mail_Attachment_Parameters>(m.attachment);
+            Reward_Info_Parameters reward = new Reward_Info_Parameters { coins = gift.coins, crystals = gift.crystals, arena_scores = gift.arena_scores };
+            reward.item_list.AddRange(gift.item_list);
+            Grant(u, reward);
         }
         m.mail_flag = (uint)Mail_Flag.mail_read;
         return new MailRead_a_Parameters { mail_id = id };

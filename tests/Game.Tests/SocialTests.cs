@@ -161,6 +161,7 @@ public class SocialTests
         Assert.Equal("已领取", Play.Text("UI Gonggao(Clone)/Mails/DragDropItem0/Isreceivelable"));
         Assert.Equal(coins + 500, InventoryManager.Instance.GetWallet());
         Assert.Equal(crystals + 10, InventoryManager.Instance.GetWalletZuan());
+        Assert.Equal(crystals + 10, server.Find(Me).Crystals);
         Assert.Equal((uint)Mail_Flag.mail_read, server.Data.Mails.Single(m => m.receiver_id == Me && m.mail_type == (uint)Mail_Type.mail_reward).mail_flag);
 
         // Claimed: the row no longer opens the box.
