@@ -13,9 +13,10 @@ public class BackendInterface : Singleton<BackendInterface>
 	private bool loggedIn;
 	private bool saving;
 
-	//开始时用保存的id登陆，服务器不认识这个id时Register先注册再登陆
+	//在载入场景里读表（登陆后验证穿戴要用道具表），再用保存的id登陆，都在关卡选择读存档之前；服务器不认识这个id时Register先注册再登陆
 	void Start()
 	{
+		GM.intance.Awake_GM();
 		Register.intance.StartCoroutine(Register.intance.vigossloginn(GetUserID()));
 	}
 
@@ -32,6 +33,15 @@ public class BackendInterface : Singleton<BackendInterface>
 		KnightmareSaveData s = ui.user_bin == null ? new KnightmareSaveData() : Serializer.Deserialize<KnightmareSaveData>(new MemoryStream(ui.user_bin));
 		InventoryManager.Instance.InitFromUserinfo(s, ui);
 		loggedIn = true;
+
+		//体力和竞技场体力，竞技场体力今天的购买次数
+		TimeManager.tilizhi_PVE = (int)ui.comm_strlength_info.cur_strlength;
+		TimeManager.tilizhi = (int)ui.arena_strlength_info.cur_strlength;
+		InventoryManager.Instance.SetotherData("strlength_buy_count", ui.arena_strlength_info.strlength_buy_count);
+
+		//今天是否已签到，连续签到的天数
+		Register.intance.isqiandao = ui.daily_sign.today_signed == 1 ? "yiqiandao" : "haimeiyouqiandao";
+		Register.intance.lianxuqiandao = (int)ui.daily_sign.signed_days;
 
 		//免费奖励：活动3～6，状态2是已领取
 		Register.intance.viewYoumi = new bool[] { true, true, true, true };

@@ -246,8 +246,9 @@ public class GameServer : IDisposable
         i.coins = (int)u.Coins;
         i.user_bin = u.Bin == null ? null : B(u.Bin);
         i.user_item_list.AddRange(u.Items.Select(id => new Item { item_id = id, item_count = 1 }));
-        i.comm_strlength_info = new StrlengthInfo { cur_strlength = Strength(u, 0) };
-        i.arena_strlength_info = new StrlengthInfo { cur_strlength = Strength(u, 1) };
+        i.comm_strlength_info = Stamina(u, 0);
+        i.arena_strlength_info = Stamina(u, 1);
+        i.daily_sign = new Daily_Signed_Info { today_signed = u.SignDay == Today ? 1u : 0u, signed_days = SignedDays(u) };
         for (uint id = 1; id <= 6; id++)
         {
             if (id == 2 && u.WeekCard == null) continue;
@@ -340,10 +341,18 @@ public class GameServer : IDisposable
         return new Buy_Goods_a_Parameter { goods_id = r.goods_id, goods_count = n, goods_cost = new Money { coins = price[0] * n, crystals = price[1] * n, scores = price[2] * n }, goods_reward = reward };
     }
 
+    // The days of the sign-in run signed, today's included: a run goes on from yesterday, starts
+    // again after its last day, and ends on a day missed.
+    static uint SignedDays(User u)
+    {
+        if (u.SignDay == Today) return u.SignCount;
+        return u.SignDay == Today - 1 ? u.SignCount % (uint)Players.Count(x => x.name == "dailysign") : 0;
+    }
+
     Daily_signed_a_Parameters Sign(User u)
     {
         Check(u.SignDay != Today, CR.cmd_today_has_signed);
-        u.SignCount = u.SignDay == Today - 1 ? u.SignCount % (uint)Players.Count(x => x.name == "dailysign") + 1 : 1;
+        u.SignCount = SignedDays(u) + 1;
         u.SignDay = Today;
         PlayerStat day = Row("dailysign", (int)u.SignCount);
         Reward_Info_Parameters reward = new Reward_Info_Parameters { coins = day.Currency == "icon_coins" ? (uint)day.Price : 0, crystals = day.Currency == "zuanshi" ? (uint)day.Price : 0 };
@@ -449,6 +458,13 @@ public class GameServer : IDisposable
         return s.Points;
     }
 
+    // A pool's points and its refills today.
+    StrlengthInfo Stamina(User u, int pool)
+    {
+        Pool s = PoolOf(u, pool);
+        return new StrlengthInfo { cur_strlength = Strength(u, pool), strlength_buy_count = s.BoughtDay == Today ? s.Bought : 0 };
+    }
+
     // A gift or a refill may take stamina past its cap.
     void AddStamina(User u, int pool, uint points) { PoolOf(u, pool).Points = Strength(u, pool) + points; }
 
@@ -513,7 +529,8 @@ public class GameServer : IDisposable
         return a;
     }
 
-    // Reading a friend request accepts it; reading a stamina gift collects it (strlength_accept_max a day).
+    // Reading a friend request accepts it; reading a stamina gift collects it (strlength_accept_max a
+    // day); reading a reward mail grants its attachment (a new one only, so once).
     MailRead_a_Parameters ReadMail(User u, ulong id)
     {
         Mail m = MailOf(u, id);
@@ -532,6 +549,13 @@ public class GameServer : IDisposable
             Check(u.Accepted < uint.Parse(Settings[0].strlength_accept_max), CR.cmd_interactive_accept_max);
             u.Accepted++;
             AddStamina(u, 0, 1);
+        }
+        if (m.mail_type == (uint)Mail_Type.mail_reward)
+        {
+            Mail_Attachment_Parameters gift = P<Mail_Attachment_Parameters>(m.attachment);
+            Reward_Info_Parameters reward = new Reward_Info_Parameters { coins = gift.coins, crystals = gift.crystals, arena_scores = gift.arena_scores };
+            reward.item_list.AddRange(gift.item_list);
+            Grant(u, reward);
         }
         m.mail_flag = (uint)Mail_Flag.mail_read;
         return new MailRead_a_Parameters { mail_id = id };

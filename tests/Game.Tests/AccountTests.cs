@@ -25,12 +25,7 @@ public class AccountTests
 
         user.FirstRecharge = 1;
         user.WeekCard = new InvestmentActivity { left_days = 5, recharge_time = 1234 };
-        string data = Application.persistentDataPath;
-        Engine.Quit();
-        Play.Fresh();
-        Application.persistentDataPath = data;
-        Scenes.Start();
-        Play.Until(() => BackendInterface.Instance.CanSaveGameState());
+        Play.Restart();
 
         Assert.Single(server.Data.Users);
         Assert.Equal(user.Id, InventoryManager.Instance.GetUserID());
@@ -39,6 +34,35 @@ public class AccountTests
         Assert.Equal(1, Register.intance.GetZhoukadays);
         Assert.Equal(5, Register.intance.Zhoukaleft_days);
         Assert.Equal(1234, Register.intance.Zhoukabuytime);
+    }
+
+    // The login lands in the loading scene: the level select's first TutorialState stays, and the
+    // first session's mail holds the announcement and the gift.
+    [Fact]
+    public void AFirstStartLogsInBeforeTheLevelSelectReadsTheSaveAndFetchesTheMail()
+    {
+        using GameServer server = Play.LoggedIn();
+        Play.Until(() => LevelSelectUIController.gonggaotitle != null);
+
+        Assert.Equal(1u, InventoryManager.Instance.GetotherData("TutorialState"));
+        Assert.Equal(new[] { "Announcement" }, LevelSelectUIController.gonggaotitle);
+        Assert.Equal(new[] { "Welcome gift" }, LevelSelectUIController.jianglititle);
+    }
+
+    [Fact]
+    public void TheLoginSetsBothStaminaPoolsAndTodaysArenaRefillsFromTheServer()
+    {
+        using GameServer server = Play.LoggedIn();
+        GameServer.User user = server.Data.Users[0];
+        user.Levels.Points = 0;
+        user.Arena.Points = 1;
+        user.Arena.Bought = 2;
+        user.Arena.BoughtDay = Play.Today;
+        Play.Restart();
+
+        Assert.Equal(0, TimeManager.tilizhi_PVE);
+        Assert.Equal(1, TimeManager.tilizhi);
+        Assert.Equal(2u, InventoryManager.Instance.GetotherData("strlength_buy_count"));
     }
 
     [Fact]
@@ -72,7 +96,7 @@ public class AccountTests
 
         GameServer.User user = server.Data.Users[0];
         Assert.Equal(name, user.Name);
-        Assert.Equal(3, user.Icon);
+        Assert.Equal(10, user.Icon);
         Assert.Equal(name, PlayerPrefs.GetString("username"));
         Assert.Equal(10f, InventoryManager.Instance.GetAchievementStatus("touxianginfo"));
     }

@@ -11,9 +11,10 @@ using Xunit;
 
 public static class Play
 {
-    // A fresh engine with the start's scenes and an empty data folder.
+    // A fresh engine with the start's scenes, an empty data folder and no mail yet.
     public static void Fresh()
     {
+        NoMailYet();
         Engine.Reset();
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
         GM.isFirst = true;
@@ -54,6 +55,17 @@ public static class Play
         return server;
     }
 
+    // The next start on the same data folder and server, once logged in.
+    public static void Restart()
+    {
+        string data = Application.persistentDataPath;
+        Engine.Quit();
+        Fresh();
+        Application.persistentDataPath = data;
+        Scenes.Start();
+        Until(() => BackendInterface.Instance.CanSaveGameState());
+    }
+
     // The start, then a level entered through the game's flow as its button would; answers the knight.
     public static GameObject EnterLevel(string level = "EasyBounce")
     {
@@ -83,6 +95,7 @@ public static class Play
             if (f.FieldType == typeof(ArrayList)) ((ArrayList)f.GetValue(null)).Clear();
         LevelSelectUIController.gonggaotitle = null;
         LevelSelectUIController.Gonggao_size = LevelSelectUIController.Jiangli_size = 0;
+        Register.intance?.islingqu.Clear();
     }
 
     public static void Until(Func<bool> done, int maxFrames = 3000)
@@ -104,6 +117,8 @@ public static class Play
         }
     }
 
+    // The day number the stand-in server counts days by.
+    public static ulong Today { get { return (ulong)(DateTime.Now.Date - new DateTime(1970, 1, 1)).Days; } }
     public static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
     public static bool Tip(string text) { return UnityEngine.Object.FindObjectsOfType<UIConfirmationBox>().Any(b => b.textLabel.text == text); }
     public static float X(GameObject go) { return go.transform.position.x; }

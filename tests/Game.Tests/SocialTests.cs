@@ -46,7 +46,7 @@ public class SocialTests
     public void RequestsAreDeclinedOrAcceptedAndFriendsSendAndCollectStamina()
     {
         using GameServer server = Play.LoggedIn();
-        uint bob = Other(server, "Bob", 4), dan = Other(server, "Dan");
+        uint bob = Other(server, "Bobsbl", 4), dan = Other(server, "Dan");
         Invite(server, bob, Me);
         Invite(server, dan, Me);
         Play.Run("click Friends Button");
@@ -78,6 +78,26 @@ public class SocialTests
         Play.Until(() => Rows().Length == 0);
         Assert.Equal(stamina + 1, TimeManager.tilizhi_PVE);
         Assert.Empty(Engine.Errors);
+    }
+
+    // Four rows a page: the next page shows the fifth and sixth; a row removed there keeps page 2.
+    [Fact]
+    public void TheNextPageShowsTheRowsPastTheFourthAndARemovalKeepsIt()
+    {
+        using GameServer server = Play.LoggedIn();
+        for (int i = 1; i <= 6; i++) Invite(server, Other(server, "P" + i), Me);
+        Play.Run("click Friends Button");
+        Play.Until(() => Rows().Length == 4);
+        Assert.Equal("1/2", Play.Text("UI Friends(Clone)/pagelabel"));
+        Play.Run("click Next Page");
+        Play.Until(() => Rows().Length == 2);
+        Assert.Equal(new[] { "P2", "P1" }, Column(r => r.nickname));
+
+        Play.Run("send UI Friends(Clone)/Rows/Item4 Jujue");
+        Play.Until(() => Rows().Length == 1);
+        Assert.Equal("2/2", Play.Text("UI Friends(Clone)/pagelabel"));
+        Play.Run("click Previous Page");
+        Play.Until(() => Rows().Length == 4);
     }
 
     [Fact]
@@ -141,6 +161,7 @@ public class SocialTests
         Assert.Equal("已领取", Play.Text("UI Gonggao(Clone)/Mails/DragDropItem0/Isreceivelable"));
         Assert.Equal(coins + 500, InventoryManager.Instance.GetWallet());
         Assert.Equal(crystals + 10, InventoryManager.Instance.GetWalletZuan());
+        Assert.Equal(crystals + 10, server.Find(Me).Crystals);
         Assert.Equal((uint)Mail_Flag.mail_read, server.Data.Mails.Single(m => m.receiver_id == Me && m.mail_type == (uint)Mail_Type.mail_reward).mail_flag);
 
         // Claimed: the row no longer opens the box.
@@ -183,6 +204,23 @@ public class SocialTests
         Play.Run("send UI Record(Clone) Accept 1");
         Assert.Equal("1", Play.Text("MEIRIHUODONG/Count"));
         Assert.Empty(Engine.Errors);
+    }
+
+    // Signed yesterday as the run's second day, a new start opens the sign-in by itself and the
+    // reward shows on Day 3, whichever day is tapped.
+    [Fact]
+    public void AnUnsignedDayOpensTheSignInAndTheRewardShowsOnTodaysDay()
+    {
+        using GameServer server = Play.LoggedIn();
+        server.Find(Me).SignDay = Play.Today - 1;
+        server.Find(Me).SignCount = 2;
+        Play.Restart();
+        Play.Until(() => GameObject.Find("UI Qiandao(Clone)") != null);
+        Play.Run("click UI Qiandao(Clone)/Day 1");
+        Play.Until(() => GameObject.Find("UI Qiandao(Clone)/Day 3/yiqiandao") != null);
+
+        Assert.Equal("1000", Play.Text("UI Qiandao(Clone)/Day 3/rewardcount"));
+        Assert.Null(GameObject.Find("UI Qiandao(Clone)/Day 1/yiqiandao"));
     }
 
     // Ready to collect first, then in progress, then collected; 100 and the counters 20-22 are not
