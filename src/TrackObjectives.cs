@@ -32,17 +32,9 @@ public class TrackObjectives : Singleton<TrackObjectives> {
 	/// were collected; any other is met by the finish itself.
 	/// </summary>
 	public bool Collected(ObjectivesManager.ObjectiveType objective) {
-		switch (objective) {
-			case ObjectivesManager.ObjectiveType.Coins:
-			case ObjectivesManager.ObjectiveType.RedCoins:
-				return coinCount >= total;
-			case ObjectivesManager.ObjectiveType.Fairy:
-				return fairyCount >= total;
-			case ObjectivesManager.ObjectiveType.Bowling:
-				return bowlingCount >= total;
-			default:
-				return true;
-		}
+		bool counted = objective == ObjectivesManager.ObjectiveType.Coins || objective == ObjectivesManager.ObjectiveType.RedCoins
+			|| objective == ObjectivesManager.ObjectiveType.Fairy || objective == ObjectivesManager.ObjectiveType.Bowling;
+		return !counted || CountOf(objective) >= total;
 	}
 
 	public void SetCoinCount(int count) {
@@ -61,20 +53,24 @@ public class TrackObjectives : Singleton<TrackObjectives> {
 	}
 
 	/// <summary>
-	/// Fairy and Bowling show their own counts, every other objective the coins; HUDManager leaves
-	/// out the objectives it shows no count for.
+	/// HUDManager leaves out the objectives it shows no count for.
 	/// </summary>
 	private void ShowCount() {
 		if (!Singleton<HUDManager>.Exists) {
 			return;
 		}
-		int count = coinCount;
-		ObjectivesManager.ObjectiveType objective = Singleton<ObjectivesManager>.Instance.SelectedObjective;
+		Singleton<HUDManager>.Instance.UpdateCollected(CountOf(Singleton<ObjectivesManager>.Instance.SelectedObjective));
+	}
+
+	/// <summary>
+	/// Fairy and Bowling count their own pickups, every other objective the coins.
+	/// </summary>
+	private int CountOf(ObjectivesManager.ObjectiveType objective) {
 		if (objective == ObjectivesManager.ObjectiveType.Fairy) {
-			count = fairyCount;
+			return fairyCount;
 		} else if (objective == ObjectivesManager.ObjectiveType.Bowling) {
-			count = bowlingCount;
+			return bowlingCount;
 		}
-		Singleton<HUDManager>.Instance.UpdateCollected(count);
+		return coinCount;
 	}
 }
