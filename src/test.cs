@@ -1360,6 +1360,11 @@ public class test : MonoBehaviour
         {
             return (uint)levelID[level_name];
         }
+        // The levels left out of levelID keep their own codes 101, 102 and 103.
+        if (levelID_forline.ContainsKey(level_name))
+        {
+            return (uint)GuanKaZhuanHuan(levelID_forline[level_name]);
+        }
         // levelID numbers start at 1, so 0 can only mean an unknown level.
         return 0;
     }
