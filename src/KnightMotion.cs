@@ -333,7 +333,11 @@ public class KnightMotion : CheckpointBehavior
 
     private void Restart()
     {
-        Singleton<GameFlowController>.Instance.TriggerRestart();
+        // A run restarted meanwhile (from the pause screen) has no death left to restart from.
+        if (style == MovementStyle.Death)
+        {
+            Singleton<GameFlowController>.Instance.TriggerRestart();
+        }
     }
 
     /// <summary>

@@ -237,16 +237,19 @@ public class DialogTests
     [Fact]
     public void FreeRewardsShowFourSlotsAndClaimOne()
     {
-        using (Play.LoggedIn())
+        using (GameServer server = Play.LoggedIn())
         {
             Play.Run("click Mianfei Button");
             Assert.All(Enumerable.Range(1, 4), i => Assert.Equal("Free", Play.Text("UI Mianfeijiangli(Clone)/Buy " + i + "/Label")));
-            Play.Run("send UI Mianfeijiangli(Clone) Accept 2");
+            Play.Run("send UI Mianfeijiangli(Clone) Accept 4");
             Play.Until(() => GameObject.Find("UI Confirmation(Clone)") != null);
             Engine.Frames(1);
 
-            Assert.Equal("Free reward 2 collected.", Play.Text("UI Confirmation(Clone)/Text"));
-            Assert.Equal("Come back tomorrow", Play.Text("UI Mianfeijiangli(Clone)/Buy 2/Label"));
+            Assert.Equal("Free reward 4 collected.", Play.Text("UI Confirmation(Clone)/Text"));
+            Assert.Equal("Come back tomorrow", Play.Text("UI Mianfeijiangli(Clone)/Buy 4/Label"));
+            // The arena pool was full: its stamina stays at the cap, on the server as here.
+            Assert.Equal(3u, server.Data.Users.Single().Arena.Points);
+            Assert.Equal(3, TimeManager.tilizhi);
             Assert.Empty(Engine.Errors);
         }
     }

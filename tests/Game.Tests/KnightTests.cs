@@ -182,6 +182,19 @@ public class KnightTests
         Assert.Empty(Engine.Errors);
     }
 
+    // A restart from the pause screen that an app pause opens during a death is the only one.
+    [Fact]
+    public void ARestartDuringADeathIsNotFollowedByTheDelayedOne()
+    {
+        GameObject knight = Play.EnterLevel();
+        TutorialGameObject.Instance.m_IsTutorialOn = false;
+        Play.Until(() => Play.Motion(knight).Style == KnightMotion.MovementStyle.Death);
+        Play.Run("send Pause HUD(Clone) OnApplicationPause true", "send UI Pause(Clone) Accept 1", "send UI Confirmation(Clone) Accept 1");
+        Engine.Wait(2.5f);
+        Assert.True(Play.X(knight) > 10);
+        Assert.Equal(1, test.deadtimes);
+    }
+
     // The first level's jump tutorial stops play before the high key; the jump button hides it and
     // the knight jumps for the key.
     [Fact]
@@ -196,11 +209,13 @@ public class KnightTests
         Assert.Equal("Tap the left button to jump.", Play.Text("Tutorial Popup(Clone)/label"));
         Assert.Null(GameObject.Find("Pause HUD(Clone)"));
         Assert.NotNull(GameObject.Find("Jump/Tutorial Glow(Clone)"));
+        Assert.Null(GameObject.Find("OneKey"));
 
         Play.Run("click Jump");
         Assert.Null(GameObject.Find("Tutorial Popup(Clone)"));
         Assert.Null(GameObject.Find("Jump/Tutorial Glow(Clone)"));
         Assert.NotNull(GameObject.Find("Pause HUD(Clone)"));
+        Assert.NotNull(GameObject.Find("OneKey"));
         Play.Until(() => GameObject.Find("High Wind-up Key") == null);
         Assert.Empty(Engine.Errors);
     }

@@ -119,6 +119,13 @@ public class StoreTests
             GameProgression.Instance.GoToLevel("EasyBounce");
             Play.Until(() => GameObject.Find("OneKey") != null);
             Play.Run("click OneKey", "send UI Tishi Onekey(Clone) Accept 0");
+            if (run == 1)
+            {
+                // Until the level select neither pause nor a second clearance is offered.
+                Play.Until(() => Crystals == 12);
+                Assert.Null(GameObject.Find("OneKey"));
+                Assert.Null(GameObject.Find("Pause HUD(Clone)/Pause"));
+            }
             Play.Until(() => Application.loadedLevelName == (run == 1 ? "Startup" : "EasyBounce") && Time.timeScale == 1);
         }
         Assert.Equal(12u, server.Data.Users.Single().Crystals);
