@@ -16,6 +16,12 @@ public static partial class Scenes
         LevelSelectUIController controller = root.AddComponent<LevelSelectUIController>();
         controller.mGuoChangDongHua = Object.FindObjectOfType<TutorialGameObject>().m_Tutorial_GuoChang;
         controller.worldUIRoots = new[] { Child(root, "World 1"), Child(root, "World 2"), Child(root, "World 3") };
+        // The player and the level stamina (count, time to the next point).
+        controller.usernamelabel = Child<UILabel>(root, "Player Name");
+        controller.Touxiang = Child<UISprite>(root, "Avatar");
+        controller.Touxiangframe = Child<UISprite>(root, "Avatar Frame");
+        controller.Tilizhishu = Child<UILabel>(root, "Stamina");
+        controller.Tilizhi = Child<UILabel>(root, "Next Point");
 
         var cameraGO = new GameObject("Level Select Camera");
         cameraGO.tag = "MainCamera";

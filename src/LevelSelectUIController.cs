@@ -276,8 +276,20 @@ public class LevelSelectUIController : Singleton<LevelSelectUIController>
             }
         }
 
+        /// <summary>
+        /// Shows the player and the level stamina each frame, as the arena screen does for its own.
+        /// </summary>
         void Update()
         {
+            Touxiang.spriteName = test.intance.touxiangSpriteName[test.intance.touxiangInfo];
+            usernamelabel.text = test.intance.username;
+            // An empty frame name leaves the previously shown frame sprite.
+            if (Singleton<InventoryManager>.Instance.GetUser("touxiangframe").Length != 0)
+            {
+                Touxiangframe.spriteName = Singleton<InventoryManager>.Instance.GetUser("touxiangframe");
+            }
+            Tilizhi.text = TimeManager.intance.tilizhiStr_PVE;
+            Tilizhishu.text = TimeManager.intance.tilizhishuStr_PVE;
         }
 
         /// <summary>

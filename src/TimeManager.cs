@@ -21,6 +21,9 @@ public class TimeManager : Singleton<TimeManager> {
     // The tournament stamina: time to its next point ("    max" when full) and "count/cap".
     public string tilizhiStr = string.Empty;
     public string tilizhishuStr = string.Empty;
+    // The same for the level stamina.
+    public string tilizhiStr_PVE = string.Empty;
+    public string tilizhishuStr_PVE = string.Empty;
 
     private int maxPVE;
     private float tournamentTime;
@@ -49,7 +52,14 @@ public class TimeManager : Singleton<TimeManager> {
         tilitime = Recover(ref tilizhi_PVE, maxPVE, tilitime, m_MaxPVETime);
         tournamentTime = Recover(ref tilizhi, tilishangxian, tournamentTime, maxTournamentTime);
         tilizhishuStr = tilizhi + "/" + tilishangxian;
-        tilizhiStr = tilizhi >= tilishangxian ? "    max" : string.Format("{0:00}:{1:00}", (int)tournamentTime / 60, (int)tournamentTime % 60);
+        tilizhiStr = Countdown(tilizhi, tilishangxian, tournamentTime);
+        tilizhishuStr_PVE = tilizhi_PVE + "/" + maxPVE;
+        tilizhiStr_PVE = Countdown(tilizhi_PVE, maxPVE, tilitime);
+    }
+
+    // "mm:ss" to the next point, or "    max" when the pool is full.
+    private static string Countdown(int tili, int max, float left) {
+        return tili >= max ? "    max" : string.Format("{0:00}:{1:00}", (int)left / 60, (int)left % 60);
     }
 
     /// <summary>

@@ -80,6 +80,10 @@ public class LevelSelectTests
 
             GameProgression.Instance.GoToLevelSelect();
             Play.Until(() => Application.loadedLevelName == "Startup");
+            // The lobby shows the level stamina and the time to its next point.
+            Engine.Frames(1);
+            Assert.Equal("29/30", Play.Text(UIManager.UIRootName + "/Level Select Root/Stamina"));
+            Assert.Matches("^0[45]:[0-5][0-9]$", Play.Text(UIManager.UIRootName + "/Level Select Root/Next Point"));
             TimeManager.tilizhi_PVE = 0;
             Play.Run("send test showTilisetscreen");
             Engine.Frames(3);
@@ -219,8 +223,9 @@ public class LevelSelectTests
         }
     }
 
-    // Locked levels hide beyond the highest open chapter; a Knightmare opens with an A on the
-    // chapter's boss and tells the rank it needs; the sign after the last chapter is coming soon.
+    // Locked levels hide beyond the highest open chapter; a Knightmare opens with an A or S on
+    // every level of its chapter and tells the rank it needs; past the last boss level more are
+    // coming soon.
     [Fact]
     public void LockRulesOnTheShippedProgression()
     {
@@ -230,19 +235,24 @@ public class LevelSelectTests
         foreach (string hidden in new[] { "Level 2-1", "Knightmare 1", "Blazing Inferno", "Gate Button" })
             Assert.False(Button(hidden).gameObject.activeSelf);
 
-        Complete("RotatingFloor", InventoryManager.LevelGrade.B);
+        foreach (string level in MasterOfUnlocking.Instance.GetAllLevelNames().Take(15))
+            Complete(level, InventoryManager.LevelGrade.A);
+        Complete("Level 1-5", InventoryManager.LevelGrade.B);
+        Complete("RotatingFloor", InventoryManager.LevelGrade.S);
         Refresh();
         Assert.Equal(LevelSelectLevelButton.ButtonState.Open, Button("Level 2-1").State);
         Assert.Equal(LevelSelectLevelButton.ButtonState.Locked, Button("Knightmare 1").State);
         Play.Run("click Knightmare 1(Clone)");
         Assert.Equal("Get an A rank on every level of chapter 1.", Play.Text("TiShiKuang(Clone)/Message"));
 
-        foreach (var grade in new[] { InventoryManager.LevelGrade.A, InventoryManager.LevelGrade.S })
-        {
-            Complete("RotatingFloor", grade);
-            Refresh();
-            Assert.Equal(LevelSelectLevelButton.ButtonState.Open, Button("Knightmare 1").State);
-        }
+        // Each boss level keeps its own record: the later chapters' Knightmares stay shut.
+        Complete("Level 1-5", InventoryManager.LevelGrade.A);
+        Refresh();
+        Assert.Equal(LevelSelectLevelButton.ButtonState.Open, Button("Knightmare 1").State);
+        Assert.Equal(InventoryManager.LevelGrade.U, InventoryManager.Instance.GetLevelGrade("WorldBuilding"));
+        Assert.False(Button("Knightmare 2").gameObject.activeSelf || Button("Knightmare 3").gameObject.activeSelf);
+        Complete("Blazing Inferno", InventoryManager.LevelGrade.A);
+        Refresh();
         Play.Run("click Coming Soon(Clone)");
         Assert.Equal("This level is coming soon.", Confirmation().textLabel.text);
         Assert.Empty(Engine.Errors);
