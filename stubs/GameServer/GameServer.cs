@@ -283,7 +283,8 @@ public class GameServer : IDisposable
         if (id == 2) { u.WeekCard.left_days--; u.WeekCard.last_draw_time = Now; reward.crystals = 50; }
         if (id == 3) reward.coins = 500;
         if (id == 4) { reward.coins = 10; u.Crystals += 10; }
-        if ((id == 5 || id == 6) && Strength(u, id == 6 ? 1 : 0) < Max(id == 6 ? 1 : 0)) AddStamina(u, id == 6 ? 1 : 0, 1);
+        int pool = id == 6 ? 1 : 0;
+        if ((id == 5 || id == 6) && Strength(u, pool) < Max(pool)) AddStamina(u, pool, 1);
         if (id != 4) Grant(u, reward);
         u.Claimed[id] = Today;
         return new UpdateActivity_Status_a_Parameter { activity_id = id, activity_status = Status(u, id), activity_reward = reward };
