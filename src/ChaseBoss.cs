@@ -88,7 +88,7 @@ public class ChaseBoss : MonoBehaviour
 		transform.position = currentPos;
 		
 		// sine wave shuttering in and out
-		float shutter = Mathf.Sin(Mathf.Sin(Time.time) * shutterMultiplier);
+		float shutter = Mathf.Sin(Mathf.Sin(Time.time * shutterMultiplier));
 		
 		// Takes effect on the next frame's MoveTowards.
 		targetDistance = chaseDistance + shutter * maxShutter;

@@ -17,7 +17,7 @@ public class KnightAccelerator : MonoBehaviour {
 
     private void Update() {
         // Zero or negative rate never changes speed.
-        if (rate > 0f) {
+        if (rate > 0f && playerMotion != null) {
             // Growth is per second, not per frame: rate 0.5 reaches 3 after four seconds.
             speed += Time.deltaTime * rate;
             playerMotion.SetSpeedMultiplier (speed);

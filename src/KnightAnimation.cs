@@ -646,8 +646,8 @@ public class KnightAnimation : CheckpointBehavior
 
     private void PlayImmediate(string animName)
     {
-        // PlayMode.StopAll stops clips on every layer, not just this clip's layer.
-        this.knightAnim.Play(animName, PlayMode.StopAll);
+        // Only this clip's layer is stopped, so the base layer's run goes on.
+        this.knightAnim.Play(animName, PlayMode.StopSameLayer);
         AnimationData data = (AnimationData)this.animationLookup[animName];
         if (data.autoPlaySound)
         {

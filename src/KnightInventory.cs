@@ -997,7 +997,7 @@ public class KnightInventory : CheckpointBehavior
                 }
 
                 ItemDatabase.ItemInfo attach = itemDatabase.LoadAndGet(v.Key);
-                if (attach != null)
+                if (attach != null && attach.attachInfo != null)
                 {
                     // A weapon item is skipped while swordEquippable is false, and a shield item
                     // while shieldEquippable is false. Every other point is always attached.
@@ -1160,11 +1160,11 @@ public class KnightInventory : CheckpointBehavior
         for (int i = 0; i < this.checkpointActiveAttachments.Length; i++)
         {
             // Only slots whose saved item differs are reattached. The saved GameObject is
-            // reparented as it is, and no new instance is spawned.
+            // reparented as it is, and no new instance is spawned; a saved default is shown again.
             if (this.checkpointActiveAttachments[i] != this.activeAttachments[i])
             {
                 this.activeAttachments[i] = this.checkpointActiveAttachments[i];
-                AttachObject((ItemDatabase.AttachPoint)i, this.checkpointCurrentAttach[i]);
+                AttachObject((ItemDatabase.AttachPoint)i, this.checkpointCurrentAttach[i] == this.defaultAttach[i] ? null : this.checkpointCurrentAttach[i]);
             }
         }
     }

@@ -107,6 +107,7 @@ public class Load1 : MonoBehaviour {
                 SetLoadingPercentage(displayProgress);
                 yield return new WaitForEndOfFrame();
             }
+            yield return 1;
         }
         toProgress = 100;
         while (displayProgress < toProgress)

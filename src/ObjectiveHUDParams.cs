@@ -10,15 +10,14 @@ public class ObjectiveHUDParams : MonoBehaviour {
 
 	/// <summary>
 	/// The "#,#" format writes zero as an empty string, which is why zero is set as "0" explicitly.
-	/// total_sc holds the total when the current count is 0 and the total is shown, and otherwise
-	/// holds the current count.
+	/// total_sc holds the current count.
 	/// </summary>
 	public void	UpdateCollected( int current , bool showTotal )
 	{
 		if( showTotal ) {
 			if( current == 0 ) {
 				objectiveText.text = "0" + "/" + total.ToString( "#,#" );
-				total_sc = total;
+				total_sc = current;
 			} else {
 				objectiveText.text = current.ToString( "#,#" ) + "/" + total.ToString( "#,#" );
 				total_sc = current;

@@ -59,6 +59,7 @@ public class RollingRock : CheckpointBehavior {
 
 	public void StoppedRolling(){
 		stoppedRolling = true;
+		onGround = false;
 		loopingSFX.FadeOut();
 		particles.SetActive(false);
 	}

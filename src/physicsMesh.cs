@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Gives each control point physics so the points can collide, fall and stay on one z plane.
+/// Gives each control point physics so the points can collide, fall and stay on one z plane, held
+/// to the controller by springs.
 /// </summary>
 public class PhysicsMesh : MonoBehaviour
 {
@@ -25,13 +26,17 @@ public class PhysicsMesh : MonoBehaviour
 			Rigidbody rb = controlPoints[loop].AddComponent<Rigidbody>();
 			rb.isKinematic = false;
 			rb.useGravity = true;
+			rb.drag = drag;
 			rb.constraints = RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotation; // we freeze the z pos to make it always rest on the same planr
 			if( controller != null )
 			{
-				// One FixedJoint is added to the controller for each point. Without a controller
+				// One SpringJoint is added to the controller for each point. Without a controller
 				// the points are not held.
-				FixedJoint fJoint = controller.AddComponent<FixedJoint>();
-				fJoint.connectedBody = rb;
+				SpringJoint sJoint = controller.AddComponent<SpringJoint>();
+				sJoint.connectedBody = rb;
+				sJoint.spring = springAmount;
+				sJoint.damper = damperAmount;
+				sJoint.maxDistance = maxDisplacement;
 			}
 		}
 	}

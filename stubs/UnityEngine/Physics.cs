@@ -1,6 +1,7 @@
 // Stand-in for Unity's physics, plain: colliders are axis-aligned boxes; each frame a Rigidbody
 // moves by its velocity and gravity and stops on solid colliders; overlaps give OnTriggerEnter/
 // Exit and touches OnCollisionEnter (the messages the scripts take); Raycast tests the boxes.
+// Joints and drag are kept as settings only.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -46,11 +47,13 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity;
+        public float drag;
         public bool useGravity = true, isKinematic;
         public RigidbodyConstraints constraints;
     }
     public class Joint : Component { public Rigidbody connectedBody; }
     public class FixedJoint : Joint { }
+    public class SpringJoint : Joint { public float spring, damper, maxDistance; }
 
     public struct ContactPoint { public Collider otherCollider; }
     public class Collision

@@ -37,8 +37,8 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    // A scene load: progress advances by itself (each frame and each time it is read, as a loading
-    // thread would) up to 0.9; the scene activates once allowSceneActivation is true.
+    // A scene load: progress advances by itself each frame up to 0.9; the scene activates once
+    // allowSceneActivation is true.
     public class AsyncOperation : YieldInstruction
     {
         internal string scene;
@@ -47,7 +47,7 @@ namespace UnityEngine
         public bool isDone { get; private set; }
         public float progress
         {
-            get { if (!isDone) done = Math.Min(0.9f, done + 0.01f); return isDone ? 1f : done; }
+            get { return isDone ? 1f : done; }
         }
         internal void Tick()
         {

@@ -148,6 +148,9 @@ public class KnightTests
         hud.SetTotalCollects(12, true);
         hud.UpdateCollected(3);
         Assert.Equal("3/12", Objective());
+        hud.UpdateCollected(0);
+        Assert.Equal("0/12", Objective());
+        Assert.Equal(0, ObjectiveHUDParams.total_sc);
         hud.UpdateCountdown(75.5f, false);
         Assert.Equal("1:15:30", Objective());
         hud.UpdateCountdown(-1f, true);
@@ -180,6 +183,18 @@ public class KnightTests
             InventoryManager.Instance.SetLevelObjectiveComplete("EasyBounce", ObjectivesManager.ObjectiveType.CompleteLevel);
         }
         Assert.Empty(Engine.Errors);
+    }
+
+    // An owned item whose name gives no attach point is left off the knight.
+    [Fact]
+    public void AnOwnedItemWithNoAttachPointIsLeftOff()
+    {
+        KnightInventory inventory = Play.EnterLevel().GetComponent<KnightInventory>();
+        UIStoremanager_sc.icoinname = "icon_coins";
+        Assert.True(InventoryManager.Instance.BuyItem("gift_shouchong", 0));
+        InventoryManager.Instance.SetEquipped("gift_shouchong", true);
+        inventory.InventoryChanged();
+        Assert.False(inventory.IsEquipped("gift_shouchong"));
     }
 
     // A restart from the pause screen that an app pause opens during a death is the only one.

@@ -233,7 +233,10 @@ public class LevelObjectTests
         Play.Run("send Crate Explode", "send Explosion(Clone) PoolReset");
         Assert.True(GameObject.Find("Explosion(Clone)").GetComponent<ParticleSystem>().isPlaying);
         Assert.InRange(GameObject.Find("Waterfall").renderer.material.mainTextureOffset.y, -0.7f, -0.5f);
-        Assert.Equal(3, GameObject.Find("Vine").GetComponents<FixedJoint>().Length);
+        PhysicsMesh vine = GameObject.Find("Vine").GetComponent<PhysicsMesh>();
+        Assert.All(vine.GetComponents<SpringJoint>(), j => Assert.Equal(vine.springAmount, j.spring));
+        Assert.Equal(3, vine.GetComponents<SpringJoint>().Length);
+        Assert.Equal(vine.drag, GameObject.Find("Vine/Point 8").GetComponent<Rigidbody>().drag);
         Assert.Equal(0.25f, GameObject.Find("Vine/Point 8").transform.position.y, 2);
     }
 

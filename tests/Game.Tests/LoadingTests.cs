@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -16,9 +17,12 @@ public class LoadingTests
             return Application.loadedLevelName == "Startup";
         });
 
-        Assert.Equal("1%", seen[0]);
+        // The bar waits a frame for the load's first progress, then rises a percent a frame to 100
+        // (two where a wait for progress and a step fall in one frame).
+        Assert.Equal("", seen[0]);
+        List<int> steps = seen.Skip(1).Select(t => int.Parse(t.TrimEnd('%'))).Prepend(0).ToList();
+        Assert.All(steps.Zip(steps.Skip(1), (a, b) => b - a), d => Assert.InRange(d, 1, 2));
         Assert.Equal("100%", load.m_JinDuShuZi.text);
-        Assert.Equal(100, seen.Count);
         Assert.Equal(1f, load.m_JinDuTiao.fillAmount);
         Assert.Equal(493f, load.m_XiaoFaTiao.localPosition.x, 3);
         Assert.Empty(Engine.Errors);
