@@ -597,7 +597,10 @@ public class Friend_ : MonoBehaviour {
                 CMD rec_c = rec_cmd.cmd_list[i];
                 Debug.Log("cmd_resultcmd_resultcmd_result" + rec_c.cmd_result);
 
-                if (rec_c.cmd_id == 30) {
+                if (rec_c.cmd_result != 0) {
+                    Register.intance.resultmaneger(rec_c.cmd_result, "0");
+                }
+                else if (rec_c.cmd_id == 30) {
                     byte[] bun = rec_c.cmd_parameter;
                     Stream streamRecieve = new MemoryStream(bun);
                     MailList_a_Parameters maillist = Serializer.Deserialize<MailList_a_Parameters>(streamRecieve);

@@ -213,7 +213,7 @@ public class GM : MonoBehaviour {
 	/// </summary>
 	public void randomFunindex(Dictionary<int,TourIndex> TourindexKey)
 	{
-		int randomf=UnityEngine.Random.Range(1,tourindexlvcount+1);
+		int randomf=UnityEngine.Random.Range(1,TourindexKey.Count+1);
 		string[] currents=TourindexKey[randomf].indexStr.Split(',');
 			TourindexList.Clear();
 			for (int i = 0; i < currents.Length; i++)
@@ -250,9 +250,15 @@ public class GM : MonoBehaviour {
 			else
 			{
 				commlvset_Parameters_pvp commlvset_p_pvp=new commlvset_Parameters_pvp();
-				// Only these two fields are copied into a pvp entry. Its other fields stay null.
+				// strlength_level_id has no column, so it stays null.
 				commlvset_p_pvp.arena_rank_reset_time=item.arena_rank_reset_time;
+				commlvset_p_pvp.arena_reward_mail_expired_time=item.arena_reward_mail_expired_time;
+				commlvset_p_pvp.strlength_accept_max=item.strlength_accept_max;
+				commlvset_p_pvp.strlength_max=item.strlength_max;
+				commlvset_p_pvp.strlength_recover_count_max=item.strlength_recover_count_max;
+				commlvset_p_pvp.strlength_recover_max=item.strlength_recover_max;
 				commlvset_p_pvp.strlength_recover_speed=item.strlength_recover_speed;
+				commlvset_p_pvp.strlength_reward=item.strlength_reward;
 				commlvsetKey_pvp.Add(commlvsetkeyID,commlvset_p_pvp);
 				commlvsetkeyID++;
 			}
@@ -337,7 +343,7 @@ public class GM : MonoBehaviour {
 				tourRe.groupends = item.Otherdata;
 				TourindexKey.Add (item.level, tourRe);
 
-				// Holds the last level read. randomFunindex relies on it as the row count.
+				// Holds the last level read.
 				tourindexlvcount = item.level;
 			}
 			else if(item.name=="Tourmentlevelindexa")

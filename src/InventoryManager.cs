@@ -860,9 +860,10 @@ public class InventoryManager : Singleton<InventoryManager>
 	public bool SpendTournamentLives(int count)
 	{
 		bool success = false;
-		inventory.tournamentLives = 0;
 		if (inventory.tournamentLives >= count)
 		{
+			inventory.tournamentLives -= count;
+			deltaInventory.tournamentLives -= count;
 			Transaction t = new Transaction(string.Empty, 0, "tournamentLives", -count);
 			transactions.Add(t);
 			ScheduleSave();
@@ -898,7 +899,7 @@ public class InventoryManager : Singleton<InventoryManager>
 			if (coinid == 1)
 			{
 				inventory.walletzuanshi += (uint)amount;
-				deltaInventory.wallet += (uint)amount;
+				deltaInventory.walletzuanshi += (uint)amount;
 				Transaction t = new Transaction(string.Empty, 0, "walletzuanshi", amount);
 				transactions.Add(t);
 
@@ -1129,7 +1130,7 @@ public class InventoryManager : Singleton<InventoryManager>
 		inventory.ownedItems.Keys.CopyTo(keys, 0);
 		for (int i = 0; i < keys.Length; ++i)
 		{
-			if (inventory.ownedItems[keys[i]] && ItemDatabase.Instance.Get(keys[i]).attachInfo.attachPoint == attach.attachInfo.attachPoint)
+			if (inventory.ownedItems[keys[i]] && ItemDatabase.Instance.Get(keys[i]).attachInfo != null && ItemDatabase.Instance.Get(keys[i]).attachInfo.attachPoint == attach.attachInfo.attachPoint)
 			{
 				inventory.ownedItems[keys[i]] = false;
 				// Stops at the first match, so only one item per attach point is unequipped.
@@ -1584,6 +1585,12 @@ public class InventoryManager : Singleton<InventoryManager>
 		return value;
 	}
 
+	// Whether the status was ever stored, so a stored 0 is told apart from an unset one.
+	public bool HasAchievementStatus(string name)
+	{
+		return inventory.achievements.ContainsKey(name.get_liner_hash());
+	}
+
 	// for   items achievement  (init value = 1)
 
 	public int GetAchievementStatus_items(string name)
@@ -1703,6 +1710,8 @@ public class InventoryManager : Singleton<InventoryManager>
 		// with the same string touches the same entry.
 		uSPECIAL_OFFER_KEY = SPECIAL_OFFER_KEY.get_liner_hash();;
 		
+		// A fresh delta has set no world yet.
+		deltaInventory.Reset();
 		Load();
 
 		

@@ -105,7 +105,7 @@ public class Register : MonoBehaviour {
 		string str = "[{";
  
 		str += "\"deviceModel\":\""+SystemInfo.deviceModel+"\",";
-		str += "\"deviceName\":\""+SystemInfo.deviceName+"\",";
+		str += "\"deviceName\":\""+SystemInfo.deviceName.Replace("\\", "\\\\").Replace("\"", "\\\"")+"\",";
 		str += "\"deviceType\":\""+SystemInfo.deviceType+"\",";
 		str += "\"processorCount\":\""+SystemInfo.processorCount+"\",";
 		str += "\"operatingSystem\":\""+SystemInfo.operatingSystem+"\",";
@@ -317,7 +317,7 @@ public class Register : MonoBehaviour {
 
         A8_CMD a8 = new A8_CMD();
         a8.user_id = t;
-        a8.key = System.Text.Encoding.Default.GetBytes("2");
+        a8.key = device.Unique_id;
 
         CMD cmd = new CMD();
         cmd.cmd_id = 3;
@@ -1501,7 +1501,7 @@ public class Register : MonoBehaviour {
 		uint userid = Singleton<BackendInterface>.Instance.GetUserID();
 		
 		a8.user_id = userid;
-		a8.key = System.Text.Encoding.Default.GetBytes("2");
+		a8.key = device.Unique_id;
 		CMD cmd = new CMD();
 		cmd.cmd_id = 3;
 		
@@ -2010,6 +2010,10 @@ public class Register : MonoBehaviour {
 				else if(rec_c.cmd_result==21)
 				{
 					test.intance.TipsScreenshow("赠送次数达到上限","");
+				}
+				else
+				{
+					resultmaneger(rec_c.cmd_result);
 				}
 				
 			}

@@ -156,14 +156,14 @@ public class test : MonoBehaviour
             {
                 // Only the three levels left out of levelID get "qishim". The tens digit belongs
                 // to reward 33 and the ones digit to reward 34.
-                if (Singleton<InventoryManager>.Instance.GetAchievementStatus(allLevelNames[i] + "qishim") == 0f)
+                if (!Singleton<InventoryManager>.Instance.HasAchievementStatus(allLevelNames[i] + "qishim"))
                 {
                     Singleton<InventoryManager>.Instance.SetAchievementStatus(allLevelNames[i] + "qishim", 11);
                 }
             }
-            // A stored 0 counts as unset. A level whose digits have all been spent down to 0 is
-            // set back to the start value on the next Start.
-            if (Singleton<InventoryManager>.Instance.GetAchievementStatus(allLevelNames[i] + "renwu") == 0f)
+            // Only an unset flag gets the start value. A level whose digits have all been spent
+            // keeps its 0.
+            if (!Singleton<InventoryManager>.Instance.HasAchievementStatus(allLevelNames[i] + "renwu"))
             {
                 // The "renwu" flag packs three one-time claims as decimal digits: hundreds for
                 // reward 23, tens for reward 24, ones for reward 25. 111 means all three are open.
@@ -300,11 +300,12 @@ public class test : MonoBehaviour
                 }
 
         }
-        // Everything below needs the level number of the scene that is loaded. Scenes missing from
-        // levelID, including the three skipped indices, get only the counters above.
-        if (levelID.ContainsKey(Application.loadedLevelName))
+        // Everything below needs the level number of the scene that is loaded, except rewards 33
+        // and 34, which count only the three levels left out of levelID. Other scenes missing from
+        // levelID get only the counters above.
+        if (levelID.ContainsKey(Application.loadedLevelName) || rewardend == 33 || rewardend == 34)
         {
-            s = levelID[Application.loadedLevelName]; //know number in this level;
+            s = levelID.ContainsKey(Application.loadedLevelName) ? levelID[Application.loadedLevelName] : 0; //know number in this level;
                   switch (rewardend)
             {
                 case 1:
@@ -665,9 +666,7 @@ public class test : MonoBehaviour
                       {
                           float u = Singleton<InventoryManager>.Instance.GetAchievementStatus("reward" + rewardend) + 1f;
 
-                          // The check is strict here: the counter only moves while the new value
-                          // stays below otherdata.
-                          if (u < GM.intance.rewarddiction[rewardend].otherdata)
+                          if (u <= GM.intance.rewarddiction[rewardend].otherdata)
                           {
                               // Spending the tens digit of "qishim" lets this level pay reward 33
                               // only once.
@@ -692,7 +691,7 @@ public class test : MonoBehaviour
                       {
                           float u = Singleton<InventoryManager>.Instance.GetAchievementStatus("reward" + rewardend) + 1f;
 
-                          if (u < GM.intance.rewarddiction[rewardend].otherdata)
+                          if (u <= GM.intance.rewarddiction[rewardend].otherdata)
                           {
                               if (Singleton<InventoryManager>.Instance.GetAchievementStatus(Application.loadedLevelName + "qishim") >= 10 && rewardend == 33)
                               {

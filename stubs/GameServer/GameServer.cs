@@ -148,6 +148,7 @@ public class GameServer : IDisposable
         switch (cmd)
         {
             case 3:
+                Check(request.key != null && u.Key != null && request.key.SequenceEqual(u.Key), CR.cmd_auth_error);   // the key the device registered with
                 u.LastLogin = Now;
                 return new Login_a_Parameters { user_info = Info(u, true) };
             case 5: return Purchase(u, P<Purchase_r_Parameters>(p));

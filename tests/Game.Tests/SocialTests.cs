@@ -78,6 +78,12 @@ public class SocialTests
         Play.Until(() => Rows().Length == 0);
         Assert.Equal(stamina + 1, TimeManager.tilizhi_PVE);
         Assert.Empty(Engine.Errors);
+
+        // A refused stamina list shows the server's reason.
+        server.Data.Users.RemoveAll(u => u.Id == Me);
+        Play.Run("click Tilimail");
+        Play.Until(() => Play.Tip("这个用户不存在"));
+        Assert.Empty(Engine.Errors);
     }
 
     // Four rows a page: the next page shows the fifth and sixth; a row removed there keeps page 2.
@@ -272,6 +278,30 @@ public class SocialTests
         Assert.Equal(test.intance.levelID["Level 1-5"], status(1));
         Assert.Equal(1f, status(24));
         Assert.Equal(101f, InventoryManager.Instance.GetAchievementStatus("Level 1-5renwu"));
+
+        // Each boss level counts once toward reward 33, up to its target of 3.
+        foreach (string boss in new[] { "RotatingFloor", "WorldBuilding", "Blazing Inferno" })
+        {
+            Engine.LoadScene(boss);
+            test.intance.SetSaveID(33);
+            test.intance.SetSaveID(33);
+        }
+        Assert.Equal(3f, status(33));
+    }
+
+    // A level's spent "renwu" digits stay spent over a restart, so it pays rewards 23-25 once.
+    [Fact]
+    public void ALevelsSpentRewardFlagsStaySpentAfterARestart()
+    {
+        using GameServer server = Play.LoggedIn();
+        Engine.LoadScene("Level 1-5");
+        foreach (int reward in new[] { 23, 24, 25 }) test.intance.SetSaveID(reward);
+        Engine.Wait(2f);
+        Play.Restart();
+        Engine.LoadScene("Level 1-5");
+        test.intance.SetSaveID(23);
+
+        Assert.Equal(1f, InventoryManager.Instance.GetAchievementStatus("reward23"));
     }
 
     [Fact]
@@ -293,5 +323,8 @@ public class SocialTests
         Assert.True(rewards.CheckForReward(null));
         Assert.False(rewards.CheckForReward(null));
         Assert.Equal(lives + 5, InventoryManager.Instance.GetTournamentLives());
+        Assert.True(InventoryManager.Instance.SpendTournamentLives(2));
+        Assert.False(InventoryManager.Instance.SpendTournamentLives(lives + 4));
+        Assert.Equal(lives + 3, InventoryManager.Instance.GetTournamentLives());
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -18,6 +19,12 @@ public class StartupTests
         Assert.False(test.intance.levelID.ContainsKey("RotatingFloor"));
         Assert.Equal(16, test.intance.levelID["Level 2-1"]);
         Assert.Equal(17, test.intance.levelID_forline["Level 2-1"]);
+        // The second CommLevelSetting row fills the arena's settings; a tournament's level list is
+        // drawn from the rows of the table it is given.
+        Assert.Equal("3", GM.intance.commlvsetKey_pvp[1].strlength_max);
+        var one = new Dictionary<int, GM.TourIndex> { { 1, new GM.TourIndex { indexStr = "4,9" } } };
+        for (int i = 0; i < 10; i++) GM.intance.randomFunindex(one);
+        Assert.Equal(new[] { 4, 9 }, GM.intance.TourindexList.Values);
         Assert.Empty(Engine.Errors);
     }
 
