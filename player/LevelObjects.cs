@@ -79,7 +79,6 @@ public static partial class Scenes
         mesh.springAmount = 20f;
         mesh.damperAmount = 2f;
         mesh.maxDisplacement = 0.5f;
-        mesh.drag = 0.5f;
         mesh.controlPoints = new[] { 8, 9, 10 }.Select(x => Place("Point " + x, vine, new Vector3(x, 2, BackLane))).ToArray();
 
         // A rock rolling along a ledge from the start, its rumble fading in on the ledge and out

@@ -236,7 +236,6 @@ public class LevelObjectTests
         PhysicsMesh vine = GameObject.Find("Vine").GetComponent<PhysicsMesh>();
         Assert.All(vine.GetComponents<SpringJoint>(), j => Assert.Equal(vine.springAmount, j.spring));
         Assert.Equal(3, vine.GetComponents<SpringJoint>().Length);
-        Assert.Equal(vine.drag, GameObject.Find("Vine/Point 8").GetComponent<Rigidbody>().drag);
         Assert.Equal(0.25f, GameObject.Find("Vine/Point 8").transform.position.y, 2);
     }
 
