@@ -31,7 +31,9 @@ public class Anime_321 : MonoBehaviour {
     }
     //销毁
     private void DestroyItself() {
-        // Restores time scale both at the normal end and on an early OnDestroy321.
+        // Restores time scale both at the normal end and on an early OnDestroy321, which also
+        // cancels the count still queued.
+        MyInvoke.Instance.CancelInvoke(new CallBack(AnimeGo));
         Time.timeScale = 1;
         Destroy(gameObject);
     }

@@ -63,6 +63,10 @@ public class DialogTests
             Singleton<GameProgression>.Instance.GoToLevel("Get Yourself Learned Part 1");
             Play.Until(() => GameObject.Find("OneKey") != null);
             Play.Run("click OneKey", "send UI Tishi Onekey(Clone) Accept 1");
+            // Opened and cancelled again mid-count, the countdown starts over and the first one's
+            // count ends with it.
+            Engine.Wait(1.2f);
+            Play.Run("click OneKey", "send UI Tishi Onekey(Clone) Accept 1");
             UILabel num = GameObject.Find("UI 321(Clone)/Num").GetComponent<UILabel>();
             var seen = new List<string>();
             float start = Time.realtimeSinceStartup;
