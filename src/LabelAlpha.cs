@@ -43,6 +43,7 @@ public class LabelAlpha : MonoBehaviour
     public void ShowNow()
     {
         m_ShowNow = true;
+        m_ShowTime2 = 0f;
         m_Guang.gameObject.SetActive( true );
         m_Guang.TPPlay();
     }

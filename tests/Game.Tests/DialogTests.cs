@@ -200,6 +200,13 @@ public class DialogTests
         Engine.Wait(3f);
         Assert.Equal(1f, slides[0].alpha);
         Assert.True(slides[2].alpha > 0f);
+        // The title fills over its time, and fills again from empty when shown once more.
+        UISprite title = intro.GetComponentInChildren<LabelAlpha>().GetComponent<UISprite>();
+        Play.Until(() => title.fillAmount < 1f);
+        Play.Until(() => title.fillAmount >= 1f);
+        title.GetComponent<LabelAlpha>().ShowNow();
+        Engine.Frames(1);
+        Assert.InRange(title.fillAmount, 0f, 0.1f);
 
         Play.Run("send GuoChang(Clone)/Slides ButtonSkip");
         Assert.False(intro);
