@@ -54,7 +54,7 @@ public class LevelSelectUIController : Singleton<LevelSelectUIController>
         /// <summary>
         /// Staging lists filled by vigossmail. strcoins, strcrystals, strarena_scores and
         /// strjiangliid gain one entry per attachment mail. stritem_count and stritem_id gain one
-        /// entry per item, or a single 0 when the attachment lists none.
+        /// entry per attachment mail too: its first item, or a 0 when the attachment lists none.
         /// </summary>
         public static ArrayList strcoins = new ArrayList();
         public static ArrayList strcrystals = new ArrayList();
@@ -411,6 +411,8 @@ public class LevelSelectUIController : Singleton<LevelSelectUIController>
                                             Item item = mailattachment.item_list[i3];
                                             stritem_count.Add(item.item_count);
                                             stritem_id.Add(item.item_id);
+                                            // One entry a mail, as the arrays below are indexed.
+                                            break;
                                         }
                                     }
                                 }

@@ -199,6 +199,7 @@ public class LevelSelectTests
             Play.NoMailYet();
             var gift = new Mail_Attachment_Parameters { coins = 300 };
             gift.item_list.Add(new Item { item_id = 11, item_count = 2 });
+            gift.item_list.Add(new Item { item_id = 12, item_count = 1 });
             server.Data.Mails.Add(new Mail
             {
                 mail_id = 50, receiver_id = BackendInterface.Instance.GetUserID(), mail_type = (uint)Mail_Type.mail_reward, mail_flag = 1,
@@ -211,7 +212,8 @@ public class LevelSelectTests
             Assert.Equal(new[] { "Announcement" }, LevelSelectUIController.gonggaotitle);
             Assert.Equal(new[] { "Arena prize", "Welcome gift" }, LevelSelectUIController.jianglititle);
             Assert.Equal(300, LevelSelectUIController.jianglicoins[0]);
-            Assert.Equal(11, LevelSelectUIController.jiangliitem_id[0]);
+            // One item a mail: the first of the gift's two, none for the welcome gift.
+            Assert.Equal(new[] { 11, 0 }, LevelSelectUIController.jiangliitem_id);
             Assert.True(Register.intance.islingqu[50]);
             Assert.False(Register.intance.islingqu[LevelSelectUIController.gonggaoid[0]]);
 
