@@ -68,12 +68,14 @@ public class CameraDrag : SelriRixBehavior
 
     void Update() {
         // While a dialog or tutorial is up, gesture state is dropped so the next touch starts a
-        // fresh gesture. The position is not reapplied on those frames.
+        // fresh gesture, and UI input is on for the dialog. The position is not reapplied on those
+        // frames.
         if (Singleton<WindowManager>.Instance.AnyDialogShowing() || TutorialGameObject.Instance.m_IsTutorialOn) {
             m_pinchFinger1 = null;
             m_pinchFinger2 = null;
             m_gestureStartPosition = Vector3.zero;
             m_gestureStartZoomLevel = 0.0f;
+            Singleton<UIManager>.Instance.EnableInput();
         } else {
             TouchInput touchInput = Singleton<TouchInput>.Instance;
 
@@ -122,8 +124,8 @@ public class CameraDrag : SelriRixBehavior
                         m_gestureStartZoomLevel = m_zoomLevel;
                     }
 
-                    // UI input stays off while any finger is tracked. It is turned back on only
-                    // when every touch has lifted.
+                    // UI input stays off while any finger is tracked. It is turned back on when
+                    // every touch has lifted or a dialog or tutorial comes up.
                     Singleton<UIManager>.Instance.DisableInput(); 
                 } else if (touchCount == 0) {
                     // Remember the start of the gesture

@@ -247,6 +247,10 @@ public class LevelObjectTests
         // TouchInput runs from the frame after the first one that asks for it.
         Play.Run("frames 1", "mouse 640 360", "mouse 740 360", "frames 1");
         Assert.Equal(x + 100f / 720 * 10, map.position.x, 2);
+        Assert.False(UIManager.Instance.GetInputEnabled());
+        // A dialog that opens during the drag takes clicks: UI input is on while it shows.
+        Play.Run("click Level 1-5(Clone)", "mouse 740 360 up", "frames 1");
+        Assert.True(UIManager.Instance.GetInputEnabled());
         Assert.Empty(Engine.Errors);
     }
 
