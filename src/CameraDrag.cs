@@ -136,10 +136,11 @@ public class CameraDrag : SelriRixBehavior
                     Singleton<UIManager>.Instance.EnableInput(); 
                 }
 
-                // Only a single tracked finger drags. Two tracked fingers leave the position
-                // unchanged here.
+                // A single tracked finger drags; two tracked fingers pinch to zoom.
                 if (m_pinchFinger1 != null && m_pinchFinger2 == null) {
                     DragCamera(m_pinchFinger1);
+                } else if (m_pinchFinger1 != null && m_pinchFinger2 != null) {
+                    ScaleCamera(m_pinchFinger1, m_pinchFinger2);
                 }
             }
 
