@@ -54,7 +54,11 @@ public class NodeController : SelriRixBehavior {
 				m_currentNode.Deselect();
 			}
 			
-			m_currentNode = node;
+			// The path is looked up from the node the object sits at; with none, it is the
+			// destination's own way in.
+			if( !m_currentNode ) {
+				m_currentNode = node;
+			}
 			
 			Transform[] nodes = null;
 			TransformNode dest = node;

@@ -177,10 +177,19 @@ public class LevelObjectTests
 
         Play.Until(() => Play.X(walker) >= 2);
         Assert.Equal(2f, walker.transform.position.y, 1);
+        // A node chosen on the way is taken next from the node reached, through its links only.
+        TransformNode c = new GameObject("Node C").AddComponent<TransformNode>();
+        c.transform.position = new Vector3(9, 1, 3);
+        c.splineNodes = new Transform[0];
+        walker.GetComponent<NodeController>().SelectNode(c);
         Play.Until(() => walker.transform.position == new Vector3(6, 1, 3));
         Engine.Frames(3);
         Assert.Equal(new Vector3(6, 1, 3), walker.transform.position);
-        Assert.Empty(Engine.Errors);
+        Assert.Equal("The node 'Node B' is not linked to node 'Node C'", Engine.Errors.Single());
+
+        GameObject.Find("Node B").GetComponent<TransformNode>().links = new[] { c };
+        walker.GetComponent<NodeController>().SelectNode(c);
+        Play.Until(() => walker.transform.position == new Vector3(9, 1, 3));
     }
 
     [Fact]
