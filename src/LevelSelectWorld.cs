@@ -161,13 +161,14 @@ public class LevelSelectWorld : MonoBehaviour
                 levelSelectParams.UpdateLockStatus(highestWorldUnlocked);
             }
         }
-        // If the last unlocked level is unchanged, the overlay snaps to full length. Otherwise the
-        // unlock animation is armed for animateLineTime, together with its sound.
+        // If the last unlocked level is unchanged, the overlay snaps to full length. Otherwise, with
+        // a level unlocked, the unlock animation is armed for animateLineTime, together with its
+        // sound.
         if (lastUnlockedLevel == lastLevel && lastLevel != null)
         {
             BuildTrail(trailOverlay, levelTrailNodeMap[lastLevel], levelTrailNodeMap[lastLevel], 0);
         }
-        else
+        else if (lastLevel != null)
         {
             unlockAnimationElapsed = animateLineTime;
             playSound = true;
@@ -517,7 +518,7 @@ public class LevelSelectWorld : MonoBehaviour
 
         // The unlock trail pauses during camera transitions and while any dialog is showing.
         // Example: animateLineTime 1 with 0.25 left draws 75% of the segment from the previous
-        // level.
+        // level; the first level, with none before it, has no segment to draw.
         bool transitioning = hasTransitionController ? Singleton<CameraTransitionController>.Instance.Animating : false;
         if (!transitioning)
         {
@@ -536,7 +537,7 @@ public class LevelSelectWorld : MonoBehaviour
                 }
                 else
                 {
-                    BuildTrail(trailOverlay, levelTrailNodeMap[GetPreviousLevel(lastUnlockedLevel)], levelTrailNodeMap[lastUnlockedLevel], 1 - (unlockAnimationElapsed / animateLineTime));
+                    BuildTrail(trailOverlay, levelTrailNodeMap[GetPreviousLevel(lastUnlockedLevel) ?? lastUnlockedLevel], levelTrailNodeMap[lastUnlockedLevel], 1 - (unlockAnimationElapsed / animateLineTime));
                 }
             }
         }
