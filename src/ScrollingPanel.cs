@@ -219,7 +219,7 @@ public class ScrollingPanel : MonoBehaviour
 			if (hackedOffset.sqrMagnitude > 0.01f)
 			{
 				if (!instant) {
-					targetScrollPosition = minScroll + centerOffset;
+					targetScrollPosition = minScroll;
 				}
 				else {
 					Scroll(hackedOffset.x, hackedOffset.y);
@@ -240,7 +240,7 @@ public class ScrollingPanel : MonoBehaviour
 		
 		// Converts to child local space: an offset of (-200, 0) with a zero centerOffset gives a
 		// center of (200, 0), matching a child at x = 200. Disabled axes are zeroed.
-		Vector3 currentCenter = currentOffset + centerOffset;
+		Vector3 currentCenter = currentOffset - centerOffset;
 		if (!scrollHorizontal) {
 			currentCenter.x = 0;
 		}
@@ -286,11 +286,11 @@ public class ScrollingPanel : MonoBehaviour
 	/// </summary>
 	protected virtual Vector3 FindChildOffset(GameObject child) 
 	{
-		// A child at (200, 50, z) gives (-200, -50, z). Z is kept.
+		// A child at (200, 50, z) gives (-200, -50, z), plus centerOffset. Z is kept.
 		Vector3 minOffset = child.transform.localPosition;
 		minOffset.x = -minOffset.x;
 		minOffset.y = -minOffset.y;
-		return minOffset;
+		return minOffset + centerOffset;
 	}
 
 	/// <summary>
