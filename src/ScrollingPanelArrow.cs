@@ -47,7 +47,9 @@ public class ScrollingPanelArrow : MonoBehaviour
 		// order.
 		selectableChildren.Sort(SortByName);
 		
-		// If the panel's selection is not in the list, selectedIndex keeps its previous value.
+		// If the panel's selection is not in the list, selectedIndex keeps its previous value,
+		// within the list.
+		selectedIndex = Mathf.Min(selectedIndex, Mathf.Max(selectableChildren.Count - 1, 0));
 		for(int i = 0; i < selectableChildren.Count; i++) {
 			if (selectableChildren[i] == scrollingPanel.SelectedChild) {
 				selectedIndex = i;
@@ -58,7 +60,7 @@ public class ScrollingPanelArrow : MonoBehaviour
 
 	private void Scroll() 
 	{
-		if (Time.realtimeSinceStartup > nextScrollTime) {
+		if (Time.realtimeSinceStartup > nextScrollTime && selectableChildren.Count > 0) {
 			if (forward) {
 				// The index stops at either end rather than wrapping.
 				if (selectedIndex + 1 < selectableChildren.Count) {

@@ -70,6 +70,27 @@ public class StoreTests
         Assert.Empty(Engine.Errors);
     }
 
+    // The arrows step through the items shown: with the selection gone from the list they go on
+    // from its place, and with no item shown they do nothing.
+    [Fact]
+    public void TheArmoryArrowsStepThroughTheItemsShown()
+    {
+        Play.Started();
+        TutorialGameObject.Instance.m_IsTutorialOn = false;
+        EnterArmory();
+        ScrollingPanel list = Object.FindObjectOfType<ScrollingPanel>();
+        var items = list.GetComponentsInChildren<ScrollingPanelContents>().Select(c => c.gameObject).ToList();
+        items.Sort(ScrollingPanel.SortByName);
+        Play.Run("click " + items.Last().name, "send Arrow Right OnPress true", "send Arrow Right OnPress false");
+        items.Last().SetActive(false);
+        Play.Run("send Arrow Right OnPress true", "send Arrow Right OnPress false");
+        Assert.Equal(items[items.Count - 2], list.SelectedChild);
+
+        items.ForEach(i => i.SetActive(false));
+        Play.Run("send Arrow Left OnPress true", "send Arrow Left OnPress false");
+        Assert.Empty(Engine.Errors);
+    }
+
     // Coins short: the coin shop; diamonds short: the shop; arena points short: the tip.
     [Theory]
     [InlineData("helm_panda", null)]
