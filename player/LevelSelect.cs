@@ -28,7 +28,7 @@ public static partial class Scenes
         cameraGO.transform.position = new Vector3(0f, 0f, -10f);
         Camera camera = cameraGO.AddComponent<Camera>();
         camera.orthographic = true;
-        // The map is the scene's "Level Select Root", which UIRoot2dManager finds to tell the lobby is up.
+        // The map is the scene's "Level Select Root", which UITournamenttili finds to tell the lobby is up.
         CameraDrag drag = Child<CameraDrag>(new GameObject("Level Select Root"), "Drag");
         drag.viewCamera = camera;
         drag.m_maxDistance = new Vector3(20000f, 1000f, 0f);

@@ -16,9 +16,9 @@ public class UIRoot2dManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// GameObject.Find matches only active objects, so this branch runs only while Level Select
-		// Root is shown.
-		if (GameObject.Find ("Level Select Root")!=null) {
+		// FindChild sees the root hidden too, so this branch runs while Level Select Root is there,
+		// and shows it again once the dialog is gone.
+		if (transform.FindChild ("Level Select Root")!=null) {
 			
 			if(GameObject.Find ("UI Confirmation_sc_test(Clone)")!=null)
 			{
