@@ -132,7 +132,7 @@ public class SetupSelectItem : MonoBehaviour {
 			}
 		}
 
-		if (GM.intance.StrenYes[ArmoryEquipButton.itemName] == 1)
+		if (GM.intance.StrenYes[ArmoryEquipButton.itemName] == 1 && GM.intance.ItemKey.ContainsKey(ArmoryEquipButton.itemName + specs.ToString()))
 		{
             // The stored description is a format string, and {0} takes the item's fnctionvalue.
             descriptionLabel.text = string.Format(UIStoremanager_sc.descript, GM.intance.ItemKey[ArmoryEquipButton.itemName + specs.ToString()].fnctionvalue);
