@@ -36,6 +36,9 @@ public class CameraTransitionController : Singleton<CameraTransitionController> 
 	// how big does it need to be to cover up the entire screen?
 	float maxSize;
 	
+	// the direction asked for last, so an opening with a close queued behind it stays on.
+	int lastDirection;
+	
 	void OnDisable() {
 	}
 	
@@ -121,6 +124,7 @@ public class CameraTransitionController : Singleton<CameraTransitionController> 
 	private void StartAnimating(int direction) {
 		// A coroutine needs an active object. Only closing activates it here; opening relies on
 		// AtBlack having confirmed the object is already active.
+		lastDirection = direction;
 		if(direction == -1) {
 			// start animating!
 			gameObject.SetActive(true);
@@ -220,9 +224,12 @@ public class CameraTransitionController : Singleton<CameraTransitionController> 
 		
 		// Turns off when not open
 		if(direction == 1) {
-			// Opening ends with the whole object off. Closing leaves it on, covering the screen,
-			// for holdOnBlackTime.
-			gameObject.SetActive(false);
+			// Opening ends with the whole object off, unless a close waits behind it, which
+			// deactivating would stop. Closing leaves it on, covering the screen, for
+			// holdOnBlackTime.
+			if(lastDirection == 1) {
+				gameObject.SetActive(false);
+			}
 		} else {
 			// this waits when its closed
 			float startTime = Time.realtimeSinceStartup;

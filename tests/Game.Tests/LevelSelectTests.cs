@@ -260,6 +260,24 @@ public class LevelSelectTests
         Assert.Empty(Engine.Errors);
     }
 
+    // A close asked for while the iris opens follows the opening and ends on black.
+    [Fact]
+    public void TheIrisClosesAfterAnOpeningStillRunning()
+    {
+        Play.Started();
+        var go = new GameObject("Iris Camera");
+        go.AddComponent<Camera>();
+        CameraTransitionController iris = go.AddComponent<CameraTransitionController>();
+        iris.irisGeometry = new GameObject("Iris");
+        iris.zoomTime = 0.5f;
+        Engine.Frames(1);
+        iris.FromBlack();
+        Engine.Frames(3);
+        iris.ToBlack();
+        Engine.Wait(1.5f);
+        Assert.True(iris.AtBlack);
+    }
+
     [Fact]
     public void LevelCodesSkipTheBossesAndNumberThemFrom101()
     {
