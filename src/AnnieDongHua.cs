@@ -30,7 +30,7 @@ public class AnnieDongHua : RealTime {
         m_Zui.SetActive(false);
         m_Timer = 0;
         m_Timer2 = 0;
-        m_WeiShu = Random.Range(0, m_ZhanYanDian.Length - 1);
+        m_WeiShu = Random.Range(0, m_ZhanYanDian.Length);
     }
 
     // Update is called once per frame

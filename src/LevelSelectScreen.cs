@@ -147,7 +147,7 @@ public class LevelSelectScreen : UIDialogBox
                 {
                     // Stagger example: delay 0.5 gives star 2 a delay of 1.0.
                     stars[i].StartCrestChange(thisStar, selected, delayBetweenShowingUnlockFX * i);
-                    if (i == (objectives.Length - 1))
+                    if (i == (Mathf.Min(objectives.Length, stars.Length) - 1))
                     {
                         // Make sure we only show a the animation once
                         LevelSelectManager.Instance.AddLevelAsShown(levelName);

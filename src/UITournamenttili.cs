@@ -68,8 +68,7 @@ public class UITournamenttili : MonoBehaviour {
 				currentcoin.spriteName = GM.intance.tilihuifuKey_pve[id].Current;
 			}else{
 				Debug.Log("            .................3");
-				// The revive count is used without +1. This mode never changes currentcoin, so the
-				// icon set by an earlier opening remains.
+				// The revive count is used without +1.
 				id = LevelEnd.dijicifuhuo;
 				if(id>GM.intance.guanqiacount_pve){
 					id = GM.intance.guanqiacount_pve;
@@ -83,6 +82,7 @@ public class UITournamenttili : MonoBehaviour {
 
 				Deslabend.text = Localization.Localize("buchongfuhuocishu");
 				Descriptlab.text = string.Format(Localization.Localize("buchongtili"),GM.intance.guanqiaKey_pve[id].Price);
+				currentcoin.spriteName = GM.intance.guanqiaKey_pve[id].Current;
 			}
 			
 		}
