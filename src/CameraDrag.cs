@@ -56,8 +56,9 @@ public class CameraDrag : SelriRixBehavior
         m_startPosition = transform.position;
 
         // The screen point (pixelWidth, pixelHeight) is the top-right pixel. Its depth is the z
-        // distance from the view camera to this object.
-        Vector3 bottomLeftCornerOfView = viewCamera.ScreenToWorldPoint(new Vector3(viewCamera.pixelWidth, viewCamera.pixelHeight, (transform.position.z - viewCamera.transform.position.z)));
+        // distance from the view camera to this object. Taken from the view's centre at that depth,
+        // it is the half size of the view, wherever the camera stands.
+        Vector3 bottomLeftCornerOfView = viewCamera.ScreenToWorldPoint(new Vector3(viewCamera.pixelWidth, viewCamera.pixelHeight, (transform.position.z - viewCamera.transform.position.z))) - viewCamera.ScreenToWorldPoint(new Vector3(viewCamera.pixelWidth / 2f, viewCamera.pixelHeight / 2f, (transform.position.z - viewCamera.transform.position.z)));
 
         // Example: start (0,0), maxDistance (10,5), corner (4,3) gives max (6,2) and min (-6,-2).
         m_maxExtent = m_startPosition + m_maxDistance - bottomLeftCornerOfView;
@@ -68,12 +69,14 @@ public class CameraDrag : SelriRixBehavior
 
     void Update() {
         // While a dialog or tutorial is up, gesture state is dropped so the next touch starts a
-        // fresh gesture. The position is not reapplied on those frames.
+        // fresh gesture, and UI input is on for the dialog. The position is not reapplied on those
+        // frames.
         if (Singleton<WindowManager>.Instance.AnyDialogShowing() || TutorialGameObject.Instance.m_IsTutorialOn) {
             m_pinchFinger1 = null;
             m_pinchFinger2 = null;
             m_gestureStartPosition = Vector3.zero;
             m_gestureStartZoomLevel = 0.0f;
+            Singleton<UIManager>.Instance.EnableInput();
         } else {
             TouchInput touchInput = Singleton<TouchInput>.Instance;
 
@@ -122,8 +125,8 @@ public class CameraDrag : SelriRixBehavior
                         m_gestureStartZoomLevel = m_zoomLevel;
                     }
 
-                    // UI input stays off while any finger is tracked. It is turned back on only
-                    // when every touch has lifted.
+                    // UI input stays off while any finger is tracked. It is turned back on when
+                    // every touch has lifted or a dialog or tutorial comes up.
                     Singleton<UIManager>.Instance.DisableInput(); 
                 } else if (touchCount == 0) {
                     // Remember the start of the gesture
@@ -133,10 +136,11 @@ public class CameraDrag : SelriRixBehavior
                     Singleton<UIManager>.Instance.EnableInput(); 
                 }
 
-                // Only a single tracked finger drags. Two tracked fingers leave the position
-                // unchanged here.
+                // A single tracked finger drags; two tracked fingers pinch to zoom.
                 if (m_pinchFinger1 != null && m_pinchFinger2 == null) {
                     DragCamera(m_pinchFinger1);
+                } else if (m_pinchFinger1 != null && m_pinchFinger2 != null) {
+                    ScaleCamera(m_pinchFinger1, m_pinchFinger2);
                 }
             }
 
@@ -190,7 +194,7 @@ public class CameraDrag : SelriRixBehavior
         // Zoom 1 keeps the starting orthographic size. Zoom 2 doubles the visible height.
         viewCamera.orthographicSize = m_cameraSize * m_zoomLevel;
 
-        Vector3 bottomLeftCornerOfView = viewCamera.ScreenToWorldPoint(new Vector3(viewCamera.pixelWidth, viewCamera.pixelHeight, (transform.position.z - viewCamera.transform.position.z)));
+        Vector3 bottomLeftCornerOfView = viewCamera.ScreenToWorldPoint(new Vector3(viewCamera.pixelWidth, viewCamera.pixelHeight, (transform.position.z - viewCamera.transform.position.z))) - viewCamera.ScreenToWorldPoint(new Vector3(viewCamera.pixelWidth / 2f, viewCamera.pixelHeight / 2f, (transform.position.z - viewCamera.transform.position.z)));
 
         m_maxExtent = m_startPosition + m_maxDistance - bottomLeftCornerOfView;
         m_minExtent = m_startPosition - m_maxDistance + bottomLeftCornerOfView;

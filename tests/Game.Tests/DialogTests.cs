@@ -63,6 +63,10 @@ public class DialogTests
             Singleton<GameProgression>.Instance.GoToLevel("Get Yourself Learned Part 1");
             Play.Until(() => GameObject.Find("OneKey") != null);
             Play.Run("click OneKey", "send UI Tishi Onekey(Clone) Accept 1");
+            // Opened and cancelled again mid-count, the countdown starts over and the first one's
+            // count ends with it.
+            Engine.Wait(1.2f);
+            Play.Run("click OneKey", "send UI Tishi Onekey(Clone) Accept 1");
             UILabel num = GameObject.Find("UI 321(Clone)/Num").GetComponent<UILabel>();
             var seen = new List<string>();
             float start = Time.realtimeSinceStartup;
@@ -196,6 +200,13 @@ public class DialogTests
         Engine.Wait(3f);
         Assert.Equal(1f, slides[0].alpha);
         Assert.True(slides[2].alpha > 0f);
+        // The title fills over its time, and fills again from empty when shown once more.
+        UISprite title = intro.GetComponentInChildren<LabelAlpha>().GetComponent<UISprite>();
+        Play.Until(() => title.fillAmount < 1f);
+        Play.Until(() => title.fillAmount >= 1f);
+        title.GetComponent<LabelAlpha>().ShowNow();
+        Engine.Frames(1);
+        Assert.InRange(title.fillAmount, 0f, 0.1f);
 
         Play.Run("send GuoChang(Clone)/Slides ButtonSkip");
         Assert.False(intro);

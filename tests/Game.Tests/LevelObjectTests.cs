@@ -177,10 +177,19 @@ public class LevelObjectTests
 
         Play.Until(() => Play.X(walker) >= 2);
         Assert.Equal(2f, walker.transform.position.y, 1);
+        // A node chosen on the way is taken next from the node reached, through its links only.
+        TransformNode c = new GameObject("Node C").AddComponent<TransformNode>();
+        c.transform.position = new Vector3(9, 1, 3);
+        c.splineNodes = new Transform[0];
+        walker.GetComponent<NodeController>().SelectNode(c);
         Play.Until(() => walker.transform.position == new Vector3(6, 1, 3));
         Engine.Frames(3);
         Assert.Equal(new Vector3(6, 1, 3), walker.transform.position);
-        Assert.Empty(Engine.Errors);
+        Assert.Equal("The node 'Node B' is not linked to node 'Node C'", Engine.Errors.Single());
+
+        GameObject.Find("Node B").GetComponent<TransformNode>().links = new[] { c };
+        walker.GetComponent<NodeController>().SelectNode(c);
+        Play.Until(() => walker.transform.position == new Vector3(9, 1, 3));
     }
 
     [Fact]
@@ -249,6 +258,10 @@ public class LevelObjectTests
         // TouchInput runs from the frame after the first one that asks for it.
         Play.Run("frames 1", "mouse 640 360", "mouse 740 360", "frames 1");
         Assert.Equal(x + 100f / 720 * 10, map.position.x, 2);
+        Assert.False(UIManager.Instance.GetInputEnabled());
+        // A dialog that opens during the drag takes clicks: UI input is on while it shows.
+        Play.Run("click Level 1-5(Clone)", "mouse 740 360 up", "frames 1");
+        Assert.True(UIManager.Instance.GetInputEnabled());
         Assert.Empty(Engine.Errors);
     }
 

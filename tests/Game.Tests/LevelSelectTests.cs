@@ -199,6 +199,7 @@ public class LevelSelectTests
             Play.NoMailYet();
             var gift = new Mail_Attachment_Parameters { coins = 300 };
             gift.item_list.Add(new Item { item_id = 11, item_count = 2 });
+            gift.item_list.Add(new Item { item_id = 12, item_count = 1 });
             server.Data.Mails.Add(new Mail
             {
                 mail_id = 50, receiver_id = BackendInterface.Instance.GetUserID(), mail_type = (uint)Mail_Type.mail_reward, mail_flag = 1,
@@ -211,7 +212,8 @@ public class LevelSelectTests
             Assert.Equal(new[] { "Announcement" }, LevelSelectUIController.gonggaotitle);
             Assert.Equal(new[] { "Arena prize", "Welcome gift" }, LevelSelectUIController.jianglititle);
             Assert.Equal(300, LevelSelectUIController.jianglicoins[0]);
-            Assert.Equal(11, LevelSelectUIController.jiangliitem_id[0]);
+            // One item a mail: the first of the gift's two, none for the welcome gift.
+            Assert.Equal(new[] { 11, 0 }, LevelSelectUIController.jiangliitem_id);
             Assert.True(Register.intance.islingqu[50]);
             Assert.False(Register.intance.islingqu[LevelSelectUIController.gonggaoid[0]]);
 
@@ -256,6 +258,24 @@ public class LevelSelectTests
         Play.Run("click Coming Soon(Clone)");
         Assert.Equal("This level is coming soon.", Confirmation().textLabel.text);
         Assert.Empty(Engine.Errors);
+    }
+
+    // A close asked for while the iris opens follows the opening and ends on black.
+    [Fact]
+    public void TheIrisClosesAfterAnOpeningStillRunning()
+    {
+        Play.Started();
+        var go = new GameObject("Iris Camera");
+        go.AddComponent<Camera>();
+        CameraTransitionController iris = go.AddComponent<CameraTransitionController>();
+        iris.irisGeometry = new GameObject("Iris");
+        iris.zoomTime = 0.5f;
+        Engine.Frames(1);
+        iris.FromBlack();
+        Engine.Frames(3);
+        iris.ToBlack();
+        Engine.Wait(1.5f);
+        Assert.True(iris.AtBlack);
     }
 
     [Fact]
