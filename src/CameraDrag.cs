@@ -69,14 +69,16 @@ public class CameraDrag : SelriRixBehavior
 
     void Update() {
         // While a dialog or tutorial is up, gesture state is dropped so the next touch starts a
-        // fresh gesture, and UI input is on for the dialog. The position is not reapplied on those
-        // frames.
+        // fresh gesture, and the UI input a tracked finger turned off is on again for the dialog.
+        // The position is not reapplied on those frames.
         if (Singleton<WindowManager>.Instance.AnyDialogShowing() || TutorialGameObject.Instance.m_IsTutorialOn) {
+            if (m_pinchFinger1 != null) {
+                Singleton<UIManager>.Instance.EnableInput();
+            }
             m_pinchFinger1 = null;
             m_pinchFinger2 = null;
             m_gestureStartPosition = Vector3.zero;
             m_gestureStartZoomLevel = 0.0f;
-            Singleton<UIManager>.Instance.EnableInput();
         } else {
             TouchInput touchInput = Singleton<TouchInput>.Instance;
 
