@@ -326,7 +326,7 @@ public class OnekeyAccept : MonoBehaviour
 {
     void Accept(int value)
     {
-        if (value == 0) Register.intance.StartCoroutine(Register.intance.vigossbuy_Goods(15, 1, "1"));
+        if (value == 0) Register.intance.StartCoroutine(Register.intance.requestbuy_Goods(15, 1, "1"));
     }
 }
 

@@ -91,7 +91,7 @@ public static partial class Scenes
             SceneButton.Wire(button, delegate
             {
                 if (price[3] > 0) AndroidAPP.intance.BuyThings_new((int)id, 1, price[3], false);
-                else global::Register.intance.StartCoroutine(global::Register.intance.vigossbuy_Goods(id, 1));
+                else global::Register.intance.StartCoroutine(global::Register.intance.requestbuy_Goods(id, 1));
             });
         }
         Child<Zhoukascript>(go, "Week Card");
@@ -111,7 +111,7 @@ public static partial class Scenes
         arena.Tilizhishu = Child<UILabel>(go, "Stamina");
         arena.Tilizhi = Child<UILabel>(go, "Next Point");
         arena.Fresh = Child<ShowDialogBoxButton>(go, "Refill").gameObject;
-        arena.playbutton = SceneButton.Wire(Child<UISprite>(go, "Play").gameObject, () => global::Register.intance.StartCoroutine(Jingjichang.vigossEnterLevel()));
+        arena.playbutton = SceneButton.Wire(Child<UISprite>(go, "Play").gameObject, () => global::Register.intance.StartCoroutine(Jingjichang.requestEnterLevel()));
         GameObject board = Prefab("UI Tournament Screen paihangbang", typeof(AchievementScreenManagersc));
         board.GetComponent<AchievementScreenManagersc>().ItemObj = Prefab("Rank Row", typeof(FriendsxinxiPage));
         Child<ShowDialogBoxButton_paihang>(go, "Rank").dialogBoxPrefab = board;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The arena ranking: friendsCount rows (FriendsxinxiPage) from the lists Jingjichang.vigossRank
+/// The arena ranking: friendsCount rows (FriendsxinxiPage) from the lists Jingjichang.requestRank
 /// filled, rebuilt under Grid by resetPage.
 /// </summary>
 public class AchievementScreenManagersc : UIDialogBox {

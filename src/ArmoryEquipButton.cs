@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The armory's equip/buy button for the current item. EQUIP shows while the item is owned and BUY
-/// while it is not; a tap wears it, or asks the server to sell it (Register.vigosspurchase) at the
+/// while it is not; a tap wears it, or asks the server to sell it (Register.requestpurchase) at the
 /// price and currency of its current level.
 /// </summary>
 public class ArmoryEquipButton : MonoBehaviour {
@@ -27,7 +27,7 @@ public class ArmoryEquipButton : MonoBehaviour {
 			string key = itemName + Singleton<InventoryManager>.Instance.GetAchievementStatus_items(itemName + "itemlevel");
 			Register.intance.buywhat = "buyzhuangbei";
 			Register.intance.Itemname = itemName;
-			StartCoroutine(Register.intance.vigosspurchase(UIStoremanager_sc.icoinname, (uint)GM.intance.ItemKey[key].price, GM.intance.ItemsID[key], armoryObject));
+			StartCoroutine(Register.intance.requestpurchase(UIStoremanager_sc.icoinname, (uint)GM.intance.ItemKey[key].price, GM.intance.ItemsID[key], armoryObject));
 		}
 	}
 }

@@ -17,7 +17,7 @@ public class BackendInterface : Singleton<BackendInterface>
 	void Start()
 	{
 		GM.intance.Awake_GM();
-		Register.intance.StartCoroutine(Register.intance.vigossloginn(GetUserID()));
+		Register.intance.StartCoroutine(Register.intance.requestlogin(GetUserID()));
 	}
 
 	//登陆后是存档里的id，之前是注册时保存的id

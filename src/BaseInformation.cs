@@ -54,7 +54,7 @@ public class BaseInformation : MonoBehaviour {
         if (str == string.Empty) {
             Register.intance.isxinshouyindao = true;
             Register.intance.where = "xinshouyindao";
-            StartCoroutine(Updateuserinfo.dravanixUpdateicon((uint)intChangeDic[mSelectButtonNum]));
+            StartCoroutine(Updateuserinfo.requestUpdateicon((uint)intChangeDic[mSelectButtonNum]));
             test.intance.touxiangInfo = intChangeDic[mSelectButtonNum];
             Singleton<InventoryManager>.Instance.SetAchievementStatus("touxianginfo", test.intance.touxiangInfo);
             string playerName = m_NameLabel.text;
@@ -64,7 +64,7 @@ public class BaseInformation : MonoBehaviour {
                 playerName = playerName + "sbl";
             }
             PlayerPrefs.SetString("username", playerName);
-            StartCoroutine(Updateuserinfo.dravanixUpdateName(playerName));
+            StartCoroutine(Updateuserinfo.requestUpdateName(playerName));
         } else {
             TutorialGameObject.Instance.CreatPrefab(m_BuHeFa);
             ShowBuHeFa.desstr = string.Format(Localization.Localize("pingbiname1"), str);

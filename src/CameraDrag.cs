@@ -4,7 +4,7 @@ using UnityEngine;
 /// A one-finger drag pans the camera. Zoom is applied through orthographic size. Position stays
 /// inside extents that are recomputed every frame.
 /// </summary>
-public class CameraDrag : SelriRixBehavior
+public class CameraDrag : MonoBehaviour
 {
     //
     // Editor Variables

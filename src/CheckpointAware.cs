@@ -6,7 +6,7 @@ using UnityEngine;
 /// This class is used as a marker for the Checkpoint mode Scene vs Robot.  It will store the state of transforms and
 /// can use other FSMs on child objects.
 /// </summary>
-public class CheckpointAware : SelriRixBehavior
+public class CheckpointAware : MonoBehaviour
 {
     //
     // Editor Variables

@@ -14,7 +14,7 @@ public class ChuanShuZhongZhuan : MonoBehaviour {
     void FaShuJu(string m_Type) {
         if (m_Type == "Friend_invite") {
             Register.intance.where = m_Type;
-            StartCoroutine(Friend_.DravanixFriend_invite(Player_assist.useridnow, "1"));
+            StartCoroutine(Friend_.RequestFriend_invite(Player_assist.useridnow, "1"));
         }
     }
 }

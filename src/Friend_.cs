@@ -61,7 +61,7 @@ public class Friend_ : MonoBehaviour {
     /// Loads unread friend-request mails and shows them paged, or the empty view when there are
     /// none.
     /// </summary>
-    public static IEnumerator vigossfriend_reqmail() {
+    public static IEnumerator requestfriend_reqmail() {
         test.intance.Loading_Screenshow();
         DeviceInfo device = new DeviceInfo();
         device.Unique_id = Load1.intance.key;
@@ -76,7 +76,7 @@ public class Friend_ : MonoBehaviour {
         c.cmd_id = 29;
 
         MailList_r_Parameters MailList_r = new MailList_r_Parameters();
-        // vigossfriend_interactivemail sends the same command 29 with type 8 to list stamina mails
+        // requestfriend_interactivemail sends the same command 29 with type 8 to list stamina mails
         // instead.
         MailList_r.req_mail_type = 4;//申请信件
 
@@ -212,7 +212,7 @@ public class Friend_ : MonoBehaviour {
     /// in the pending lists. It must still point at m when the reply arrives, because a reload in
     /// between reorders or replaces the rows.
     /// </summary>
-    public static IEnumerator vigossdelmail_friend(int m,int dijige) {
+    public static IEnumerator requestdelmail_friend(int m,int dijige) {
         test.intance.Loading_Screenshow();
         DeviceInfo device = new DeviceInfo();
         device.Unique_id = Load1.intance.key;
@@ -262,7 +262,7 @@ public class Friend_ : MonoBehaviour {
             int cmd_size = rec_cmd.cmd_list.Count;
             for (int i = 0; i < cmd_size; i++) {
                 CMD rec_c = rec_cmd.cmd_list[i];
-                Debug.Log("vigossreadmailcmd_resultcmd_resultcmd_resultcmd_result" + rec_c.cmd_result);
+                Debug.Log("readmail cmd_result " + rec_c.cmd_result);
                 if (rec_c.cmd_result == 0) {
                     if (rec_c.cmd_id == 34) {
                         byte[] bun = rec_c.cmd_parameter;
@@ -280,9 +280,9 @@ public class Friend_ : MonoBehaviour {
     }
     /// <summary>
     /// Accepts a friend request by marking mail m read with command 31. dijige follows the same row
-    /// rule as in vigossdelmail_friend.
+    /// rule as in requestdelmail_friend.
     /// </summary>
-    public static IEnumerator vigossreadmail_friend(int m, int dijige) {
+    public static IEnumerator requestreadmail_friend(int m, int dijige) {
         test.intance.Loading_Screenshow();
         DeviceInfo device = new DeviceInfo();
         device.Unique_id = Load1.intance.key;
@@ -330,7 +330,7 @@ public class Friend_ : MonoBehaviour {
             int cmd_size = rec_cmd.cmd_list.Count;
             for (int i = 0; i < cmd_size; i++) {
                 CMD rec_c = rec_cmd.cmd_list[i];
-                Debug.Log("vigossreadmailcmd_resultcmd_resultcmd_resultcmd_result" + rec_c.cmd_result);
+                Debug.Log("readmail cmd_result " + rec_c.cmd_result);
                 if (rec_c.cmd_result == 0) {
                     if (rec_c.cmd_id == 32) {
                         byte[] bun = rec_c.cmd_parameter;
@@ -352,7 +352,7 @@ public class Friend_ : MonoBehaviour {
     /// friend_id is the player to invite. flag travels to resultmaneger on failure. When it is "1",
     /// closing the success tip with value 0 also opens the level-end screen.
     /// </summary>
-    public static IEnumerator DravanixFriend_invite(int friend_id, string flag = "0") {
+    public static IEnumerator RequestFriend_invite(int friend_id, string flag = "0") {
         test.intance.Loading_Screenshow();
         DeviceInfo device = new DeviceInfo();
         device.Unique_id = Load1.intance.key;
@@ -428,7 +428,7 @@ public class Friend_ : MonoBehaviour {
     /// <summary>
     /// Loads the friend list and rebuilds six arrays indexed alike by friend position.
     /// </summary>
-    public static IEnumerator DravanixFriends_list() {
+    public static IEnumerator RequestFriends_list() {
         test.intance.Loading_Screenshow();
         DeviceInfo device = new DeviceInfo();
         device.Unique_id = Load1.intance.key;
@@ -545,7 +545,7 @@ public class Friend_ : MonoBehaviour {
     /// <summary>
     /// Loads unread stamina-gift mails into the stamina lists.
     /// </summary>
-    public static IEnumerator vigossfriend_interactivemail() {
+    public static IEnumerator requestfriend_interactivemail() {
         test.intance.Loading_Screenshow();
         DeviceInfo device = new DeviceInfo();
         device.Unique_id = Load1.intance.key;
@@ -668,7 +668,7 @@ public class Friend_ : MonoBehaviour {
     /// Collects one stamina gift by marking mail m read. Dijige is its row in the stamina lists and
     /// must still match m when the reply arrives.
     /// </summary>
-    public static IEnumerator vigossreadmail_tili(int m,int Dijige) {
+    public static IEnumerator requestreadmail_tili(int m,int Dijige) {
         test.intance.Loading_Screenshow();
         DeviceInfo device = new DeviceInfo();
         device.Unique_id = Load1.intance.key;
@@ -716,7 +716,7 @@ public class Friend_ : MonoBehaviour {
             int cmd_size = rec_cmd.cmd_list.Count;
             for (int i = 0; i < cmd_size; i++) {
                 CMD rec_c = rec_cmd.cmd_list[i];
-                Debug.Log("vigossreadmailcmd_resultcmd_resultcmd_resultcmd_result" + rec_c.cmd_result);
+                Debug.Log("readmail cmd_result " + rec_c.cmd_result);
                 if (rec_c.cmd_result == 0) {
                     if (rec_c.cmd_id == 32) {
                         byte[] bun = rec_c.cmd_parameter;

@@ -33,13 +33,13 @@ public class FriendsScreenManager : UIDialogBox {
 			setupSelctlist();
 			switch (buttonlistSect) {
 			case "fl":
-				StartCoroutine(Friend_.DravanixFriends_list());
+				StartCoroutine(Friend_.RequestFriends_list());
 				break;
 			case "sql":
-				StartCoroutine(Friend_.vigossfriend_reqmail());
+				StartCoroutine(Friend_.requestfriend_reqmail());
 				break;
 			case "tm":
-				StartCoroutine(Friend_.vigossfriend_interactivemail());
+				StartCoroutine(Friend_.requestfriend_interactivemail());
 				break;
 			}
 		}

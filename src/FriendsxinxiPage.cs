@@ -67,22 +67,22 @@ public class FriendsxinxiPage : MonoBehaviour {
 		intance = this;
 		switch (sect) {
 		case "fl":
-			StartCoroutine(Register.intance.Vigossfriend_interactive(Friend_.Friendlistuserid[index], button.gameObject, lable_cd.gameObject, lable_cd));
+			StartCoroutine(Register.intance.Requestfriend_interactive(Friend_.Friendlistuserid[index], button.gameObject, lable_cd.gameObject, lable_cd));
 			break;
 		case "sql":
-			StartCoroutine(Friend_.vigossreadmail_friend(Friend_.Friend_Mail_id[index], index));
+			StartCoroutine(Friend_.requestreadmail_friend(Friend_.Friend_Mail_id[index], index));
 			break;
 		case "ads":
-			StartCoroutine(Register.intance.DravanixFriend_invite_add(Register.intance.strhaoyou_tuijian_userid[index], buttonlabel, buttonsprite, button.gameObject));
+			StartCoroutine(Register.intance.RequestFriend_invite_add(Register.intance.strhaoyou_tuijian_userid[index], buttonlabel, buttonsprite, button.gameObject));
 			break;
 		case "tm":
-			StartCoroutine(Friend_.vigossreadmail_tili(Friend_.strstrtili_mailid[index], index));
+			StartCoroutine(Friend_.requestreadmail_tili(Friend_.strstrtili_mailid[index], index));
 			break;
 		}
 	}
 
 	public void Jujue() {
-		StartCoroutine(Friend_.vigossdelmail_friend(Friend_.Friend_Mail_id[index], index));
+		StartCoroutine(Friend_.requestdelmail_friend(Friend_.Friend_Mail_id[index], index));
 	}
 
 	/// <summary>

@@ -18,7 +18,7 @@ public class Jingjichang : MonoBehaviour
 	/// successful reply whose cmd_id is 48. Like every call here, the request is one A8_CMD
 	/// envelope holding the user id, the device key and a single command.
 	/// </summary>
-	public static IEnumerator vigossStrlengthrecover(int t, int level)
+	public static IEnumerator requestStrlengthrecover(int t, int level)
 	{
 		test.intance.Loading_Screenshow();
 		DeviceInfo device = new DeviceInfo();
@@ -113,7 +113,7 @@ public class Jingjichang : MonoBehaviour
 	/// calls send. On a successful command-38 reply it spends one stamina locally, selects save id
 	/// 101 and starts the tournament from index 0.
 	/// </summary>
-	public static IEnumerator vigossEnterLevel()
+	public static IEnumerator requestEnterLevel()
 	{
 		test.intance.Loading_Screenshow();
 		DeviceInfo device = new DeviceInfo();
@@ -193,7 +193,7 @@ public class Jingjichang : MonoBehaviour
 	/// Buys the fuhuocishu-th arena revive (command 45, level 888). On the command-46 reply it
 	/// reports the purchase to the Android activity, then accepts the continue dialog.
 	/// </summary>
-	public static IEnumerator vigossRevive(int fuhuocishu)
+	public static IEnumerator requestRevive(int fuhuocishu)
 	{
 		test.intance.Loading_Screenshow();
 		DeviceInfo device = new DeviceInfo();
@@ -289,7 +289,7 @@ public class Jingjichang : MonoBehaviour
 	/// saves the player's own entry to PlayerPrefs, fills the leaderboard arrays and opens the
 	/// leaderboard.
 	/// </summary>
-	public static IEnumerator vigossRank()
+	public static IEnumerator requestRank()
 	{
 		test.intance.Loading_Screenshow();
 		DeviceInfo device = new DeviceInfo();
@@ -424,9 +424,9 @@ public class Jingjichang : MonoBehaviour
 	/// <summary>
 	/// Submits score m and chapter count p for level 888 (command 39). On the command-40 reply it
 	/// shows the tournament end, stores the returned score as arenaallscore and saves the rank by
-	/// the same 0/-1 rule as vigossRank.
+	/// the same 0/-1 rule as requestRank.
 	/// </summary>
-	public static IEnumerator vigossEndLevel(int m, uint p)
+	public static IEnumerator requestEndLevel(int m, uint p)
 	{
 		test.intance.Loading_Screenshow();
 		DeviceInfo device = new DeviceInfo();
@@ -514,7 +514,7 @@ public class Jingjichang : MonoBehaviour
 	public static bool vvT = false;
 
 	/// <summary>
-	/// Filled by vigossRank; null until the first successful rank load.
+	/// Filled by requestRank; null until the first successful rank load.
 	/// </summary>
 	public static string[] nick_name;
 

@@ -36,10 +36,10 @@ public class LevelEnd : MonoBehaviour {
     public void levelendshow() {
         TournamentManager tournament = Singleton<TournamentManager>.Instance;
         if (tournament.TournamentActive) {
-            Register.intance.StartCoroutine(Register.intance.dravanixArena_Chapter_Finish(tournament.TournamentIndex));
+            Register.intance.StartCoroutine(Register.intance.requestArena_Chapter_Finish(tournament.TournamentIndex));
         } else {
             int level = test.intance.levelID_forline[Singleton<GameProgression>.Instance.GetCurrentLevel()];
-            Register.intance.StartCoroutine(Register.intance.vigosscomEndLevel(level, KnightInventory.intance.CoinCount, (uint)Singleton<ObjectivesManager>.Instance.SelectedObjectiveNum));
+            Register.intance.StartCoroutine(Register.intance.requestcomEndLevel(level, KnightInventory.intance.CoinCount, (uint)Singleton<ObjectivesManager>.Instance.SelectedObjectiveNum));
         }
     }
 

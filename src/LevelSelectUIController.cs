@@ -52,7 +52,7 @@ public class LevelSelectUIController : Singleton<LevelSelectUIController>
 
 
         /// <summary>
-        /// Staging lists filled by vigossmail. strcoins, strcrystals, strarena_scores and
+        /// Staging lists filled by requestmail. strcoins, strcrystals, strarena_scores and
         /// strjiangliid gain one entry per attachment mail. stritem_count and stritem_id gain one
         /// entry per attachment mail too: its first item, or a 0 when the attachment lists none.
         /// </summary>
@@ -92,7 +92,7 @@ public class LevelSelectUIController : Singleton<LevelSelectUIController>
             // The mail stays in the statics for the run; it is fetched once the user is known.
             if (userid != 0 && gonggaotitle == null)
             {
-                StartCoroutine(vigossmail(userid));
+                StartCoroutine(requestmail(userid));
             }
             StartCoroutine(Wait());
             StartCoroutine(showItemsScreen());
@@ -297,7 +297,7 @@ public class LevelSelectUIController : Singleton<LevelSelectUIController>
         /// whose cmd_parameter is itself a serialized MailList_r_Parameters. The reply is decoded
         /// in the same two layers.
         /// </summary>
-        IEnumerator vigossmail(uint t)
+        IEnumerator requestmail(uint t)
         {
             DeviceInfo device = new DeviceInfo();
             device.Unique_id = Load1.intance.key;

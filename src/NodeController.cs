@@ -4,7 +4,7 @@ using UnityEngine;
 /// Moves this object along a spline through TransformNode waypoints. A destination chosen while
 /// moving is queued and taken up when the current spline ends.
 /// </summary>
-public class NodeController : SelriRixBehavior {
+public class NodeController : MonoBehaviour {
 
 	public TransformNode			m_defaultNode;
 	public TransformNode			m_startingPos;

@@ -41,7 +41,7 @@ public class Player_assist : MonoBehaviour
 
    
   
-   public static IEnumerator vigossplayer_assist()
+   public static IEnumerator requestplayer_assist()
 	{
 		test.intance.Loading_Screenshow();
 

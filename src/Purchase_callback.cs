@@ -17,7 +17,7 @@ public class Purchase_callback : MonoBehaviour
 	public void Buy_itme(int item_id){
 	}
 	public void Youmi_callback(string id){
-		StartCoroutine(Register.intance.dravanixUpdateActivity_Status((uint)int.Parse(id)+2,2));
+		StartCoroutine(Register.intance.requestUpdateActivity_Status((uint)int.Parse(id)+2,2));
 	}
 	public void Pur_callback(string i){
 	  double money=int.Parse(GM.intance.goodsKey[int.Parse(i)].goods_price.Split(',')[3]);

@@ -20,7 +20,7 @@ public class Purchasetonet : MonoBehaviour {
 	
 	}
 	//装备更新
-	public static IEnumerator vigossequip_update(int head,int body,int weapon,int shield,int trail)
+	public static IEnumerator requestequip_update(int head,int body,int weapon,int shield,int trail)
 	{
 		test.intance.Loading_Screenshow();
 		
@@ -111,7 +111,7 @@ public class Purchasetonet : MonoBehaviour {
 		}
 	}
 	//向服务器请求装备购买
-	public static IEnumerator vigosspurchase(string m,uint t,int itemid)
+	public static IEnumerator requestpurchase(string m,uint t,int itemid)
 	{
 		Debug.Log("*********************************************"+itemid);
 		test.intance.Loading_Screenshow();

@@ -121,7 +121,7 @@ public class Register : MonoBehaviour {
 
 
 
-//vigoss重新绑定 a8 75
+//重新绑定 a8 75
 	private IEnumerator Rebind(uint id)
 	{
 		A8_CMD a8 = new A8_CMD();
@@ -160,11 +160,11 @@ public class Register : MonoBehaviour {
 		{
 			InventoryManager.Instance.SetUserID(id);
 		}
-		StartCoroutine(vigossloginn(id));
+		StartCoroutine(requestlogin(id));
 	}
 
-//vigoss开始读取邮件 29
-	IEnumerator vigossstartmail(uint t) 
+//开始读取邮件 29
+	IEnumerator requeststartmail(uint t) 
 	{
 		DeviceInfo device = new DeviceInfo();
 		device.Unique_id = Load1.intance.key;
@@ -235,8 +235,8 @@ public class Register : MonoBehaviour {
     }
 
 
-//vigoss注册 a8 1
-	public IEnumerator dravanix()
+//注册 a8 1
+	public IEnumerator requestregister()
 	{
 		//device info一样  
 		DeviceInfo device =new  DeviceInfo();
@@ -297,7 +297,7 @@ public class Register : MonoBehaviour {
 					InventoryManager.Instance.SetotherData("dravanix",(uint)kk);
 					Debug.Log("                test                   "+InventoryManager.Instance.GetotherData("dravanix"));
 					
-					StartCoroutine(vigossloginn(rega.user_id));
+					StartCoroutine(requestlogin(rega.user_id));
 				}
 			}
 		}
@@ -305,11 +305,11 @@ public class Register : MonoBehaviour {
 
     #region Login
 
-    //dravanix login a8 3
-    public IEnumerator vigossloginn(uint t)
+    //login a8 3
+    public IEnumerator requestlogin(uint t)
 	{
 		intance.where="login";
-		StartCoroutine(intance.vigossstartmail(t));
+		StartCoroutine(intance.requeststartmail(t));
 
         //device info一样  
         DeviceInfo device = new DeviceInfo();
@@ -367,7 +367,7 @@ public class Register : MonoBehaviour {
 					if (rec_c.cmd_result!=0)
 					{
 						//注册然后再登陆
-						StartCoroutine(dravanix());
+						StartCoroutine(requestregister());
 					}
 					else{
 						
@@ -425,8 +425,8 @@ public class Register : MonoBehaviour {
     #endregion
 
 
-    //dravanix 更新活动状态 69
-    public IEnumerator dravanixUpdateActivity_Status(uint t,uint m)
+    //更新活动状态 69
+    public IEnumerator requestUpdateActivity_Status(uint t,uint m)
 	{
 
 		test.intance.Loading_Screenshow();
@@ -587,8 +587,8 @@ public class Register : MonoBehaviour {
 	}
 
 
-    //vigoss每日签到 35
-    public IEnumerator vigossdaily_sign(int t, GameObject obj)
+    //每日签到 35
+    public IEnumerator requestdaily_sign(int t, GameObject obj)
 	{
 		test.intance.Loading_Screenshow();
 		DeviceInfo device = new DeviceInfo();
@@ -685,7 +685,7 @@ public class Register : MonoBehaviour {
 		{	
 			if(GameObject.Find("Addfrscreen")!=null)
 			{
-                dravanixInputerror("这个用户不存在");
+                showInputerror("这个用户不存在");
 			}
 			else
 			{
@@ -850,7 +850,7 @@ public class Register : MonoBehaviour {
 	}
 
     //购买物品 59
-    public IEnumerator vigossbuy_Goods(uint id,uint count,string flag="0")
+    public IEnumerator requestbuy_Goods(uint id,uint count,string flag="0")
 	{
 		test.intance.Loading_Screenshow();
 
@@ -1115,8 +1115,8 @@ public class Register : MonoBehaviour {
 	}
 	
 
-	//vigoss购买物品 5
-	public IEnumerator vigosspurchase(string m,uint t,int itemid,ArmoryObject obj)
+	//购买物品 5
+	public IEnumerator requestpurchase(string m,uint t,int itemid,ArmoryObject obj)
 	{
 		test.intance.Loading_Screenshow();
 
@@ -1273,7 +1273,7 @@ public class Register : MonoBehaviour {
 		
 	}
 	
-	public void dravanixInputerror(string error)
+	public void showInputerror(string error)
 	{
 		FriendsScreenManager.intance.FxinxiParent.SetActive(false);
 		FriendsScreenManager.intance.ForSearch.SetActive(false);
@@ -1283,8 +1283,8 @@ public class Register : MonoBehaviour {
 	}
 	
 	
-	//vigoss领取每天任务reward 43
-	public IEnumerator dravanixDaily_Task(uint t)
+	//领取每天任务reward 43
+	public IEnumerator requestDaily_Task(uint t)
 	{
 		intance.mail_id=0;
 		test.intance.Loading_Screenshow();
@@ -1355,7 +1355,7 @@ public class Register : MonoBehaviour {
 						InventoryManager.Instance.Addcoin(1, UIConfirmationBoxsc.intance.crystals, "每日任务");
 						
 						UIDialogBoxButton_lingqujiangli.intance.Closedialog();
-						UIbutton_xinxisc.intance.vigosswaitachievement((int)t);
+						UIbutton_xinxisc.intance.markachievementcollected((int)t);
 
 					}
 					else
@@ -1370,8 +1370,8 @@ public class Register : MonoBehaviour {
 	}
 	
 	
-	//vigoss领取成就reward 41
-	public IEnumerator vigossachievement(uint t)
+	//领取成就reward 41
+	public IEnumerator requestachievement(uint t)
 	{
 		intance.mail_id=0;
 		test.intance.Loading_Screenshow();
@@ -1444,7 +1444,7 @@ public class Register : MonoBehaviour {
 						InventoryManager.Instance.Addcoin(1, UIConfirmationBoxsc.intance.crystals, "领取成就");
 						
 						UIDialogBoxButton_lingqujiangli.intance.Closedialog();
-						UIbutton_xinxisc.intance.vigosswaitachievement((int)t);
+						UIbutton_xinxisc.intance.markachievementcollected((int)t);
 						
 						if ( Singleton<InventoryManager>.Instance.GetotherData("NowTutorialState") == Common_clamp.get_liner_hash("Tutorial_2-1-3", 0))
 						{
@@ -1467,7 +1467,7 @@ public class Register : MonoBehaviour {
 					}
 					else
 					{
-						UIbutton_xinxisc.intance.vigosswaitachievement((int)t);
+						UIbutton_xinxisc.intance.markachievementcollected((int)t);
 						resultmaneger(rec_c.cmd_result);
 						
 					}
@@ -1479,8 +1479,8 @@ public class Register : MonoBehaviour {
 		
 		
 	}
-	//dravanix 正常逻辑 3
-	public IEnumerator vigossloginn_is()
+	//正常逻辑 3
+	public IEnumerator requestlogin_is()
 	{
 		if (!Singleton<TournamentManager>.Instance.TournamentActive)
 		{
@@ -1488,7 +1488,7 @@ public class Register : MonoBehaviour {
 		}
 		else
 		{
-			intance.where = "dravanixArena_Chapter_Finish";
+			intance.where = "Arena_Chapter_Finish";
 		}
 
         test.intance.Loading_Screenshow();
@@ -1546,8 +1546,8 @@ public class Register : MonoBehaviour {
 		
 	}
 
-	//vigoss读取邮件 31
-	public IEnumerator vigossreadmail(ulong m)
+	//读取邮件 31
+	public IEnumerator requestreadmail(ulong m)
 	{
 		intance.mail_id=0;
 		test.intance.Loading_Screenshow();
@@ -1572,7 +1572,7 @@ public class Register : MonoBehaviour {
 			for (int i = 0; i < cmd_size; i++)
 			{
 				CMD rec_c=rec_cmd.cmd_list[i];
-				Debug.Log("vigossreadmailcmd_resultcmd_resultcmd_resultcmd_result"+rec_c.cmd_result);
+				Debug.Log("readmail cmd_result "+rec_c.cmd_result);
 				if(rec_c.cmd_result==0)
 				{
 					if(rec_c.cmd_id==32)
@@ -1601,8 +1601,8 @@ public class Register : MonoBehaviour {
 		}
 	}
 
-	//vigoss竞技场关卡结束 49
-	public IEnumerator dravanixArena_Chapter_Finish(int jieshu)
+	//竞技场关卡结束 49
+	public IEnumerator requestArena_Chapter_Finish(int jieshu)
 	{
 		Time.timeScale = 0;
 		test.intance.Loading_Screenshow();
@@ -1664,8 +1664,8 @@ public class Register : MonoBehaviour {
 	}
 
 
-	//vigoss关卡结束 39
-	public IEnumerator vigosscomEndLevel(int level,int m,uint p)
+	//关卡结束 39
+	public IEnumerator requestcomEndLevel(int level,int m,uint p)
 	{
 		Time.timeScale = 0;
 		test.intance.Loading_Screenshow();
@@ -1733,7 +1733,6 @@ public class Register : MonoBehaviour {
 						byte[] buff = rec_c.cmd_parameter;
 						System.IO.Stream oo=new System.IO.MemoryStream(buff);
 						EndLevel_a_Parameters EndLevel_a= Serializer.Deserialize<EndLevel_a_Parameters>(oo);
-						//dravanix
 						StartCoroutine(LevelEnd.instance.CompleteLevel());
 
 
@@ -1776,7 +1775,7 @@ public class Register : MonoBehaviour {
     #region friend
 
     //刷新好友 27
-    public IEnumerator DravanixFriend_recommand()
+    public IEnumerator RequestFriend_recommand()
 	{
 		test.intance.Loading_Screenshow();
 		FriendsScreenManager.intance.ForSearch.SetActive(false);
@@ -1871,7 +1870,7 @@ public class Register : MonoBehaviour {
 	}
 	
 	//添加好友 13
-	public IEnumerator DravanixFriend_invite_add(int friend_id,UILabel mm,UISprite button,GameObject unclick)
+	public IEnumerator RequestFriend_invite_add(int friend_id,UILabel mm,UISprite button,GameObject unclick)
 	{
 		test.intance.Loading_Screenshow();
 		DeviceInfo device = new DeviceInfo();
@@ -1944,7 +1943,7 @@ public class Register : MonoBehaviour {
 	}
 
 	// 好友交互 55
-	public IEnumerator Vigossfriend_interactive (int fri_id ,GameObject mm,GameObject cd,UILabel lable_cd)
+	public IEnumerator Requestfriend_interactive (int fri_id ,GameObject mm,GameObject cd,UILabel lable_cd)
 	{
 		test.intance.Loading_Screenshow();
 		DeviceInfo device = new DeviceInfo();
@@ -2023,7 +2022,7 @@ public class Register : MonoBehaviour {
     #endregion
 
     //进入关卡包含扫荡
-    public IEnumerator vigosscomEnterLevel(uint levelid,int assist_id,int dijigeguanka)
+    public IEnumerator requestcomEnterLevel(uint levelid,int assist_id,int dijigeguanka)
 	{
 
 		test.intance.Loading_Screenshow();
@@ -2138,7 +2137,7 @@ public class Register : MonoBehaviour {
 
     #region 扫荡购买
 
-    //vigoss逻辑购买字符串款
+    //逻辑购买字符串款
     public void PurchaseCompleted(int amountAwarded)//amount购买数量
     {
 
@@ -2249,9 +2248,9 @@ public class Register : MonoBehaviour {
     }
     #endregion
 
-    #region Dravanix_Buy_Crystal
+    #region Buy_Crystal
 
-    public IEnumerator vigosscrystal(string name,uint m)
+    public IEnumerator requestcrystal(string name,uint m)
     {
         test.intance.Loading_Screenshow();
 

@@ -28,7 +28,7 @@ public class ShouChong : UIDialogBox
 
     public void WoYaoLingQu()
     {
-        StartCoroutine(Register.intance.dravanixUpdateActivity_Status(1, 2));
+        StartCoroutine(Register.intance.requestUpdateActivity_Status(1, 2));
     }
     /// <summary>
     /// Sets the state to 2 before raising the change event, so listeners read the new value.

@@ -7,12 +7,12 @@ public class ShowDialogBoxButton_paihang : ShowDialogBoxButton {
 	public static ShowDialogBoxButton_paihang intance;
 
 	/// <summary>
-	/// Jingjichang.vigossRank calls Showpaihang when the ranks arrive.
+	/// Jingjichang.requestRank calls Showpaihang when the ranks arrive.
 	/// </summary>
 	void OnClick() {
 		if (!Singleton<ClickFocusManager>.Instance.ProposeClick(gameObject.collider)) return;
 		intance = this;
-		StartCoroutine(Jingjichang.vigossRank());
+		StartCoroutine(Jingjichang.requestRank());
 	}
 
 	/// <summary>

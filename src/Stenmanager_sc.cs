@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Upgrade dialog of the armory's current item (ArmoryEquipButton.itemName). Accept(0) asks the
-/// server for the next level (Purchasetonet.vigosspurchase); once paid, Purchasetonet raises
+/// server for the next level (Purchasetonet.requestpurchase); once paid, Purchasetonet raises
 /// strensuccess and calls Effect.
 /// </summary>
 public class Stenmanager_sc : UIDialogBox {
@@ -28,7 +28,7 @@ public class Stenmanager_sc : UIDialogBox {
 		if (value == 0 && GM.intance.ItemKey.ContainsKey(key)) {
 			GM.LevelAtt next = GM.intance.ItemKey[key];
 			Register.intance.buywhat = "shenjizhuangbei";
-			StartCoroutine(Purchasetonet.vigosspurchase(next.currency == "z" ? "zuanshi" : (next.currency == "g" ? "icon_coins" : "jingjichang"),
+			StartCoroutine(Purchasetonet.requestpurchase(next.currency == "z" ? "zuanshi" : (next.currency == "g" ? "icon_coins" : "jingjichang"),
 				(uint)next.price, GM.intance.ItemsID[key]));
 		} else {
 			base.Accept(value);

@@ -9,13 +9,13 @@ public class TournamentContinueDialog : UIDialogBox {
 
 	/// <summary>
 	/// 0 asks the server for the run's next revive (LevelEnd.dijicifuhuo, which prices it);
-	/// Jingjichang.vigossRevive calls testAccept when it is granted, and the dialog stays open
+	/// Jingjichang.requestRevive calls testAccept when it is granted, and the dialog stays open
 	/// otherwise.
 	/// </summary>
 	public override void Accept(int value) {
 		if (value == 0) {
 			intance = this;
-			StartCoroutine(Jingjichang.vigossRevive(LevelEnd.dijicifuhuo));
+			StartCoroutine(Jingjichang.requestRevive(LevelEnd.dijicifuhuo));
 		} else {
 			base.Accept(value);
 		}

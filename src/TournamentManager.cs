@@ -44,7 +44,7 @@ public class TournamentManager : Singleton<TournamentManager> {
     /// Sends the score; the server's answer calls EndTournament_show.
     /// </summary>
     public void QuitTournament() {
-        StartCoroutine(Jingjichang.vigossEndLevel(indexadd * 50, (uint)indexadd));
+        StartCoroutine(Jingjichang.requestEndLevel(indexadd * 50, (uint)indexadd));
     }
 
     public void EndTournament_show() {

@@ -21,9 +21,9 @@ public class UIDialogBoxButton_changeName_quan : MonoBehaviour {
 		if (!Singleton<ClickFocusManager>.Instance.ProposeClick(gameObject.collider)) return;
 		intance = this;
 		if (strlength) {
-			StartCoroutine(Jingjichang.vigossStrlengthrecover((int)Singleton<InventoryManager>.Instance.GetotherData("strlength_buy_count") + 1, 888));
+			StartCoroutine(Jingjichang.requestStrlengthrecover((int)Singleton<InventoryManager>.Instance.GetotherData("strlength_buy_count") + 1, 888));
 		} else {
-			Register.intance.StartCoroutine(Register.intance.vigossbuy_Goods(9, 1));
+			Register.intance.StartCoroutine(Register.intance.requestbuy_Goods(9, 1));
 		}
 	}
 

@@ -12,10 +12,10 @@ public class UIDialogBoxButton_lingqujiangli : MonoBehaviour {
 		if (!Singleton<ClickFocusManager>.Instance.ProposeClick(gameObject.collider)) return;
 		intance = this;
 		if (Register.intance.mail_id != 0) {
-			StartCoroutine(Register.intance.vigossreadmail(Register.intance.mail_id));
+			StartCoroutine(Register.intance.requestreadmail(Register.intance.mail_id));
 		} else {
 			uint id = (uint)UIbutton_xinxisc.intance.GetComponent<Rewardtemset>().rewardid;
-			StartCoroutine(id > 100 ? Register.intance.dravanixDaily_Task(id) : Register.intance.vigossachievement(id));
+			StartCoroutine(id > 100 ? Register.intance.requestDaily_Task(id) : Register.intance.requestachievement(id));
 		}
 	}
 

@@ -77,7 +77,7 @@ public class UIbuttonFriendlist_sc : MonoBehaviour {
 			Register.intance.where = "Friend_recommand";
 			// The coroutine runs on this button, so it stops if the button is disabled or
 			// destroyed.
-			StartCoroutine (Register.intance.DravanixFriend_recommand ());
+			StartCoroutine (Register.intance.RequestFriend_recommand ());
 			
 			FriendsScreenManager.intance.hasnoshenqing.SetActive(false);
 			FriendsScreenManager.intance.startlistfresh = true;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A day of the daily sign-in dialog. A tap signs in (Register.vigossdaily_sign), and the reward
+/// A day of the daily sign-in dialog. A tap signs in (Register.requestdaily_sign), and the reward
 /// the server grants is shown on today's day, the one after the days signed (Register.lianxuqiandao).
 /// </summary>
 public class UIbutton_sc : MonoBehaviour {
@@ -13,7 +13,7 @@ public class UIbutton_sc : MonoBehaviour {
 
 	void OnClick () {
 		intance = this;
-		StartCoroutine(Register.intance.vigossdaily_sign(day, gameObject));
+		StartCoroutine(Register.intance.requestdaily_sign(day, gameObject));
 	}
 
 	/// <summary>

@@ -39,7 +39,7 @@ public class UIbutton_xinxisc : MonoBehaviour {
 	/// Called when the server has answered the collection of reward t (achievement or daily task):
 	/// the reward is marked collected (above 100) and the reward list rebuilds on its next Update.
 	/// </summary>
-	public void vigosswaitachievement(int t) {
+	public void markachievementcollected(int t) {
 		Singleton<InventoryManager>.Instance.SetAchievementStatus("reward" + t, 101u);
 		UIRecordManager.intance.refreshstart = true;
 	}

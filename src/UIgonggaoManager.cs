@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Announcement and mail-reward list; rows (GonggaoItemset) are rebuilt under Grid from the mail
-/// that LevelSelectUIController.vigossmail loaded whenever refreshstart is set.
+/// that LevelSelectUIController.requestmail loaded whenever refreshstart is set.
 /// </summary>
 public class UIgonggaoManager : UIDialogBox {
 	public static UIgonggaoManager intance;

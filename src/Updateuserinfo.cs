@@ -7,7 +7,7 @@ using com.elvodor.model;
 public class Updateuserinfo : MonoBehaviour {
 
 	//查询用户信息 25
-	public static IEnumerator dravanixUserInfo(int id)
+	public static IEnumerator requestUserInfo(int id)
 	{
 		UserInfo ui = new UserInfo();
 		ui.user_id = (uint)id;
@@ -26,7 +26,7 @@ public class Updateuserinfo : MonoBehaviour {
 	}
 
 	//更新头像 19
-	public static IEnumerator dravanixUpdateicon(uint icon)
+	public static IEnumerator requestUpdateicon(uint icon)
 	{
 		UserInfo ui = new UserInfo();
 		ui.user_id = BackendInterface.Instance.GetUserID();
@@ -38,7 +38,7 @@ public class Updateuserinfo : MonoBehaviour {
 	}
 
 	//更新昵称 15，通过后通知BaseInformation
-	public static IEnumerator dravanixUpdateName(string name)
+	public static IEnumerator requestUpdateName(string name)
 	{
 		UserInfo ui = new UserInfo();
 		ui.user_id = BackendInterface.Instance.GetUserID();

@@ -791,7 +791,7 @@ public class test : MonoBehaviour
 	public void askforinfo_(int id)
 	{
 		int _id = id;
-		StartCoroutine(Updateuserinfo.dravanixUserInfo(_id));
+		StartCoroutine(Updateuserinfo.requestUserInfo(_id));
 	}
 	#region set helper
 	public void getHelpPlayers(int headid,int bodyid,int weaponid,int shildid,int trailid)
@@ -1046,7 +1046,7 @@ public class test : MonoBehaviour
 
 		// Set before the upload starts.
 		Register.intance.where = "exitshop";
-		StartCoroutine(Purchasetonet.vigossequip_update(itemidss[0],itemidss[1],itemidss[2],itemidss[3],itemidss[4]));
+		StartCoroutine(Purchasetonet.requestequip_update(itemidss[0],itemidss[1],itemidss[2],itemidss[3],itemidss[4]));
 	}
 	public void checkpointaddfun()
 	{
@@ -1167,7 +1167,7 @@ public class test : MonoBehaviour
                 }
                 else
                 {	
-					StartCoroutine(Player_assist.vigossplayer_assist ());  
+					StartCoroutine(Player_assist.requestplayer_assist ());  
 				}
             }
             else
@@ -1183,7 +1183,7 @@ public class test : MonoBehaviour
 				uint guanka_ = (uint)intance.GuanKaZhuanHuan(guanka)*100 + (uint)seltedlevel;
 				Debug.Log("guankashu-------------------------------------->" + guanka_);
 				
-				StartCoroutine(Register.intance.vigosscomEnterLevel(guanka_,0,guanka));
+				StartCoroutine(Register.intance.requestcomEnterLevel(guanka_,0,guanka));
             }
 		}
 		else
@@ -1316,7 +1316,7 @@ public class test : MonoBehaviour
 			// The game is paused before the next tournament level loads.
 			Time.timeScale = 0;
             Singleton<TournamentManager>.Instance.PlayNextLevel();
-            Register.intance.where = "dravanixArena_Chapter_Finish";
+            Register.intance.where = "Arena_Chapter_Finish";
         }
 	}
 	public bool HaveBoughttthis(int id)

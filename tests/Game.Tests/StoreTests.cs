@@ -232,10 +232,10 @@ public class StoreTests
     public void ARefusedPurchaseGrantsNothing()
     {
         using GameServer server = Start(0, 10);
-        Register.intance.StartCoroutine(Register.intance.vigossbuy_Goods(1, 1));
+        Register.intance.StartCoroutine(Register.intance.requestbuy_Goods(1, 1));
         Play.Until(() => GameObject.Find("UI Get Coins Zuanshi(Clone)") != null);
-        Register.intance.StartCoroutine(Register.intance.vigosscrystal("order", 5));
-        Register.intance.StartCoroutine(Register.intance.vigosscrystal("order", 14));
+        Register.intance.StartCoroutine(Register.intance.requestcrystal("order", 5));
+        Register.intance.StartCoroutine(Register.intance.requestcrystal("order", 14));
         Engine.Frames(5);
 
         Assert.Equal(0u, Coins);
