@@ -508,7 +508,7 @@ public class Friend_ : MonoBehaviour {
                                     can_interactive[pp] = false;
                                     last_interactive_time[pp] = (int)Friends_Li_a.friends[pp].last_interactive_time;
                                 }
-                                strhaoyou_list_touxiang[pp] = test.intance.touxiangSpriteName[(int)Friends_Li_a.friends[pp].icon_id];
+                                strhaoyou_list_touxiang[pp] = test.intance.touxiangSpriteName[Friends_Li_a.friends[pp].icon_id];
                                 // Bands for the gap since last login: under 3600 seconds shows
                                 // online, under 86400 shows whole hours (7300 s gives "2小时"),
                                 // otherwise whole days (200000 s gives "2天"). A login time ahead

@@ -294,7 +294,7 @@ public class Register : MonoBehaviour {
 					string isregist=kk+"";
 
 					PlayerPrefs.SetInt("self_rankuser_id",(int)kk);
-					InventoryManager.Instance.SetotherData("dravanix",(uint)kk);
+					InventoryManager.Instance.SetotherData("dravanix",kk);
 					Debug.Log("                test                   "+InventoryManager.Instance.GetotherData("dravanix"));
 					
 					StartCoroutine(requestlogin(rega.user_id));
