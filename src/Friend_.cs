@@ -124,8 +124,8 @@ public class Friend_ : MonoBehaviour {
                 Debug.Log("cmd_resultcmd_resultcmd_result" + rec_c.cmd_result);
                 if (rec_c.cmd_result == 0) {
                     if (rec_c.cmd_id == 30) {
-                        byte[] bun = rec_c.cmd_parameter;
-                        Stream streamRecieve = new MemoryStream(bun);
+                        byte[] buff = rec_c.cmd_parameter;
+                        Stream streamRecieve = new MemoryStream(buff);
                         MailList_a_Parameters maillist = Serializer.Deserialize<MailList_a_Parameters>(streamRecieve);
                         int Friend_Mail_id_notread = 0;
                         // Two-stage load: unread mails (mail_flag 0) go into the ArrayList buffers
@@ -265,8 +265,8 @@ public class Friend_ : MonoBehaviour {
                 Debug.Log("readmail cmd_result " + rec_c.cmd_result);
                 if (rec_c.cmd_result == 0) {
                     if (rec_c.cmd_id == 34) {
-                        byte[] bun = rec_c.cmd_parameter;
-                        Stream oo = new MemoryStream(bun);
+                        byte[] buff = rec_c.cmd_parameter;
+                        Stream oo = new MemoryStream(buff);
                         MailDel_a_Parameters MailDel_a = Serializer.Deserialize<MailDel_a_Parameters>(oo);
                         repailie(dijige);
                     }
@@ -333,8 +333,8 @@ public class Friend_ : MonoBehaviour {
                 Debug.Log("readmail cmd_result " + rec_c.cmd_result);
                 if (rec_c.cmd_result == 0) {
                     if (rec_c.cmd_id == 32) {
-                        byte[] bun = rec_c.cmd_parameter;
-                        Stream oo = new MemoryStream(bun);
+                        byte[] buff = rec_c.cmd_parameter;
+                        Stream oo = new MemoryStream(buff);
                         MailRead_a_Parameters mailreada = Serializer.Deserialize<MailRead_a_Parameters>(oo);
                         repailie(dijige);
        
@@ -406,8 +406,8 @@ public class Friend_ : MonoBehaviour {
                 Debug.Log("cmd_result" + rec_c.cmd_result);
                 if (rec_c.cmd_result == 0) {
                     if (rec_c.cmd_id == 14) {
-                        byte[] bun = rec_c.cmd_parameter;
-                        Stream streamRecieve = new MemoryStream(bun);
+                        byte[] buff = rec_c.cmd_parameter;
+                        Stream streamRecieve = new MemoryStream(buff);
                         Friend_Invite_a_Parameters Friend_Invite_a = Serializer.Deserialize<Friend_Invite_a_Parameters>(streamRecieve);
                         test.intance.TipsScreenshow("申请成功发送", "0", delegate (int acceptValue) {
                             if (acceptValue == 0 && flag == "1") {
@@ -478,8 +478,8 @@ public class Friend_ : MonoBehaviour {
                 Debug.Log("cmd_result" + rec_c.cmd_result);
                 if (rec_c.cmd_result == 0) {
                     if (rec_c.cmd_id == 24) {
-                        byte[] bun = rec_c.cmd_parameter;
-                        Stream streamRecieve = new MemoryStream(bun);
+                        byte[] buff = rec_c.cmd_parameter;
+                        Stream streamRecieve = new MemoryStream(buff);
                         Friends_List_a Friends_Li_a = Serializer.Deserialize<Friends_List_a>(streamRecieve);
                         // The arrays are replaced rather than cleared, so a holder of an old array
                         // keeps the old data.
@@ -601,8 +601,8 @@ public class Friend_ : MonoBehaviour {
                     Register.intance.resultmaneger(rec_c.cmd_result, "0");
                 }
                 else if (rec_c.cmd_id == 30) {
-                    byte[] bun = rec_c.cmd_parameter;
-                    Stream streamRecieve = new MemoryStream(bun);
+                    byte[] buff = rec_c.cmd_parameter;
+                    Stream streamRecieve = new MemoryStream(buff);
                     MailList_a_Parameters maillist = Serializer.Deserialize<MailList_a_Parameters>(streamRecieve);
                     int Tili_Mail_id_notread = 0;
                     strtili_touxiang.Clear();
@@ -719,8 +719,8 @@ public class Friend_ : MonoBehaviour {
                 Debug.Log("readmail cmd_result " + rec_c.cmd_result);
                 if (rec_c.cmd_result == 0) {
                     if (rec_c.cmd_id == 32) {
-                        byte[] bun = rec_c.cmd_parameter;
-                        Stream oo = new MemoryStream(bun);
+                        byte[] buff = rec_c.cmd_parameter;
+                        Stream oo = new MemoryStream(buff);
                         MailRead_a_Parameters mailreada = Serializer.Deserialize<MailRead_a_Parameters>(oo);
                         test.intance.TipsScreenshow("已成功领取体力", "0");
                         // The received-gift count rises even when stamina is already at the cap.
