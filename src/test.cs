@@ -790,8 +790,7 @@ public class test : MonoBehaviour
 
 	public void askforinfo_(int id)
 	{
-		int _id = id;
-		StartCoroutine(Updateuserinfo.requestUserInfo(_id));
+		StartCoroutine(Updateuserinfo.requestUserInfo(id));
 	}
 	#region set helper
 	public void getHelpPlayers(int headid,int bodyid,int weaponid,int shildid,int trailid)
