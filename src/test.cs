@@ -1234,7 +1234,7 @@ public class test : MonoBehaviour
         dialogBox = go_1.GetComponent<UIDialogBox>();
 
         // The game root is hidden before the dialog opens, so only the revive request is visible.
-        GameObject.Find ("UI Root Default (2D)(Clone)").transform.FindChild ("Game Root").gameObject.SetActive (false);
+        GameObject.Find (UIManager.UIRootName).transform.FindChild ("Game Root").gameObject.SetActive (false);
         Singleton<WindowManager>.Instance.ShowDialog(dialogBox);
 	}
 
