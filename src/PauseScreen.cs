@@ -78,20 +78,20 @@ public class PauseScreen : UIDialogBox {
 	
 	// overrides
 	protected override void CloseWithValue( int value ) {
-		if( value == ( int )0 ) {
+		if( value == 0 ) {
 			EventManager.RaiseOnDestroy321();
 			TutorialGameObject.Instance.CreatPrefab(m_321Anime);
 			// Cancelling first stops repeated resumes from stacking several unpauses. The game
 			// unpauses 3 seconds later, while m_321Anime plays.
 			MyInvoke.Instance.CancelInvoke(new CallBack(ResumeGame));
 			MyInvoke.Instance.Invoke(new CallBack(ResumeGame), 3f, true);
-		} else if( value == ( int )2 ) {
+		} else if( value == 2 ) {
 			if( tournamentActive ) {
 				Singleton<TournamentManager>.Instance.QuitTournament();
 			} else {
 				Singleton<GameProgression>.Instance.GoToLevelSelect();
 			}
-		} else if( value >= (int)100 ) {
+		} else if( value >= 100 ) {
 			// Each restart from the inner dialog uses up one Fuhuocishu, or one Xiezhucishu while
 			// haoyouxiezhuT is set. haoyouxiezhuT is cleared when Xiezhucishu reaches 0 and on any
 			// restart from the start.
