@@ -102,13 +102,13 @@ public class BreakableCollision : MonoBehaviour {
 				Light realLight = Instantiate(light, transform.position, Quaternion.identity) as Light;
 				
 				// attach component
-				DieAfterTime dAT = (DieAfterTime)(((Component)realLight).gameObject.AddComponent("DieAfterTime")) as DieAfterTime;
+				DieAfterTime dAT = realLight.gameObject.AddComponent("DieAfterTime") as DieAfterTime;
 				// attach time
 				dAT.lifeTime = lightDieTime;
 				
 				// The fade and the self-destruct share lightDieTime, so the light reaches its end
 				// just as it is removed. The starting size is read from the spawned copy.
-				LightFadeWithTime lFWT = (LightFadeWithTime)(((Component)realLight).gameObject.AddComponent("LightFadeWithTime")) as LightFadeWithTime;
+				LightFadeWithTime lFWT = realLight.gameObject.AddComponent("LightFadeWithTime") as LightFadeWithTime;
 				lFWT.duration = lightDieTime;
 				lFWT.light = realLight;
 				lFWT.startingLightSize = realLight.range;				
