@@ -59,19 +59,19 @@ public class Mianfeijiangli : UIDialogBox
 	{
 		if (value == 1)
 		{
-			base.StartCoroutine(Register.intance.requestUpdateActivity_Status(3U, 2U));
+			StartCoroutine(Register.intance.requestUpdateActivity_Status(3U, 2U));
 		}
 		else if (value == 2)
 		{
-			base.StartCoroutine(Register.intance.requestUpdateActivity_Status(4U, 2U));
+			StartCoroutine(Register.intance.requestUpdateActivity_Status(4U, 2U));
 		}
 		else if (value == 3)
 		{
-			base.StartCoroutine(Register.intance.requestUpdateActivity_Status(5U, 2U));
+			StartCoroutine(Register.intance.requestUpdateActivity_Status(5U, 2U));
 		}
 		else if (value == 4)
 		{
-			base.StartCoroutine(Register.intance.requestUpdateActivity_Status(6U, 2U));
+			StartCoroutine(Register.intance.requestUpdateActivity_Status(6U, 2U));
 		}
 	}
 
