@@ -38,8 +38,7 @@ public class SetupSelectItem : MonoBehaviour {
 		}
 		if(descriptionLabel) {
 			if(!unlocked && !ignoreLockFlag) {
-				string unlockFormat = string.Empty;
-				descriptionLabel.text = unlockFormat;
+				descriptionLabel.text = string.Empty;
 			} else {
 				descriptionLabel.text = Localization.Localize(description);
 				UIStoremanager_sc.descript = descriptionLabel.text;
