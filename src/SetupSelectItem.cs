@@ -95,18 +95,18 @@ public class SetupSelectItem : MonoBehaviour {
 	public virtual void Update ()
 	{
 		// Item data is keyed by name plus level: itemName "X" at level 3 looks up "X3".
-		int specs = Singleton<InventoryManager>.Instance.GetAchievementStatus_items(ArmoryEquipButton.itemName + "itemlevel");
+		int itemLevel = Singleton<InventoryManager>.Instance.GetAchievementStatus_items(ArmoryEquipButton.itemName + "itemlevel");
 
 		if (GM.intance.StrenYes[ArmoryEquipButton.itemName] == 1)
 		{
 			// Built from the stored base title, so the text never accumulates. Example: "Blade" at
 			// level 2 shows "Bladelv2".
-			titleLabel.text = UIStoremanager_sc.tile + "lv" + specs;
+			titleLabel.text = UIStoremanager_sc.tile + "lv" + itemLevel;
 		}
 
-        if (GM.intance.ItemKey.ContainsKey(ArmoryEquipButton.itemName + specs.ToString()))
+        if (GM.intance.ItemKey.ContainsKey(ArmoryEquipButton.itemName + itemLevel.ToString()))
 		{
-            if (GM.intance.ItemKey[ArmoryEquipButton.itemName + specs.ToString()].currency == "g")
+            if (GM.intance.ItemKey[ArmoryEquipButton.itemName + itemLevel.ToString()].currency == "g")
 			{
                 titleLabel.color = new UnityEngine.Color32(232, 206, 152, 255);
 				UIStoremanager_sc.icoinname = "icon_coins";
@@ -114,7 +114,7 @@ public class SetupSelectItem : MonoBehaviour {
 				UIStoremanager_sc.uispriteinsert1 = "";
 			}
 
-            else if (GM.intance.ItemKey[ArmoryEquipButton.itemName + specs.ToString()].currency == "z")
+            else if (GM.intance.ItemKey[ArmoryEquipButton.itemName + itemLevel.ToString()].currency == "z")
 			{
 				titleLabel.color = new Color(0f, 255f, 255f);
 				UIStoremanager_sc.icoinname = "zuanshi";
@@ -131,10 +131,10 @@ public class SetupSelectItem : MonoBehaviour {
 			}
 		}
 
-		if (GM.intance.StrenYes[ArmoryEquipButton.itemName] == 1 && GM.intance.ItemKey.ContainsKey(ArmoryEquipButton.itemName + specs.ToString()))
+		if (GM.intance.StrenYes[ArmoryEquipButton.itemName] == 1 && GM.intance.ItemKey.ContainsKey(ArmoryEquipButton.itemName + itemLevel.ToString()))
 		{
             // The stored description is a format string, and {0} takes the item's fnctionvalue.
-            descriptionLabel.text = string.Format(UIStoremanager_sc.descript, GM.intance.ItemKey[ArmoryEquipButton.itemName + specs.ToString()].fnctionvalue);
+            descriptionLabel.text = string.Format(UIStoremanager_sc.descript, GM.intance.ItemKey[ArmoryEquipButton.itemName + itemLevel.ToString()].fnctionvalue);
 		}
 
 		// The lock state is recomputed only after OnEnable, not every frame.
