@@ -360,7 +360,7 @@ public class InventoryManager : Singleton<InventoryManager>
         {
             foreach (KeyValuePair<uint, ObjectivesManager.ObjectiveType[]> kvp in dict)
             {
-                ObjectivesManager.ObjectiveType[] objs = (ObjectivesManager.ObjectiveType[])kvp.Value;
+                ObjectivesManager.ObjectiveType[] objs = kvp.Value;
                 System.Text.StringBuilder buffer = new System.Text.StringBuilder();
 
                 for (int i = 0; i < objs.Length; ++i)
@@ -1384,7 +1384,7 @@ public class InventoryManager : Singleton<InventoryManager>
 		LevelGrade grade = LevelGrade.U;
 		if (inventory.grades.ContainsKey(levelId))
 		{
-			grade = (LevelGrade)inventory.grades[levelId];
+			grade = inventory.grades[levelId];
 		}
 		
 		return grade;
