@@ -1519,10 +1519,10 @@ public class InventoryManager : Singleton<InventoryManager>
 	{
 		// Stores the hash of the value string, not its text, so GetotherData later returns that
 		// hash.
-		uint num = value.get_liner_hash();
-		SetotherData(name, num);
+		uint valueHash = value.get_liner_hash();
+		SetotherData(name, valueHash);
 
-        Debug.Log("SET :" + name + " ,v=" + value + " ,vvv=" + num);
+        Debug.Log("SET :" + name + " ,v=" + value + " ,vvv=" + valueHash);
         // Pushes to the backend at once instead of waiting for the network timer.
         ForceSave();
 	}
