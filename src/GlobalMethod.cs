@@ -99,7 +99,7 @@ public class GlobalMethod : MonoBehaviour {
         GameObject m_Tishi = Instantiate(m_TiShiKuang) as GameObject;
         // Needs a root object named exactly UI Root Default (2D)(Clone); Find returns null
         // otherwise and this throws.
-        m_Tishi.transform.parent = GameObject.Find("UI Root Default (2D)(Clone)").transform;
+        m_Tishi.transform.parent = GameObject.Find(UIManager.UIRootName).transform;
         m_Tishi.transform.localPosition = Vector3.zero;
         m_Tishi.transform.localScale = Vector3.one;
         // The prefab must contain a CiShuBuZu.

@@ -77,7 +77,7 @@ public class TutorialGameObject : MonoBehaviour
         GameObject CreatGa = Instantiate(_prefab) as GameObject;
         // Looks up the root by name each call, and the lookup returns null if it is missing. Local
         // position and scale are reset after parenting so the prefab sits at the root's origin.
-        CreatGa.transform.parent = GameObject.Find("UI Root Default (2D)(Clone)").transform;
+        CreatGa.transform.parent = GameObject.Find(UIManager.UIRootName).transform;
         CreatGa.transform.localPosition = Vector3.zero;
         CreatGa.transform.localScale = Vector3.one;
     }
