@@ -24,8 +24,8 @@ public class Jingjichang : MonoBehaviour
 		DeviceInfo device = new DeviceInfo();
 		device.Unique_id = Load1.intance.key;
 		A8_CMD a8 = new A8_CMD();
-		uint b = Singleton<BackendInterface>.Instance.GetUserID();
-		a8.user_id = b;
+		uint userid = Singleton<BackendInterface>.Instance.GetUserID();
+		a8.user_id = userid;
 		a8.key = device.Unique_id;
 		CMD cmd = new CMD();
 		cmd.cmd_id = 47U;
@@ -119,8 +119,8 @@ public class Jingjichang : MonoBehaviour
 		DeviceInfo device = new DeviceInfo();
 		device.Unique_id = Load1.intance.key;
 		A8_CMD a8 = new A8_CMD();
-		uint b = Singleton<BackendInterface>.Instance.GetUserID();
-		a8.user_id = b;
+		uint userid = Singleton<BackendInterface>.Instance.GetUserID();
+		a8.user_id = userid;
 		a8.key = device.Unique_id;
 		CMD cmd = new CMD();
 		cmd.cmd_id = 37U;
@@ -199,8 +199,8 @@ public class Jingjichang : MonoBehaviour
 		DeviceInfo device = new DeviceInfo();
 		device.Unique_id = Load1.intance.key;
 		A8_CMD a8 = new A8_CMD();
-		uint b = Singleton<BackendInterface>.Instance.GetUserID();
-		a8.user_id = b;
+		uint userid = Singleton<BackendInterface>.Instance.GetUserID();
+		a8.user_id = userid;
 		a8.key = device.Unique_id;
 		CMD cmd = new CMD();
 		cmd.cmd_id = 45U;
@@ -295,8 +295,8 @@ public class Jingjichang : MonoBehaviour
 		DeviceInfo device = new DeviceInfo();
 		device.Unique_id = Load1.intance.key;
 		A8_CMD a8 = new A8_CMD();
-		uint b = Singleton<BackendInterface>.Instance.GetUserID();
-		a8.user_id = b;
+		uint userid = Singleton<BackendInterface>.Instance.GetUserID();
+		a8.user_id = userid;
 		a8.key = device.Unique_id;
 		CMD cmd = new CMD();
 		cmd.cmd_id = 9U;
@@ -432,8 +432,8 @@ public class Jingjichang : MonoBehaviour
 		DeviceInfo device = new DeviceInfo();
 		device.Unique_id = Load1.intance.key;
 		A8_CMD a8 = new A8_CMD();
-		uint b = Singleton<BackendInterface>.Instance.GetUserID();
-		a8.user_id = b;
+		uint userid = Singleton<BackendInterface>.Instance.GetUserID();
+		a8.user_id = userid;
 		a8.key = device.Unique_id;
 		CMD cmd = new CMD();
 		cmd.cmd_id = 39U;
