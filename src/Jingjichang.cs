@@ -90,7 +90,7 @@ public class Jingjichang : MonoBehaviour
 				}
 				else
 				{
-					Register.intance.resultmaneger((uint)rec_c.cmd_result, "0");
+					Register.intance.resultmaneger(rec_c.cmd_result, "0");
 				}
 				i++;
 			}
@@ -181,7 +181,7 @@ public class Jingjichang : MonoBehaviour
 				}
 				else
 				{
-					Register.intance.resultmaneger((uint)rec_c.cmd_result, "0");
+					Register.intance.resultmaneger(rec_c.cmd_result, "0");
 				}
 				i++;
 			}
@@ -276,7 +276,7 @@ public class Jingjichang : MonoBehaviour
 				}
 				else
 				{
-					Register.intance.resultmaneger((uint)rec_c.cmd_result, "0");
+					Register.intance.resultmaneger(rec_c.cmd_result, "0");
 				}
 				i++;
 			}
@@ -413,7 +413,7 @@ public class Jingjichang : MonoBehaviour
 				}
 				else
 				{
-					Register.intance.resultmaneger((uint)rec_c.cmd_result, "0");
+					Register.intance.resultmaneger(rec_c.cmd_result, "0");
 				}
 				i++;
 			}
@@ -501,7 +501,7 @@ public class Jingjichang : MonoBehaviour
 				}
 				else
 				{
-					Register.intance.resultmaneger((uint)rec_c.cmd_result, "0");
+					Register.intance.resultmaneger(rec_c.cmd_result, "0");
 				}
 				i++;
 			}
