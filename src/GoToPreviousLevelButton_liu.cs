@@ -11,7 +11,7 @@ public class GoToPreviousLevelButton_liu : MonoBehaviour
 	{
 		// Goes back only when ClickFocusManager accepts this collider's click; a refused click
 		// does nothing.
-		if (!Singleton<ClickFocusManager>.Instance.ProposeClick(base.gameObject.collider))
+		if (!Singleton<ClickFocusManager>.Instance.ProposeClick(gameObject.collider))
 		{
 			return;
 		}
