@@ -32,16 +32,16 @@ public class HUDTutorial : MonoBehaviour
         switch (topic)
         {
             case TutorialController.Topic.Jump:
-                label.text = Localization.Localize("jiaochengmo_jump"+jumpmount.ToString());
+                label.text = Localization.Localize("jiaochengmo_jump"+jumpmount);
                 break;
             case TutorialController.Topic.WallJump:
                 label.text = Localization.Localize("TutorialWallJump");
                 break;
             case TutorialController.Topic.DoubleJump:
-			label.text = Localization.Localize("jiaochengmo_jump"+jumpmount.ToString());
+			label.text = Localization.Localize("jiaochengmo_jump"+jumpmount);
                 break;
             case TutorialController.Topic.Sword:
-			label.text = Localization.Localize("jiaochengmo_attack"+attackmount.ToString());
+			label.text = Localization.Localize("jiaochengmo_attack"+attackmount);
                 break;
             case TutorialController.Topic.Slide:
 			label.text = Localization.Localize("jiaochengmo_slide"+slidemount);
