@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
 
 // It's an iris wipe!  Ho YEAH!
 public class CameraTransitionController : Singleton<CameraTransitionController> {
