@@ -58,11 +58,11 @@ public class CameraDrag : MonoBehaviour
         // The screen point (pixelWidth, pixelHeight) is the top-right pixel. Its depth is the z
         // distance from the view camera to this object. Taken from the view's centre at that depth,
         // it is the half size of the view, wherever the camera stands.
-        Vector3 bottomLeftCornerOfView = viewCamera.ScreenToWorldPoint(new Vector3(viewCamera.pixelWidth, viewCamera.pixelHeight, (transform.position.z - viewCamera.transform.position.z))) - viewCamera.ScreenToWorldPoint(new Vector3(viewCamera.pixelWidth / 2f, viewCamera.pixelHeight / 2f, (transform.position.z - viewCamera.transform.position.z)));
+        Vector3 halfViewSize = viewCamera.ScreenToWorldPoint(new Vector3(viewCamera.pixelWidth, viewCamera.pixelHeight, (transform.position.z - viewCamera.transform.position.z))) - viewCamera.ScreenToWorldPoint(new Vector3(viewCamera.pixelWidth / 2f, viewCamera.pixelHeight / 2f, (transform.position.z - viewCamera.transform.position.z)));
 
-        // Example: start (0,0), maxDistance (10,5), corner (4,3) gives max (6,2) and min (-6,-2).
-        m_maxExtent = m_startPosition + m_maxDistance - bottomLeftCornerOfView;
-        m_minExtent = m_startPosition - m_maxDistance + bottomLeftCornerOfView;
+        // Example: start (0,0), maxDistance (10,5), half size (4,3) gives max (6,2) and min (-6,-2).
+        m_maxExtent = m_startPosition + m_maxDistance - halfViewSize;
+        m_minExtent = m_startPosition - m_maxDistance + halfViewSize;
 
         m_cameraSize = viewCamera.orthographicSize;
     }
@@ -196,10 +196,10 @@ public class CameraDrag : MonoBehaviour
         // Zoom 1 keeps the starting orthographic size. Zoom 2 doubles the visible height.
         viewCamera.orthographicSize = m_cameraSize * m_zoomLevel;
 
-        Vector3 bottomLeftCornerOfView = viewCamera.ScreenToWorldPoint(new Vector3(viewCamera.pixelWidth, viewCamera.pixelHeight, (transform.position.z - viewCamera.transform.position.z))) - viewCamera.ScreenToWorldPoint(new Vector3(viewCamera.pixelWidth / 2f, viewCamera.pixelHeight / 2f, (transform.position.z - viewCamera.transform.position.z)));
+        Vector3 halfViewSize = viewCamera.ScreenToWorldPoint(new Vector3(viewCamera.pixelWidth, viewCamera.pixelHeight, (transform.position.z - viewCamera.transform.position.z))) - viewCamera.ScreenToWorldPoint(new Vector3(viewCamera.pixelWidth / 2f, viewCamera.pixelHeight / 2f, (transform.position.z - viewCamera.transform.position.z)));
 
-        m_maxExtent = m_startPosition + m_maxDistance - bottomLeftCornerOfView;
-        m_minExtent = m_startPosition - m_maxDistance + bottomLeftCornerOfView;
+        m_maxExtent = m_startPosition + m_maxDistance - halfViewSize;
+        m_minExtent = m_startPosition - m_maxDistance + halfViewSize;
 
         m_currentPosition = MathfxExt.ClampVector(m_currentPosition, m_minExtent, m_maxExtent);
     }
