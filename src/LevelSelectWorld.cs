@@ -220,7 +220,7 @@ public class LevelSelectWorld : MonoBehaviour
 	
 	private bool CanSelectLevel(int index)
 	{
-		bool isLevelSelected = false;
+		bool canSelect = false;
 		if (index >= 0 && index < objectsToSort.Count)
 		{
 			LevelSelectParams selectParams = objectsToSort[index].GetComponentInChildren<LevelSelectParams>();
@@ -231,11 +231,11 @@ public class LevelSelectWorld : MonoBehaviour
 				// be unlocked and need either no crests or no more than ObjectivesComplete.
 				if( selectParams.IsTournament || !selectParams.Locked && ( crestsNeeded == 0 || crestsNeeded <= Singleton<ObjectivesManager>.Instance.ObjectivesComplete  ) )
                 {
-					isLevelSelected = true;
+					canSelect = true;
 				}
 			}
 		}
-		return isLevelSelected;
+		return canSelect;
 	}
 
     /// <summary>
