@@ -24,8 +24,8 @@ public class Jingjichang : MonoBehaviour
 		DeviceInfo device = new DeviceInfo();
 		device.Unique_id = Load1.intance.key;
 		A8_CMD a8 = new A8_CMD();
-		uint b = Singleton<BackendInterface>.Instance.GetUserID();
-		a8.user_id = b;
+		uint userid = Singleton<BackendInterface>.Instance.GetUserID();
+		a8.user_id = userid;
 		a8.key = device.Unique_id;
 		CMD cmd = new CMD();
 		cmd.cmd_id = 47U;
@@ -90,7 +90,7 @@ public class Jingjichang : MonoBehaviour
 				}
 				else
 				{
-					Register.intance.resultmaneger((uint)rec_c.cmd_result, "0");
+					Register.intance.resultmaneger(rec_c.cmd_result, "0");
 				}
 				i++;
 			}
@@ -119,8 +119,8 @@ public class Jingjichang : MonoBehaviour
 		DeviceInfo device = new DeviceInfo();
 		device.Unique_id = Load1.intance.key;
 		A8_CMD a8 = new A8_CMD();
-		uint b = Singleton<BackendInterface>.Instance.GetUserID();
-		a8.user_id = b;
+		uint userid = Singleton<BackendInterface>.Instance.GetUserID();
+		a8.user_id = userid;
 		a8.key = device.Unique_id;
 		CMD cmd = new CMD();
 		cmd.cmd_id = 37U;
@@ -181,7 +181,7 @@ public class Jingjichang : MonoBehaviour
 				}
 				else
 				{
-					Register.intance.resultmaneger((uint)rec_c.cmd_result, "0");
+					Register.intance.resultmaneger(rec_c.cmd_result, "0");
 				}
 				i++;
 			}
@@ -199,8 +199,8 @@ public class Jingjichang : MonoBehaviour
 		DeviceInfo device = new DeviceInfo();
 		device.Unique_id = Load1.intance.key;
 		A8_CMD a8 = new A8_CMD();
-		uint b = Singleton<BackendInterface>.Instance.GetUserID();
-		a8.user_id = b;
+		uint userid = Singleton<BackendInterface>.Instance.GetUserID();
+		a8.user_id = userid;
 		a8.key = device.Unique_id;
 		CMD cmd = new CMD();
 		cmd.cmd_id = 45U;
@@ -276,7 +276,7 @@ public class Jingjichang : MonoBehaviour
 				}
 				else
 				{
-					Register.intance.resultmaneger((uint)rec_c.cmd_result, "0");
+					Register.intance.resultmaneger(rec_c.cmd_result, "0");
 				}
 				i++;
 			}
@@ -295,8 +295,8 @@ public class Jingjichang : MonoBehaviour
 		DeviceInfo device = new DeviceInfo();
 		device.Unique_id = Load1.intance.key;
 		A8_CMD a8 = new A8_CMD();
-		uint b = Singleton<BackendInterface>.Instance.GetUserID();
-		a8.user_id = b;
+		uint userid = Singleton<BackendInterface>.Instance.GetUserID();
+		a8.user_id = userid;
 		a8.key = device.Unique_id;
 		CMD cmd = new CMD();
 		cmd.cmd_id = 9U;
@@ -413,7 +413,7 @@ public class Jingjichang : MonoBehaviour
 				}
 				else
 				{
-					Register.intance.resultmaneger((uint)rec_c.cmd_result, "0");
+					Register.intance.resultmaneger(rec_c.cmd_result, "0");
 				}
 				i++;
 			}
@@ -432,8 +432,8 @@ public class Jingjichang : MonoBehaviour
 		DeviceInfo device = new DeviceInfo();
 		device.Unique_id = Load1.intance.key;
 		A8_CMD a8 = new A8_CMD();
-		uint b = Singleton<BackendInterface>.Instance.GetUserID();
-		a8.user_id = b;
+		uint userid = Singleton<BackendInterface>.Instance.GetUserID();
+		a8.user_id = userid;
 		a8.key = device.Unique_id;
 		CMD cmd = new CMD();
 		cmd.cmd_id = 39U;
@@ -501,7 +501,7 @@ public class Jingjichang : MonoBehaviour
 				}
 				else
 				{
-					Register.intance.resultmaneger((uint)rec_c.cmd_result, "0");
+					Register.intance.resultmaneger(rec_c.cmd_result, "0");
 				}
 				i++;
 			}
