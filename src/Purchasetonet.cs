@@ -28,9 +28,9 @@ public class Purchasetonet : MonoBehaviour {
 		device.Unique_id = Load1.intance.key;
 		
 		A8_CMD a8 = new A8_CMD();
-		uint iDe=Singleton<BackendInterface>.Instance.GetUserID();
+		uint userid=Singleton<BackendInterface>.Instance.GetUserID();
      
-        a8.user_id = iDe;
+        a8.user_id = userid;
 		a8.key = device.Unique_id;
 		
 		CMD cmd= new CMD();
