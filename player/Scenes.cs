@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-    public const string UIRootName = "UI Root Default (2D)(Clone)";
+    public const string UIRootName = UIManager.UIRootName;
 
     public static void Register()
     {
